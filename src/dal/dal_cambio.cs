@@ -1,0 +1,86 @@
+using System;
+using System.Security.Cryptography;
+using System.Windows.Forms;
+
+using System.Data.OleDb;
+using System.Data.SqlClient;
+using System.Linq;
+using efinanceira.classe;
+using efinanceira.dto;
+
+namespace efinanceira.dal
+{
+    public class dal_cambio
+    {
+        Conexao conn = new Conexao();
+        funcoes funn = new funcoes();
+
+        public int InserirDados(dto.dto_cambio dto, string status_aux)
+        {
+            int resp = -1;
+
+            if (status_aux == "G") //INSERT
+            {
+                string query = "INSERT into cambio (codigo,id_declarante,id_declarado,nome_declarado,anomes,numprocjud,numvara,numsecao,numsubsecao,dtconcessao,dtcassacao,totalcompra,totalvenda,totaltransf,geradoXML,idevento,xml) VALUES (@codigo,@id_declarante,@id_declarado,@nome_declarado,@anomes,@numprocjud,@numvara,@numsecao,@numsubsecao,@dtconcessao,@dtcassacao,@totalcompra,@totalvenda,@totaltransf,@geradoXML,@idevento,@xml)";
+
+                query = query.Replace("@codigo", "'" + dto.Codigo + "'");
+                query = query.Replace("@id_declarante", "'" + dto.Id_declarante + "'");
+                query = query.Replace("@id_declarado", "'" + dto.Id_declarado + "'");
+                query = query.Replace("@nome_declarado", "'" + dto.Nome_declarado + "'");
+                query = query.Replace("@anomes", "'" + dto.Anomes + "'");
+                query = query.Replace("@numprocjud", "'" + dto.Numprocjud + "'");
+                query = query.Replace("@numvara", "'" + dto.Numvara + "'");
+                query = query.Replace("@numsecao", "'" + dto.Numsecao + "'");
+                query = query.Replace("@numsubsecao", "'" + dto.Numsubsecao + "'");
+                query = query.Replace("@dtconcessao", "'" + dto.Dtconcessao + "'");
+                query = query.Replace("@dtcassacao", "'" + dto.Dtcassacao + "'");
+                query = query.Replace("@totalcompra", dto.Totalcompra.ToString().Replace(".", "").Replace(",", "."));
+                query = query.Replace("@totalvenda", dto.Totalvenda.ToString().Replace(".", "").Replace(",", "."));
+                query = query.Replace("@totaltransf", dto.Totaltransf.ToString().Replace(".", "").Replace(",", "."));
+                query = query.Replace("@geradoXML", "'" + dto.GeradoXML + "'");
+                query = query.Replace("@idevento", "'" + dto.IdEvento + "'");
+                query = query.Replace("@xml", "'" + dto.Xml + "'");
+
+                resp = conn.executeCommand(query);
+            }
+            if (status_aux == "A")
+            {
+                string query2 = "UPDATE cambio set codigo = @codigo, id_declarante = @id_declarante, id_declarado = @id_declarado, nome_declarado = @nome_declarado,anomes = @anomes, numprocjud = @numprocjud, numvara = @numvara, numsecao = @numsecao, numsubsecao = @numsubsecao,dtconcessao = @dtconcessao, dtcassacao = @dtcassacao, totalcompra = @totalcompra, totalvenda = @totalvenda,totaltransf = @totaltransf, geradoXML = @geradoXML, idevento = @idevento, xml = @xml WHERE id = @p_id";
+
+                query2 = query2.Replace("@p_id", dto.Id);
+                query2 = query2.Replace("@codigo", "'" + dto.Codigo + "'");
+                query2 = query2.Replace("@id_declarante", "'" + dto.Id_declarante + "'");
+                query2 = query2.Replace("@id_declarado", "'" + dto.Id_declarado + "'");
+                query2 = query2.Replace("@nome_declarado", "'" + dto.Nome_declarado + "'");
+                query2 = query2.Replace("@anomes", "'" + dto.Anomes + "'");
+                query2 = query2.Replace("@numprocjud", "'" + dto.Numprocjud + "'");
+                query2 = query2.Replace("@numvara", "'" + dto.Numvara + "'");
+                query2 = query2.Replace("@numsecao", "'" + dto.Numsecao + "'");
+                query2 = query2.Replace("@numsubsecao", "'" + dto.Numsubsecao + "'");
+                query2 = query2.Replace("@dtconcessao", "'" + dto.Dtconcessao + "'");
+                query2 = query2.Replace("@dtcassacao", "'" + dto.Dtcassacao + "'");
+                query2 = query2.Replace("@totalcompra", dto.Totalcompra.ToString().Replace(".", "").Replace(",", "."));
+                query2 = query2.Replace("@totalvenda", dto.Totalvenda.ToString().Replace(".", "").Replace(",", "."));
+                query2 = query2.Replace("@totaltransf", dto.Totaltransf.ToString().Replace(".", "").Replace(",", "."));
+                query2 = query2.Replace("@geradoXML", "'" + dto.GeradoXML + "'");
+                query2 = query2.Replace("@idevento", "'" + dto.IdEvento + "'");
+                query2 = query2.Replace("@xml", "'" + dto.Xml + "'");
+
+
+                resp = conn.executeCommand(query2);
+            }
+            return resp;
+        }
+        public int ExcluirDados(dto.dto_cambio dto)
+        {
+            int resp = -1;
+            string query = "DELETE from cambio WHERE id = p_id";
+
+            query = query.Replace("p_id", dto.Id);
+
+            resp = conn.executeCommand(query);
+
+            return resp;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+namespace efinanceira.dto
+{
+    public class dto_intermediario
+    {
+        private string id;
+        private string codigo_aux;
+        private string codigo;
+        private string id_declarante;
+        private string nome_declrante;
+        private string giin;
+        private string tpni;
+        private string numni;
+        private string nome;
+        private string endereco;
+        private string municipio;
+        private string uf;
+        private string pais;
+        private string paisres;
+
+        public string Id { get => id; set => id = value; }
+        public string Codigo_aux { get => codigo_aux; set => codigo_aux = value; }
+        public string Codigo { get => codigo; set => codigo = value; }
+        public string Id_declarante { get => id_declarante; set => id_declarante = value; }
+        public string Nome_declrante { get => nome_declrante; set => nome_declrante = value; }
+        public string Giin { get => giin; set => giin = value; }
+        public string Tpni { get => tpni; set => tpni = value; }
+        public string Numni { get => numni; set => numni = value; }
+        public string Nome { get => nome; set => nome = value; }
+        public string Endereco { get => endereco; set => endereco = value; }
+        public string Municipio { get => municipio; set => municipio = value; }
+        public string Uf { get => uf; set => uf = value; }
+        public string Pais { get => pais; set => pais = value; }
+        public string Paisres { get => paisres; set => paisres = value; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace efinanceira.preProducaoWsRecepcao {
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]
+    public delegate void ReceberLoteEventoCompletedEventHandler(object sender, ReceberLoteEventoCompletedEventArgs e);
+}
