@@ -84,6 +84,41 @@ namespace efinanceira.Properties {
                 return ((string)(this["efinanceira_ProducaoWsRecepcaoCrypto_WsRecepcaoCripto"]));
             }
         }
+            [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("rfb_producao.cer")]
+        public string CertificadoRFBProducao {
+            get {
+                return ((string)(this["CertificadoRFBProducao"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("rfb_homologacao.cer")]
+        public string CertificadoRFBHomologacao {
+            get {
+                return ((string)(this["CertificadoRFBHomologacao"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("pool.ntp.org")]
+        public string ServidorHora {
+            get {
+                return ((string)(this["ServidorHora"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("123")]
+        public int PortaServidorHora {
+            get {
+                return ((int)(this["PortaServidorHora"]));
+            }
+        }
     }
 }
 

@@ -53,5 +53,8 @@ namespace efinanceira.dto
         public double Mes6pp { get => mes6pp; set => mes6pp = value; }
         public double Mes13pp { get => mes13pp; set => mes13pp = value; }
         public string ContasAReportar { get => contasAReportar; set => contasAReportar = value; }
+    
+        public string Reportarcrs { get; set; } = "";
+        public string Reportarfatca { get; set; } = "";
     }
 }

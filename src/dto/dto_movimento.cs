@@ -85,5 +85,12 @@ namespace efinanceira.dto
         public string TpPagAcum { get => tpPagAcum; set => tpPagAcum = value; }
         public string Idevento { get => idevento; set => idevento = value; }
         public string Moeda { get => moeda; set => moeda = value; }
+    
+        public string DataAbertura { get; set; } = "";
+        public string FormaAbertura { get; set; } = "";
+        public string Celular { get; set; } = "";
+        public string Macadress { get; set; } = "";
+        public string Inatividade { get; set; } = "";
+        public string NaoDocumentada { get; set; } = "";
     }
 }

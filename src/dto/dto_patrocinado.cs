@@ -39,5 +39,10 @@ namespace efinanceira.dto
         public string Numnif { get => numnif; set => numnif = value; }
         public string Paisnif { get => paisnif; set => paisnif = value; }
         public string Tiponif { get => tiponif; set => tiponif = value; }
+    
+        public string Reportarcrs { get; set; } = "";
+        public string Reportarfatca { get; set; } = "";
+        public string Tiponome { get; set; } = "";
+        public string Tipoendereco { get; set; } = "";
     }
 }

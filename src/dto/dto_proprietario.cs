@@ -107,5 +107,10 @@ namespace efinanceira.dto
             get { return id_declarante; }
             set { id_declarante = value; }
         }
+    
+        public string Tpprop { get; set; } = "";
+        public string Motivo { get; set; } = "";
+        public string Tpnome { get; set; } = "";
+        public string Inddecpropcrs { get; set; } = "";
     }
 }

@@ -992,11 +992,12 @@ namespace efinanceira.view
                                 DROP COLUMN `mes5pp`, DROP COLUMN `mes6pp`, 
                                 DROP COLUMN `mes13pp`, DROP COLUMN `contreport`;";
 
-                        // This ALTER runs on every visit to an existing fechamento table, not only
-                        // when the columns are there. MySQL applies all the drops as one statement
-                        // and rejects it as a whole if any listed column is absent. Its result is
-                        // the retorno the check below reads.
-                        retorno = conn.executeCommand(sql);
+                        // MySQL applies all the drops as one statement and rejects it as a whole
+                        // if any listed column is absent, so it runs only while contreport is
+                        // still there. Its result is the retorno the check below reads.
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'fechamento' and column_name = 'contreport'";
+                        if (!conn.executeQueryComStringRetorno(command).Equals("0"))
+                            retorno = conn.executeCommand(sql);
 
 
                     }

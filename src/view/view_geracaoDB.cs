@@ -144,8 +144,9 @@ namespace efinanceira.view {
                 try {
                     conection.Open();
                     // Only the first character of the version string is checked: "8.0.33" passes,
-                    // while "5.7.40" fails and the program exits with code 1.
-                    if (!conection.ServerVersion.ToString().Substring(0, 1).Equals("8")) {
+                    // while "5.7.40" fails and the program exits with code 1. MariaDB reports
+                    // "5.5.5-10.x" and is accepted.
+                    if (!conection.ServerVersion.ToString().Substring(0, 1).Equals("8") && !conection.ServerVersion.ToString().Contains("MariaDB")) {
                         MessageBox.Show("Versão do MySql Server desatualizada." + Environment.NewLine + "Versão atual : " + conection.ServerVersion.ToString() + Environment.NewLine +
                         "Versão mínima suportada 8.0.2 ou superior.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         Environment.Exit(1);
@@ -201,6 +202,20 @@ namespace efinanceira.view {
             }
             // True only when a matching or newly created database was recorded.
             return contem;
+        }
+
+        /// <summary>True when the current database has the table.</summary>
+        bool ExisteTabela(string tabela) {
+            string sql = banco.Equals("SQL SERVER") ? "select name from sys.tables where name = '" + tabela + "'" : "show tables like '" + tabela + "'";
+            return !conn.executeQueryComStringRetorno(sql).Equals("");
+        }
+
+        /// <summary>Creates or brings the tables up to date as soon as the window shows, then closes.</summary>
+        private void view_geracaoDB_Shown(object sender, EventArgs e) {
+            CriaTabelas();
+            if (mensagem != "")
+                MessageBox.Show(mensagem, "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            Close();
         }
         #endregion
     }

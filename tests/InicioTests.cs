@@ -1,0 +1,25 @@
+using System;
+using System.IO;
+using efinanceira.classe;
+using Xunit;
+
+namespace efinanceira.Tests
+{
+    /// <summary>Start of the program: config.txt and the table creation of view_geracaoDB.</summary>
+    public class InicioTests
+    {
+        public InicioTests() => Ambiente.Prepara();
+
+        [Fact]
+        public void SegundoInicio_NaoRelataErros()
+        {
+            using (var form = new view.view_geracaoDB())
+            {
+                var msgs = Mensagens.Captura(() => form.CriaTabelas());
+                Assert.Empty(msgs);
+                Assert.Equal("", Ambiente.Campo<string>(form, "mensagem"));
+            }
+            Assert.Equal(27L, Convert.ToInt64(Ambiente.Valor("select count(*) from uf")));
+        }
+    }
+}
