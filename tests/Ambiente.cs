@@ -46,6 +46,13 @@ namespace efinanceira.Tests
 
         public static object Valor(string sql) => Sql("USE efinanceira; " + sql);
 
+        /// <summary>Sets one of the program's settings (efinanceira.exe.config) for this run, e.g. a server on 127.0.0.1.</summary>
+        public static void Ajusta(string nome, object valor)
+        {
+            var t = typeof(Crypt).Assembly.GetType("efinanceira.Properties.Settings");
+            ((System.Configuration.ApplicationSettingsBase)t.GetProperty("Default").GetValue(null))[nome] = valor;
+        }
+
         /// <summary>Calls a private member of a form (a handler) as the form's control would.</summary>
         public static object Invoca(object alvo, string metodo, params object[] args)
         {
