@@ -35,6 +35,7 @@ namespace efinanceira.view
         public string _senha = "";
         public string _tipoDB = "";
         private string LGPD = "";
+        private string localGeraXml = "";
         Crypt crypt = new Crypt();
         public view_principal()
         {
@@ -62,13 +63,15 @@ namespace efinanceira.view
                 principal.cnpj_declarante = cnpj_declarante;
                 principal.ShowDialog();
                 id_declarante = principal.id_declarante;
+                if (string.IsNullOrEmpty(id_declarante))
+                    MessageBox.Show("Nenhum Declarante está travado.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 GetDeclarante("LOGIN");
             }
             this.Text = "CYRERIX e-Financeira | ID: " + id_user.Trim() + " - USER : " + nome_user.Trim() + " | SERVIDOR : " + _servidor + " / SCHEMA : " + _schema;
             lblEstacao.Text = Environment.MachineName.ToString();
             string strHostName = Dns.GetHostName();
             IPHostEntry ipEntry = Dns.GetHostEntry(strHostName);
-            lblIP.Text = ipEntry.AddressList[1].ToString();
+            lblIP.Text = ipEntry.AddressList[ipEntry.AddressList.Length > 1 ? 1 : 0].ToString();
             lblImpressora.Text = funn.GetDefaultPrint();
             string currentDirectory = System.Windows.Forms.Application.StartupPath;
             string caminhoImagem = currentDirectory + "/pdf/Atualização_efinanceira_3.00.0025.pdf";
@@ -407,7 +410,7 @@ namespace efinanceira.view
                 giin_declarante = decla.giin;
                 nome_declarante = decla.nome;
             }
-            if (acao.Equals("LOGIN"))
+            if (acao.Equals("LOGIN") && !string.IsNullOrEmpty(id_declarante))
             {
                 string sql = "Select id,codigo,cnpj,giin,nome from declarante where id = " + id_declarante;
                 DataTable dt = new DataTable();
@@ -421,9 +424,9 @@ namespace efinanceira.view
                     nome_declarante = dt.Rows[0][4].ToString();
                 }
             }
-            LoadConfigsLGPD();
-            if (id_declarante != null)
+            if (!string.IsNullOrEmpty(id_declarante))
             {
+                LoadConfigsLGPD();
                 verificaServidor VERIFICA = new verificaServidor();
                 VERIFICA.id_declarante = id_declarante;
                 VERIFICA.Executa();
@@ -487,8 +490,22 @@ namespace efinanceira.view
                             dataReturn = dtInsert;
                             dataOnline dm = new dataOnline();
                             DateTime dt2 = default(DateTime);
-                            dt2 = dm.GetNetworkTime();
-                            if (dt2.Date > dataReturn.Date)
+                            bool horaOnline = true;
+                            try
+                            {
+                                dt2 = dm.GetNetworkTime();
+                            }
+                            catch (Exception)
+                            {
+                                horaOnline = false;
+                                MessageBox.Show("Não foi possível obter a data do servidor de hora." + Environment.NewLine + "A Contra-Chave não será considerada.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                            }
+                            if (!horaOnline)
+                            {
+                                contra_chave = false;
+                                lblContraChave.Text = "Contra-Chave : DESATIVADO";
+                            }
+                            else if (dt2.Date > dataReturn.Date)
                             {
                                 MessageBox.Show("Período de uso da Contra-Chave chegou ao" + Environment.NewLine + "limite de uso de 30 (trinta) dias." + Environment.NewLine + "Por favor entre em contato com o suporte pelo email :" + Environment.NewLine + "contato@suporte.example.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                 string update = "";
@@ -674,11 +691,11 @@ namespace efinanceira.view
                         treeViewDeclarante.Nodes[0].Nodes[i].Nodes[0].Nodes.Add(j.ToString(), abertura.Rows[j][0].ToString().Trim() + " - Semestre : " + abertura.Rows[j][1].ToString().Trim() + " - Ano : " + abertura.Rows[j][2].ToString().Trim() + " - CPF : " + abertura.Rows[j][3].ToString().Trim() + " - Nome : " + abertura.Rows[j][4].ToString().Trim(), 1);
                     }
                     treeViewDeclarante.Nodes[0].Nodes[i].Nodes.Add(i.ToString(), "FECHAMENTOS", 2).ForeColor = Color.Red;
-                    strsql = "Select codigo,semestre,ano,reportavel,mes1,mes2,mes3,mes4,mes5,mes6 From Fechamento where id_declarante = '" + dt.Rows[i][0].ToString().Trim() + "'  order by semestre,ano";
+                    strsql = "Select codigo,semestre,ano,situacao,reportarcrs,reportarfatca From Fechamento where id_declarante = '" + dt.Rows[i][0].ToString().Trim() + "'  order by semestre,ano";
                     DataTable fechamento = conn.executeQuery(strsql);
                     for (int j = 0; j < fechamento.Rows.Count; j++)
                     {
-                        treeViewDeclarante.Nodes[0].Nodes[i].Nodes[1].Nodes.Add(j.ToString(), fechamento.Rows[j][0].ToString().Trim() + " - Semestre : " + fechamento.Rows[j][1].ToString().Trim() + " - Ano : " + fechamento.Rows[j][2].ToString().Trim() + " - Reportavel : " + fechamento.Rows[j][3].ToString().Trim() + " - Qtd. Arq. Mês1 : " + fechamento.Rows[j][4].ToString().Trim() + " - Qtd. Arq. Mês2 : " + fechamento.Rows[j][5].ToString().Trim() + " - Qtd. Arq. Mês3 : " + fechamento.Rows[j][6].ToString().Trim() + " - Qtd. Arq. Mês4 : " + fechamento.Rows[j][7].ToString().Trim() + " - Qtd. Arq. Mês5 : " + fechamento.Rows[j][8].ToString().Trim() + " - Qtd. Arq. Mês6 : " + fechamento.Rows[j][9].ToString().Trim(), 2);
+                        treeViewDeclarante.Nodes[0].Nodes[i].Nodes[1].Nodes.Add(j.ToString(), fechamento.Rows[j][0].ToString().Trim() + " - Semestre : " + fechamento.Rows[j][1].ToString().Trim() + " - Ano : " + fechamento.Rows[j][2].ToString().Trim() + " - Situação : " + fechamento.Rows[j][3].ToString().Trim() + " - Reportar CRS : " + fechamento.Rows[j][4].ToString().Trim() + " - Reportar FATCA : " + fechamento.Rows[j][5].ToString().Trim(), 2);
                     }
                     treeViewDeclarante.Nodes[0].Nodes[i].Nodes.Add(i.ToString(), "PATROCINADOS", 3).ForeColor = Color.Orange;
                     strsql = "Select codigo,cnpj,giin,nome From Patrocinado where id_declarante = '" + dt.Rows[i][0].ToString().Trim() + "'  order by codigo,nome";
@@ -778,7 +795,8 @@ namespace efinanceira.view
         {
             if (webBrowser.Visible == false)
             {
-                string currentDirectory = System.Windows.Forms.Application.StartupPath;
+                // Gerar XMLs writes into configuracoes.localgeraxml\<cnpj>.
+                string currentDirectory = localGeraXml != "" ? localGeraXml : System.Windows.Forms.Application.StartupPath;
                 string carregaXML = currentDirectory + "\\" + cnpj_declarante.Replace(",", "").Replace("-", "").Replace("/", "");
 
                 OpenFileDialog fileDialog = new OpenFileDialog();
@@ -848,6 +866,7 @@ namespace efinanceira.view
             view_valida val = new view_valida();
             val.idUser = id_user;
             val.versao_sistema = versao;
+            val.id_declarante = id_declarante;
             val.cnpj_declarante = cnpj_declarante;
             val.ShowDialog();
         }
@@ -1484,7 +1503,7 @@ namespace efinanceira.view
             lblEstacao.Text = Environment.MachineName.ToString();
             string strHostName = Dns.GetHostName();
             IPHostEntry ipEntry = Dns.GetHostEntry(strHostName);
-            lblIP.Text = ipEntry.AddressList[1].ToString();
+            lblIP.Text = ipEntry.AddressList[ipEntry.AddressList.Length > 1 ? 1 : 0].ToString();
             lblImpressora.Text = funn.GetDefaultPrint();
             GetDeclarante("LOGIN");
         }
@@ -1687,6 +1706,7 @@ namespace efinanceira.view
             if (!retorno.Equals(""))
             {
                 LGPD = retorno.Split('|')[18].ToString();
+                localGeraXml = retorno.Split('|')[11];
             }
             else
             {
@@ -1753,7 +1773,7 @@ namespace efinanceira.view
             lblEstacao.Text = Environment.MachineName.ToString();
             string strHostName = Dns.GetHostName();
             IPHostEntry ipEntry = Dns.GetHostEntry(strHostName);
-            lblIP.Text = ipEntry.AddressList[1].ToString();
+            lblIP.Text = ipEntry.AddressList[ipEntry.AddressList.Length > 1 ? 1 : 0].ToString();
             lblImpressora.Text = funn.GetDefaultPrint();
             GetDeclarante("LOGIN");
         }
