@@ -10,8 +10,8 @@ cp -u "$runner"/* "$out"/   # the program reads config.txt beside the running ex
 export LANG=pt_BR.UTF-8 MONO_IOMAP=all
 run=(mono "$out/xunit.console.exe" "$out/efinanceira.Tests.dll" -noshadow "$@")
 [ -z "${DISPLAY:-}" ] && run=(xvfb-run -a "${run[@]}")
-set +e; "${run[@]}" 2>&1 | tee /tmp/efinanceira-tests.log; rc=${PIPESTATUS[0]}; set -e
+log=$(mktemp); set +e; "${run[@]}" 2>&1 | tee "$log"; rc=${PIPESTATUS[0]}; set -e
 # The closing line: N passed, N failed (from the runner's summary).
-sed -nE 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/p' /tmp/efinanceira-tests.log |
+sed -nE 's/.*Total: ([0-9]+), Errors: ([0-9]+), Failed: ([0-9]+), Skipped: ([0-9]+).*/\1 \2 \3 \4/p' "$log" |
   awk '{print "tests: " $1-$2-$3-$4 " passed, " $2+$3 " failed, " $4 " skipped"}'
 exit $rc
