@@ -47,6 +47,11 @@ namespace efinanceira.classe
         public string ValidaXML(string xmlFilename,
            string schemaFilename, string namespac)
         {
+            return ValidaXML(xmlFilename, schemaFilename, namespac, null);
+        }
+        public string ValidaXML(string xmlFilename,
+           string schemaFilename, string namespac, XmlDocument doc)
+        {
             String msg = "";
             funcoes funn = new funcoes();
             string caminho = Application.StartupPath;
@@ -56,8 +61,11 @@ namespace efinanceira.classe
 
             settings.Schemas = schemaSet;
             schemaSet.Add(null, schemaFilename);
-            XmlDocument doc = new XmlDocument();
-            doc.Load(xmlFilename);
+            if (doc == null)
+            {
+                doc = new XmlDocument();
+                doc.Load(xmlFilename);
+            }
             string xml = funn.ClasseParaXmlString(doc);
             XmlReader xml2 = XmlReader.Create(new StringReader(xml), settings);
             try
