@@ -14,7 +14,7 @@ namespace efinanceira.bll
             String Msg = "Campo(s) Obrigatório(s)!" + Environment.NewLine + Environment.NewLine;
             Regex containsNumericValue = new Regex("[0-9]+");//Senha tem q ter número
             Regex containsUpperAlphabets = new Regex("[A-Z]+");//Senha tem q ter letra maiúscula
-            Regex containsBetEightandFifteenCharacters = new Regex(".{8,15}");//nº de caracteres entre 8 e 15
+            Regex containsBetEightandFifteenCharacters = new Regex("^.{8,15}$");//nº de caracteres entre 8 e 15
             Regex containsLowerAlphabets = new Regex("[a-z]+");//Senha tem q ter letra minúscula
             Regex containsSpecialCharacters = new Regex("[!@#$%^&*()_+=\\[{\\]};:<>|./?,-]");
 
@@ -52,7 +52,7 @@ namespace efinanceira.bll
             }
             else if (!containsBetEightandFifteenCharacters.IsMatch(dto.Senha) && dto.Ad.Equals("N"))
             {
-                Msg += " - A senha não deve ter menos ou mais que 12 caracteres" + Environment.NewLine;
+                Msg += " - A senha deve ter entre 8 e 15 caracteres" + Environment.NewLine;
                 Erro = true;
             }
             else if (!containsNumericValue.IsMatch(dto.Senha) && dto.Ad.Equals("N"))

@@ -13,6 +13,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
@@ -2559,6 +2560,71 @@ namespace efinanceira.classe
                 // The exception is discarded, and callers see only -1.
                 return -1;
             }
+        }
+
+        /// <summary>
+        /// executeQuery / executeCommand with the values as parameters: the SQL names them @nome and
+        /// parametros holds name, value, name, value... (both engines).
+        /// </summary>
+        public DataTable executeQueryParametros(string commandSql, params object[] parametros)
+        {
+            DataTable dt = new DataTable();
+            try
+            {
+                using (DbCommand cmd = ComandoParametros(commandSql, parametros))
+                {
+                    if (cmd != null)
+                    {
+                        using (cmd.Connection)
+                        using (DbDataReader reader = cmd.ExecuteReader())
+                            dt.Load(reader);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Falha na execução do comando SQL." + Environment.NewLine + "Bloco - executeQueryParametros." + Environment.NewLine + Environment.NewLine + ex.Message, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            return dt;
+        }
+
+        public int executeCommandParametros(string commandSql, params object[] parametros)
+        {
+            try
+            {
+                using (DbCommand cmd = ComandoParametros(commandSql, parametros))
+                {
+                    if (cmd == null)
+                        return -1;
+                    using (cmd.Connection)
+                        return cmd.ExecuteNonQuery();
+                }
+            }
+            catch (Exception)
+            {
+                return -1;
+            }
+        }
+
+        private DbCommand ComandoParametros(string commandSql, object[] parametros)
+        {
+            DbConnection conexao = null;
+            if (banco.Equals("MYSQL"))
+                conexao = this.AbriConexaoMySql();
+            if (banco.Equals("SQL SERVER"))
+                conexao = this.AbriConexaoSqlServer();
+            if (conexao == null)
+                return null;
+            DbCommand cmd = conexao.CreateCommand();
+            cmd.CommandText = commandSql;
+            for (int i = 0; i + 1 < parametros.Length; i += 2)
+            {
+                DbParameter p = cmd.CreateParameter();
+                p.ParameterName = parametros[i].ToString();
+                p.Value = parametros[i + 1] ?? DBNull.Value;
+                cmd.Parameters.Add(p);
+            }
+            return cmd;
         }
 
         /// <summary>

@@ -36,7 +36,16 @@ namespace efinanceira.view
         private void btnValidarChave_Click(object sender, EventArgs e)
         {
             classe.dataOnline field = new classe.dataOnline();
-            var dataSite = field.GetNetworkTime().ToString();
+            string dataSite;
+            try
+            {
+                dataSite = field.GetNetworkTime().ToString();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Não foi possível obter a data do servidor de hora. Verifique sua rede e tente novamente.", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             var chave = txtChave.Text;
             var contra_chave = txtContaChave.Text;
             string retorno;

@@ -172,12 +172,13 @@ namespace efinanceira.view
                         view_troca_senha view = new view_troca_senha();
                         view.operacao = "TROCA";
                         view.id_usuario = id_user;
-                        view.ShowDialog();
+                        if (view.ShowDialog() != DialogResult.OK) return;
 
                         id_ret = id_user;
                         nome_ret = _usuario;
                         admin_ret = _admin;
                         this.Close();
+                        return;
                     }
 
                     // Verificar expiração de senha
@@ -193,7 +194,7 @@ namespace efinanceira.view
                             view.operacao = "RENOVA";
                             view.nova_dtvenc = nextDtvenc.ToString().Substring(0, 10);
                             view.id_usuario = id_user;
-                            view.ShowDialog();
+                            if (view.ShowDialog() != DialogResult.OK) return;
 
                             id_ret = id_user;
                             nome_ret = _usuario;
