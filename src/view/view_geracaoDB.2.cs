@@ -3429,7 +3429,7 @@ namespace efinanceira.view
                         // certificado, logs and tpgeraid are required, and the rest are nullable.
                         command = "CREATE TABLE `efinanceira`.`configuracoes` (`id` int(11) NOT NULL AUTO_INCREMENT,`id_declarante` int(11) NOT NULL,`certificado` varchar(20) NOT NULL," +
                                                                         "`logs` varchar(250) NOT NULL,`tpgeraid` varchar(20) NOT NULL,`idseq` varchar(18) NULL,"+
-                                                                        "`idmisto` varchar(150) NULL, `pathcert` varchar(250) NULL, `passcert` varchar(30) NULL, `localretxml` varchar(200) NULL, "+
+                                                                        "`idmisto` varchar(150) NULL, `pathcert` varchar(250) NULL, `passcert` varchar(200) NULL, `localretxml` varchar(200) NULL, "+
                                                                         "`localgeraxml` varchar(200) NULL, `tipo_db` varchar(100) NULL, `schema_db` varchar(100) NULL, `servidor_db` varchar(250) NULL, "+
                                                                         "`usuario` varchar(150) NULL, `senha` varchar(200) NULL, `servidor_app` varchar(250) NULL, `lgpd` varchar(1) NULL, `pathimport` varchar(250) NULL," +
                                                                         "PRIMARY KEY (`id`)) ENGINE=InnoDB AUTO_INCREMENT=0 DEFAULT CHARSET=utf8;";
@@ -3442,7 +3442,7 @@ namespace efinanceira.view
                         // SQL Server form with the same columns.
                         command = "CREATE TABLE configuracoes ( [id] int NOT NULL IDENTITY,[id_declarante] int NOT NULL, [certificado] varchar(20) NOT NULL," +
                                                                         "[logs] varchar(250) NOT NULL,[tpgeraid] varchar(20) NOT NULL,[idseq] varchar(18) NULL, "+
-                                                                        "[idmisto] varchar(150) NULL, [pathcert] varchar(250) NULL, [passcert] varchar(30) NULL, [localretxml] varchar(200) NULL, "+
+                                                                        "[idmisto] varchar(150) NULL, [pathcert] varchar(250) NULL, [passcert] varchar(200) NULL, [localretxml] varchar(200) NULL, "+
                                                                         "[localgeraxml] varchar(200) NULL, [tipo_db] varchar(100) NULL,[schema_db] varchar(100) NULL,"+ 
                                                                         "[servidor_db] varchar(250) NULL, [usuario] varchar(150) NULL, [senha] varchar(200) NULL, [servidor_app] varchar(250) NULL, "+
                                                                         "[lgpd] varchar(1) NULL, [pathimport] varchar(250) NULL, PRIMARY KEY([id]));";
@@ -3482,7 +3482,13 @@ namespace efinanceira.view
                         if (r.Equals("0"))
                         {
                             // passcert follows pathcert.
-                            command = "ALTER TABLE `efinanceira`.`configuracoes` ADD COLUMN `passcert` varchar(30) NULL AFTER `pathcert`";
+                            command = "ALTER TABLE `efinanceira`.`configuracoes` ADD COLUMN `passcert` varchar(200) NULL AFTER `pathcert`";
+                            retorno = conn.executeCommand(command);
+                        }
+                        else
+                        {
+                            // An encrypted password does not fit the former varchar(30).
+                            command = "ALTER TABLE `efinanceira`.`configuracoes` MODIFY COLUMN `passcert` varchar(200) NULL";
                             retorno = conn.executeCommand(command);
                         }
                         if (retorno <= -1)
@@ -3582,6 +3588,9 @@ namespace efinanceira.view
                     // SQL Server adds only lgpd and pathimport, through IF NOT EXISTS tests.
                     if (banco.Equals("SQL SERVER"))
                     {
+                        command = "ALTER TABLE configuracoes ALTER COLUMN passcert varchar(200) NULL";
+                        retorno = conn.executeCommand(command);
+
                         command = "IF NOT EXISTS ( SELECT  * FROM syscolumns WHERE   id = OBJECT_ID('configuracoes') AND name = 'lgpd' ) ALTER TABLE configuracoes ADD lgpd VARCHAR(1) NULL";
                         retorno = conn.executeCommand(command);
 

@@ -223,8 +223,15 @@ namespace efinanceira.view
             Record.Lgpd = chkLGPD.Checked ? "S" : "N";
             dal_usuario dal = new dal_usuario();
             Record.Id = idPermissao;
-            dal.InserirDadosPermissoes(Record, flag);
-            MessageBox.Show("Permissões gravadas com sucesso.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (dal.InserirDadosPermissoes(Record, flag) > 0)
+            {
+                MontaPermissao();
+                MessageBox.Show("Permissões gravadas com sucesso.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            else
+            {
+                MessageBox.Show("Erro ao gravar as permissões.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             
         }
 
@@ -239,6 +246,11 @@ namespace efinanceira.view
 
         private void btnGravar_Click(object sender, EventArgs e)
         {
+            if (!cboUsuario.Text.Contains(":"))
+            {
+                MessageBox.Show("Selecione o usuário. O usuário ADMIN possui todas as permissões.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
             ReadTreeViewerSave();
         }
 
