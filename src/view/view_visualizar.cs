@@ -103,9 +103,7 @@ namespace efinanceira.view
           
                     treeView.Nodes[0].Nodes[i].Nodes.Add(i.ToString(), "FECHAMENTOS", 2).ForeColor = Color.Red;
 
-                    // Columns mes1 to mes6 are read as columns 4 through 9 and shown with the
-                    // captions Qtd. Arq. Mês1 to Mês6.
-                    strQuery = "Select codigo,semestre,ano,reportavel,mes1,mes2,mes3,mes4,mes5,mes6 From Fechamento where id_declarante = '" +
+                    strQuery = "Select codigo,semestre,ano,situacao,reportarcrs,reportarfatca From Fechamento where id_declarante = '" +
                                dT.Rows[i][0].ToString().Trim() + "'  order by semestre,ano";
                     var fechamento = conn.executeQuery(strQuery);
 
@@ -115,13 +113,9 @@ namespace efinanceira.view
                         treeView.Nodes[0].Nodes[i].Nodes[1].Nodes.Add(fe.ToString(),
                             fechamento.Rows[fe][0].ToString().Trim() + " - Semestre : " +
                             fechamento.Rows[fe][1].ToString().Trim() + " - Ano : " + fechamento.Rows[fe][2].ToString().Trim() +
-                            " - Reportavel : " + fechamento.Rows[fe][3].ToString().Trim() + " - Qtd. Arq. Mês1 : " +
-                            fechamento.Rows[fe][4].ToString().Trim() + " - Qtd. Arq. Mês2 : " +
-                            fechamento.Rows[fe][5].ToString().Trim() + " - Qtd. Arq. Mês3 : " +
-                            fechamento.Rows[fe][6].ToString().Trim() + " - Qtd. Arq. Mês4 : " +
-                            fechamento.Rows[fe][7].ToString().Trim() + " - Qtd. Arq. Mês5 : " +
-                            fechamento.Rows[fe][8].ToString().Trim() + " - Qtd. Arq. Mês6 : " +
-                            fechamento.Rows[fe][9].ToString().Trim(), 2);
+                            " - Situação : " + fechamento.Rows[fe][3].ToString().Trim() + " - Reportar CRS : " +
+                            fechamento.Rows[fe][4].ToString().Trim() + " - Reportar FATCA : " +
+                            fechamento.Rows[fe][5].ToString().Trim(), 2);
 
                     //PATROCINADO
 
