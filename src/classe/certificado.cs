@@ -60,7 +60,8 @@ namespace efinanceira.classe
                // allows several to be selected.
                collection1 = collection.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
 
-               X509Certificate2Collection collection9 = X509Certificate2UI.SelectFromCollection(collection1, "Test Certificate Select", "Select a certificate from the following list to get information on that certificate", X509SelectionFlag.MultiSelection);
+               // Where the selection dialog does not exist (Mono), the valid certificates of the store are taken as chosen.
+               X509Certificate2Collection collection9 = Type.GetType("Mono.Runtime") != null ? collection1 : X509Certificate2UI.SelectFromCollection(collection1, "Test Certificate Select", "Select a certificate from the following list to get information on that certificate", X509SelectionFlag.MultiSelection);
 
                X509Certificate2Enumerator enumerator = collection9.GetEnumerator();
               

@@ -704,6 +704,21 @@ namespace efinanceira.view
 
         private async void btnAssinarNew_Click(object sender, EventArgs e)
         {
+            if (versao_sistema.Equals("DEMO"))
+            {
+                MessageBox.Show("***VERSÃO DEMONSTRAÇÃO***" + Environment.NewLine + Environment.NewLine
+                          + "Para adquirir a versão completa entre" + Environment.NewLine
+                          + "em contato por e-mail :" + Environment.NewLine + Environment.NewLine
+                          + "contato@suporte.example ou pelo WhattsApp (00) 00000-0000" + Environment.NewLine + Environment.NewLine + "Especificar o assunto como : ATIVAÇÃO EFINANCEIRA"
+                          , "VERSÃO DEMO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            if (!contra_chave && !VerificaLicenca())
+            {
+                return;
+            }
+
             // 1. Validar e Carregar Certificado
             if (cert == null)
             {
@@ -812,15 +827,9 @@ namespace efinanceira.view
             // 4. Atualização da UI (Retorno à Thread Principal automático)
             if (btn != null) btn.Enabled = true;
 
-            // Atualizar grid visualmente
-            Bitmap jpg = new Bitmap(Resources.sim16);
-            Image imagem = jpg;
-            for (int i = 0; i < gridView.RowCount; i++)
-            {
-                        gridView.Rows[i].Cells[4].Value = imagem;
-                        gridView.Rows[i].Cells[5].Value = "SIM";
-                        gridView.Refresh();
-            }
+            // Atualizar grid visualmente (SIM só nos arquivos que ficaram assinados)
+            VerificaState();
+            gridView.Refresh();
 
             MessageBox.Show("Processamento de arquivos finalizado com sucesso!", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
 

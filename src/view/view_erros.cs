@@ -113,11 +113,11 @@ namespace efinanceira.view
                     erros = erros +
                         gridViewErro.Rows[i].Cells[0].Value.ToString() + Environment.NewLine +
                         nodeLista[j].ParentNode.ParentNode.ParentNode.ParentNode.ParentNode.ParentNode.Attributes[0].Value + Environment.NewLine +
-                        "Tipo : " + nodeLista[j].ParentNode.ParentNode.ParentNode["dadosRegistroOcorrenciaEvento"]["ocorrencias"]["tipo"].InnerText.Trim() + Environment.NewLine +
-                        "Código : " + nodeLista[j].ParentNode.ParentNode.ParentNode["dadosRegistroOcorrenciaEvento"]["ocorrencias"]["codigo"].InnerText.Trim() + Environment.NewLine +
-                        "Descrição : " + nodeLista[j].ParentNode.ParentNode.ParentNode["dadosRegistroOcorrenciaEvento"]["ocorrencias"]["descricao"].InnerText.Trim() + Environment.NewLine + Environment.NewLine;
+                        "Tipo : " + nodeLista[j].ParentNode["tipo"].InnerText.Trim() + Environment.NewLine +
+                        "Código : " + nodeLista[j].ParentNode["codigo"].InnerText.Trim() + Environment.NewLine +
+                        "Descrição : " + nodeLista[j].ParentNode["descricao"].InnerText.Trim() + Environment.NewLine + Environment.NewLine;
 
-                    listErros.Add(nodeLista[j].ParentNode.ParentNode.ParentNode["dadosRegistroOcorrenciaEvento"]["ocorrencias"]["codigo"].InnerText.Trim());
+                    listErros.Add(nodeLista[j].ParentNode["codigo"].InnerText.Trim());
                 }
                 errosTodos += erros;
 
