@@ -55,7 +55,7 @@ namespace efinanceira.view
                         dt.Columns.Add("File_Type");
                         dt.Columns.Add("File_Size");
                         dt.Columns.Add("Create_Date");
-                        dt.Columns.Add("img", Type.GetType("System.Byte[]"));
+                        dt.Columns.Add("img", typeof(Bitmap)); // Mono makes no image column of byte[]
                         dt.Columns.Add("state");
                     }
                     FileInfo fi = new FileInfo(array[i]);
@@ -69,7 +69,7 @@ namespace efinanceira.view
                         workRow["Create_Date"] = fsInfo.CreationTime.Date.ToString("dd/MM/yyyy");
                         Bitmap bit = new Bitmap(efinanceira.Properties.Resources.exclamacao);
                         Image img = bit;
-                        workRow["img"] = imageToByteArray(img);
+                        workRow["img"] = img;
                         workRow["state"] = " ";
                         dt.Rows.Add(workRow);
                     }

@@ -98,7 +98,7 @@ namespace efinanceira.view
                         tabelaValidacao.Columns.Add("File_Type");
                         tabelaValidacao.Columns.Add("File_Size");
                         tabelaValidacao.Columns.Add("Create_Date");
-                        tabelaValidacao.Columns.Add("img", typeof(byte[]));
+                        tabelaValidacao.Columns.Add("img", typeof(Bitmap)); // Mono makes no image column of byte[]
                         tabelaValidacao.Columns.Add("state");
                     }
 
@@ -121,11 +121,11 @@ namespace efinanceira.view
                         linha["Create_Date"] = info.CreationTime.Date.ToString("dd/MM/yyyy");
 
                         // Every new row starts with the exclamation icon, meaning not yet
-                        // validated; it is PNG-encoded because the img column holds byte arrays.
+                        // validated.
                         Bitmap newImage = new Bitmap(Properties.Resources.exclamacao);
                         Image img = newImage;
 
-                        linha["img"] = imageToByteArray(img);
+                        linha["img"] = img;
                         // A single space marks a row that has not been validated yet; validation
                         // later replaces it with the error text or an empty string.
                         linha["state"] = " ";
