@@ -141,13 +141,8 @@ namespace efinanceira.view
                     row["ano"] = dados.Rows[i]["ano"].ToString();
                     row["nome_declarante"] = dados.Rows[i]["nome_declarante"].ToString();
                     row["situacao"] = tipemov;
-                    row["reportavel"] = dados.Rows[i]["reportavel"].ToString();
-                    row["mes1"] = dados.Rows[i]["mes1"].ToString();
-                    row["mes2"] = dados.Rows[i]["mes2"].ToString();
-                    row["mes3"] = dados.Rows[i]["mes3"].ToString();
-                    row["mes4"] = dados.Rows[i]["mes4"].ToString();
-                    row["mes5"] = dados.Rows[i]["mes5"].ToString();
-                    row["mes6"] = dados.Rows[i]["mes6"].ToString();
+                    row["reportarcrs"] = dados.Rows[i]["reportarcrs"].ToString();
+                    row["reportarfatca"] = dados.Rows[i]["reportarfatca"].ToString();
 
                     fec.DataTable.Rows.Add(row);
                 }
@@ -426,12 +421,12 @@ namespace efinanceira.view
                     row["giinpat"] = dados.Rows[i]["giinpat"].ToString();
                     row["cnpjpat"] = dados.Rows[i]["cnpjpat"].ToString().Replace(",", ".");
 
-                    double totcre = System.Convert.ToDouble(dados.Rows[i]["totalcredito"]);
-                    double totdeb = System.Convert.ToDouble(dados.Rows[i]["totaldebito"]);
-                    double totcrem = System.Convert.ToDouble(dados.Rows[i]["totalcreditom"]);
-                    double totdebm = System.Convert.ToDouble(dados.Rows[i]["totaldebitom"]);
-                    double totvalult = System.Convert.ToDouble(dados.Rows[i]["valorultdia"]);
-                    double totpagacu = System.Convert.ToDouble(dados.Rows[i]["totalpagacum"]);
+                    double totcre = dados.Rows[i].IsNull("totalcredito") ? 0 : System.Convert.ToDouble(dados.Rows[i]["totalcredito"]);
+                    double totdeb = dados.Rows[i].IsNull("totaldebito") ? 0 : System.Convert.ToDouble(dados.Rows[i]["totaldebito"]);
+                    double totcrem = dados.Rows[i].IsNull("totalcreditom") ? 0 : System.Convert.ToDouble(dados.Rows[i]["totalcreditom"]);
+                    double totdebm = dados.Rows[i].IsNull("totaldebitom") ? 0 : System.Convert.ToDouble(dados.Rows[i]["totaldebitom"]);
+                    double totvalult = dados.Rows[i].IsNull("valorultdia") ? 0 : System.Convert.ToDouble(dados.Rows[i]["valorultdia"]);
+                    double totpagacu = dados.Rows[i].IsNull("totalpagacum") ? 0 : System.Convert.ToDouble(dados.Rows[i]["totalpagacum"]);
 
                     row["totalcredito"] = totcre.ToString("n2");
                     row["totaldebito"] = totdeb.ToString("n2");
@@ -465,9 +460,9 @@ namespace efinanceira.view
                     row["nome_declarante"] = nome_declarante;
                     row["nome_declarado"] = dados.Rows[i]["nome_declarado"].ToString();
 
-                    double totvalCom = System.Convert.ToDouble(dados.Rows[i]["totalcompra"]);
-                    double totvalven = System.Convert.ToDouble(dados.Rows[i]["totalvenda"]);
-                    double totvaltra = System.Convert.ToDouble(dados.Rows[i]["totaltransf"]);
+                    double totvalCom = dados.Rows[i].IsNull("totalcompra") ? 0 : System.Convert.ToDouble(dados.Rows[i]["totalcompra"]);
+                    double totvalven = dados.Rows[i].IsNull("totalvenda") ? 0 : System.Convert.ToDouble(dados.Rows[i]["totalvenda"]);
+                    double totvaltra = dados.Rows[i].IsNull("totaltransf") ? 0 : System.Convert.ToDouble(dados.Rows[i]["totaltransf"]);
 
                     row["totalcompra"] = totvalCom.ToString("n2");
                     row["totalvenda"] = totvalven.ToString("n2");
