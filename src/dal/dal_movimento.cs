@@ -21,7 +21,7 @@ namespace efinanceira.dal
             string varSQL;
             if(status_aux == "G")
             {
-                varSQL = "INSERT into movimento (codigo,id_declarante,id_declarado,nome_declarado,anomes,numprocjud,numvara,numsecao,numsubsecao,dtconcessao,dtcassacao,reportavel,tipoconta,subtipoconta,tiponumconta,numeroconta,tiporeldecla,idint,nomeint,giinint,tpniint,numniint,numtitular,dtencerramento,idpat,nomepat,giinpat,cnpjpat,totalcredito,totaldebito,totalcreditom,totaldebitom,valorultdia,totalpagacum,geradoXML,idevento,xml,tppagacum,moeda) VALUES (@codigo,@id_declarante,@id_declarado,@nome_declarado,@anomes,@numprocjud,@numvara,@numsecao,@numsubsecao,@dtconcessao,@dtcassacao,@reportavel,@tipoconta,@subtipoconta,@tiponumconta,@numeroconta,@tiporeldecla,@idint,@nomeint,@giinint,@tpniint,@numniint,@numtitular,@dtencerramento,@idpat,@nomepat,@giinpat,@cnpjpat,@totalcredito,@totaldebito,@totalcremesma,@totaldebmesma,@valorultdia,@totalpagacum,@geradoXML,@idevento,@xml,@tppagacum,@moeda)";
+                varSQL = "INSERT into movimento (codigo,id_declarante,id_declarado,nome_declarado,anomes,numprocjud,numvara,numsecao,numsubsecao,dtconcessao,dtcassacao,reportavel,tipoconta,subtipoconta,tiponumconta,numeroconta,tiporeldecla,idint,nomeint,giinint,tpniint,numniint,numtitular,dtencerramento,idpat,nomepat,giinpat,cnpjpat,totalcredito,totaldebito,totalcreditom,totaldebitom,valorultdia,totalpagacum,geradoXML,idevento,xml,tppagacum,moeda,dtabertura,forma,celular,macadress,inatividade,ndocumentada) VALUES (@codigo,@id_declarante,@id_declarado,@nome_declarado,@anomes,@numprocjud,@numvara,@numsecao,@numsubsecao,@dtconcessao,@dtcassacao,@reportavel,@tipoconta,@subtipoconta,@tiponumconta,@numeroconta,@tiporeldecla,@idint,@nomeint,@giinint,@tpniint,@numniint,@numtitular,@dtencerramento,@idpat,@nomepat,@giinpat,@cnpjpat,@totalcredito,@totaldebito,@totalcremesma,@totaldebmesma,@valorultdia,@totalpagacum,@geradoXML,@idevento,@xml,@tppagacum,@moeda,@dtabertura,@forma,@celular,@macadress,@inatividade,@ndocumentada)";
                 varSQL = varSQL.Replace("@codigo", "'" + Esc(dto.Codigo) + "'");
                 varSQL = varSQL.Replace("@id_declarante", "'" + Esc(dto.Id_declarante) + "'");
                 varSQL = varSQL.Replace("@id_declarado", "'" + Esc(dto.Id_declarado) + "'");
@@ -61,11 +61,17 @@ namespace efinanceira.dal
                 varSQL = varSQL.Replace("@xml", "'" + Esc(dto.Xml) + "'");
                 varSQL = varSQL.Replace("@tppagacum", "'" + Esc(dto.TpPagAcum) + "'");
                 varSQL = varSQL.Replace("@moeda", "'" + Esc(dto.Moeda) + "'");
+                varSQL = varSQL.Replace("@dtabertura", "'" + Esc(dto.DataAbertura) + "'");
+                varSQL = varSQL.Replace("@forma", "'" + Esc(dto.FormaAbertura) + "'");
+                varSQL = varSQL.Replace("@celular", "'" + Esc(dto.Celular) + "'");
+                varSQL = varSQL.Replace("@macadress", "'" + Esc(dto.Macadress) + "'");
+                varSQL = varSQL.Replace("@inatividade", "'" + Esc(dto.Inatividade) + "'");
+                varSQL = varSQL.Replace("@ndocumentada", "'" + Esc(dto.NaoDocumentada) + "'");
                 mRetorno = conn.executeCommand(varSQL);
             }
             if(status_aux == "A")
             {
-                varSQL = "UPDATE movimento set codigo = @codigo, id_declarante = @id_declarante, id_declarado = @id_declarado, nome_declarado = @nome_declarado,anomes = @anomes, numprocjud = @numprocjud, numvara = @numvara, numsecao = @numsecao, numsubsecao = @numsubsecao,dtconcessao = @dtconcessao, dtcassacao = @dtcassacao, reportavel = @reportavel, tipoconta = @tipoconta,subtipoconta = @subtipoconta, tiponumconta = @tiponumconta, numeroconta = @numeroconta, tiporeldecla = @tiporeldecla,idint = @idint, nomeint = @nomeint, giinint = @giinint, tpniint = @tpniint, numniint = @numniint, numtitular = @numtitular,dtencerramento = @dtencerramento, idpat = @idpat, nomepat = @nomepat, giinpat = @giinpat, cnpjpat = @cnpjpat,totalcredito = @totalcredito, totaldebito = @totaldebito, totalcreditom = @totalcremesma, totaldebitom = @totaldebmesma,valorultdia = @valorultdia, totalpagacum = @totalpagacum, geradoXML =  @geradoXML, idevento = @idevento, xml = @xml, tppagacum = @tppagacum, moeda = @moeda  WHERE id = @p_id";
+                varSQL = "UPDATE movimento set codigo = @codigo, id_declarante = @id_declarante, id_declarado = @id_declarado, nome_declarado = @nome_declarado,anomes = @anomes, numprocjud = @numprocjud, numvara = @numvara, numsecao = @numsecao, numsubsecao = @numsubsecao,dtconcessao = @dtconcessao, dtcassacao = @dtcassacao, reportavel = @reportavel, tipoconta = @tipoconta,subtipoconta = @subtipoconta, tiponumconta = @tiponumconta, numeroconta = @numeroconta, tiporeldecla = @tiporeldecla,idint = @idint, nomeint = @nomeint, giinint = @giinint, tpniint = @tpniint, numniint = @numniint, numtitular = @numtitular,dtencerramento = @dtencerramento, idpat = @idpat, nomepat = @nomepat, giinpat = @giinpat, cnpjpat = @cnpjpat,totalcredito = @totalcredito, totaldebito = @totaldebito, totalcreditom = @totalcremesma, totaldebitom = @totaldebmesma,valorultdia = @valorultdia, totalpagacum = @totalpagacum, geradoXML =  @geradoXML, idevento = @idevento, xml = @xml, tppagacum = @tppagacum, moeda = @moeda, dtabertura = @dtabertura, forma = @forma, celular = @celular, macadress = @macadress, inatividade = @inatividade, ndocumentada = @ndocumentada  WHERE id = @p_id";
                 varSQL = varSQL.Replace("@p_id", dto.Id);
                 varSQL = varSQL.Replace("@codigo", "'" + Esc(dto.Codigo) + "'");
                 varSQL = varSQL.Replace("@id_declarante", "'" + Esc(dto.Id_declarante) + "'");
@@ -106,6 +112,12 @@ namespace efinanceira.dal
                 varSQL = varSQL.Replace("@xml", "'" + Esc(dto.Xml) + "'");
                 varSQL = varSQL.Replace("@tppagacum", "'" + Esc(dto.TpPagAcum) + "'");
                 varSQL = varSQL.Replace("@moeda", "'" + Esc(dto.Moeda) + "'");
+                varSQL = varSQL.Replace("@dtabertura", "'" + Esc(dto.DataAbertura) + "'");
+                varSQL = varSQL.Replace("@forma", "'" + Esc(dto.FormaAbertura) + "'");
+                varSQL = varSQL.Replace("@celular", "'" + Esc(dto.Celular) + "'");
+                varSQL = varSQL.Replace("@macadress", "'" + Esc(dto.Macadress) + "'");
+                varSQL = varSQL.Replace("@inatividade", "'" + Esc(dto.Inatividade) + "'");
+                varSQL = varSQL.Replace("@ndocumentada", "'" + Esc(dto.NaoDocumentada) + "'");
                 mRetorno = conn.executeCommand(varSQL);
             }
 

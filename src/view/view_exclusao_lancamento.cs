@@ -153,7 +153,7 @@ namespace efinanceira.view
                         if (txt_linha != null && txt_linha.Split(';').Length > 1)
                         {
                             string tipoNI = txt_linha.Split(';')[0].ToString();
-                            string nIdentificacao = txt_linha.Split(';')[1].ToString();
+                            string nIdentificacao = txt_linha.Split(';')[1].ToString().Replace(",", "").Replace(".", "").Replace("-", "").Replace("/", "").Replace(" ", "");
                             string NI = tipoNI + nIdentificacao;
 
                             dto_declarado declarado = new dto_declarado();
