@@ -1920,14 +1920,29 @@ namespace efinanceira.classe
                                   ;
 
                         dto.dto_cambio cambio = new dto.dto_cambio();
+                        cambio.Anomes = anoMes;
+                        cambio.Codigo = FormatCodigo(lastCodigoCambio, 9, 15);
+                        cambio.Codigo_aux = "";
+                        cambio.Dtcassacao = "";
+                        cambio.Dtconcessao = "";
+                        cambio.GeradoXML = "NAO";
+                        cambio.Id = lastIDCambio.ToString();
+                        cambio.Id_declarado = idDeclaradoCambio;
+                        cambio.Id_declarante = id_declarante;
+                        cambio.Nome_declarado = nomeDeclarado;
+                        cambio.Numprocjud = "";
+                        cambio.Numsecao = "";
+                        cambio.Numsubsecao = "";
+                        cambio.Numvara = "";
+                        cambio.Totalcompra = totCompras;
+                        cambio.Totaltransf = totTransferencias;
+                        cambio.Totalvenda = totVendas;
 
                         // With movements on, the row does not build its own event. Its event-id
                         // column holds the current movement counter value, which is the id the
                         // movement on this line took in SEQUENCIAL mode.
                         if (blocoMovimento)
                         {
-                            b = b.Replace("<CAMBIO>", xml);
-
                             // MYSQL rows get '.' decimals; SQL SERVER rows keep whatever the
                             // culture prints.
                             if (tipoDB.Equals("MYSQL"))
@@ -2031,26 +2046,7 @@ namespace efinanceira.classe
                             // dtoDeclaradoAUX, which the lookup above has set.
                             var xmlMovimentoCompleto = MontaXMLMovimento(movimentoAux, anomesAUX, false, true,false, anomes);
 
-                            // Only this branch fills the exchange object, so only standalone
-                            // exchange rows carry an event and an XML into dicionarioMovCambio.
-                            cambio.Anomes = anoMes;
-                            cambio.Codigo = FormatCodigo(lastCodigoCambio, 9, 15);
-                            cambio.Codigo_aux = "";
-                            cambio.Dtcassacao = "";
-                            cambio.Dtconcessao = "";
-                            cambio.GeradoXML = "NAO";
-                            cambio.Id = lastIDCambio.ToString();
                             cambio.IdEvento = anomesAUX;
-                            cambio.Id_declarado = idDeclaradoCambio;
-                            cambio.Id_declarante = id_declarante;
-                            cambio.Nome_declarado = nomeDeclarado;
-                            cambio.Numprocjud = "";
-                            cambio.Numsecao = "";
-                            cambio.Numsubsecao = "";
-                            cambio.Numvara = "";
-                            cambio.Totalcompra = totCompras;
-                            cambio.Totaltransf = totTransferencias;
-                            cambio.Totalvenda = totVendas;
 
                             if (tipoDB.Equals("MYSQL"))
                             {
@@ -2119,6 +2115,16 @@ namespace efinanceira.classe
                             if (!loadMovcambio)
                             {
                                 dicionarioMovCambio.Add(keyMovcambio, cambio);
+
+                                // With movements on, the totals go into the holder-month movement event.
+                                string pai = "";
+                                if (blocoMovimento && dicionarioMovimentoPaiXML.TryGetValue(cambio.Id_declarado + cambio.Anomes, out pai))
+                                {
+                                    dto.dto_movimento movPai = dicionarioMov[pai.Split('#')[0]];
+                                    dicionarioMovimentoPaiXML[cambio.Id_declarado + cambio.Anomes] = pai.Replace("<CAMBIO>", xml);
+                                    movPai.Xml = movPai.Xml.Replace("<CAMBIO>", xml);
+                                    cambio.IdEvento = movPai.Idevento;
+                                }
                             }
                         }
                     }
@@ -2906,13 +2912,13 @@ namespace efinanceira.classe
                             // A rejected plan logs the validator's text and leaves segment 3
                             // empty, which stops gravaRegistro from writing any of its sub-table
                             // segments.
-                            e = "|";
+                            e = i = k = l = p = "|";
                         }
                     }
                     else
                     {
                         twLogs.WriteLine("LINHA DO ARQUIVO : " + posicaoLinha.ToString() + " | PREVIDENCIA PRIVADA ERRO : NÃO VERIFICADA, DECLARADO COM ERRO." + Environment.NewLine);
-                        d = "|";
+                        e = i = k = l = p = "|";
                     }
                 }
                 catch (Exception ec)

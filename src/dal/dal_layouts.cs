@@ -20,7 +20,7 @@ namespace efinanceira.dal
             string varSQL;
             if(status_aux == "G")
             {
-                varSQL = "INSERT INTO layouts (codigo,nome,cnpjdeclad,tpnid,numnid,tpdeclad,numnifd,paisnifd,nomed,dtnascd,ended,paised,paisrd,paisnd,tpnim,numnim,anomesm,paisrm,tpcontam, tpsubcontam,numcontam,relacaom,numtitm,dtfecham,tpniim,numniim,cnpjpartm,totcredm,totdebm,totcredmm,totdebmm,valvultm,totpagm,tpnic,numnic,anomesc,totcompc,totvendac,tottransfc,tpnip,numnip,anomesp,numpropp,numprocep,tpprodp,opctribp,tpplanop,sdiniprip,sdinirenp,sdfimprip,sdfimrenp,valtotcontrpa,valtotmanupa,valpartpfpa,valpartpjpa,cnpjpartpa,valaliqirrfpr,anoscpr,valresgpripr,valresgrendpr,valirrfpr,cpfcpb,codrecpb,prazopb,valmesinipb,valbrutopb,valirrfpb,aliqirrfpb,indicpp,cnpjpp,cnpbpp,valorpp,tpnumconta,valliquib,mespagb,tppagacum,plfechado,cnpjplano,tpplanofechado) VALUES (@codigo,@nome,@cnpjdeclad,@tpnid,@numnid,@tpdeclad,@numnifd,@paisnifd,@declanom,@dtnascd,@ended,@paised,@paisrd,@paisnd,@tpnim,@numnim,@anomesm,@paisrm,@tpcontam,@tpsubcontam,@numcontam,@relacaom,@numtitm,@dtfecham,@tpniim,@numniim,@cnpjpartm,@totcredm,@totdebm,@cremesma,@debmesma,@valvultm,@totpagm,@tpnic,@numnic,@anomesc,@totcompc,@totvendac,@tottransfc,@tpnip,@numnip,@anomesp,@numpropp,@numprocep,@tpprodp,@opctribp,@tpplanop,@sdiniprip,@sdinirenp,@sdfimprip,@sdfimrenp,@valtotcontrpa,@valtotmanupa,@valpartpfpa,@valpartpjpa,@cnpjpartpa,@valaliqirrfpr,@anoscpr,@valresgpripr,@valresgrendpr,@valirrfpr,@cpfcpb,@codrecpb,@prazopb,@valmesinipb,@valbrutopb,@valirrfpb,@aliqirrfpb,@indicpp,@cnpjpp,@cnpbpp,@valorpp,@tpnumconta,@valliquib,@mespagb,@tppagacum,@plfechado,@cnpjplano,@tpplanofechado)";
+                varSQL = "INSERT INTO layouts (codigo,nome,cnpjdeclad,tpnid,numnid,tpdeclad,numnifd,paisnifd,nomed,dtnascd,ended,paised,paisrd,paisnd,tpnim,numnim,anomesm,paisrm,tpcontam, tpsubcontam,numcontam,relacaom,numtitm,dtfecham,tpniim,numniim,cnpjpartm,totcredm,totdebm,totcredmm,totdebmm,valvultm,totpagm,tpnic,numnic,anomesc,totcompc,totvendac,tottransfc,tpnip,numnip,anomesp,numpropp,numprocep,tpprodp,opctribp,tpplanop,sdiniprip,sdinirenp,sdfimprip,sdfimrenp,valtotcontrpa,valtotmanupa,valpartpfpa,valpartpjpa,cnpjpartpa,valaliqirrfpr,anoscpr,valresgpripr,valresgrendpr,valirrfpr,cpfcpb,codrecpb,prazopb,valmesinipb,valbrutopb,valirrfpb,aliqirrfpb,indicpp,cnpjpp,cnpbpp,valorpp,tpnumconta,valliquib,mespagb,tppagacum,plfechado,cnpjplano,tppartsoc,tpnome,tpnif,inddecpropcrs,motivonotin,dtabertura,forma,celular,macadress,inativa,ndocumentada) VALUES (@codigo,@nome,@cnpjdeclad,@tpnid,@numnid,@tpdeclad,@numnifd,@paisnifd,@declanom,@dtnascd,@ended,@paised,@paisrd,@paisnd,@tpnim,@numnim,@anomesm,@paisrm,@tpcontam,@tpsubcontam,@numcontam,@relacaom,@numtitm,@dtfecham,@tpniim,@numniim,@cnpjpartm,@totcredm,@totdebm,@cremesma,@debmesma,@valvultm,@totpagm,@tpnic,@numnic,@anomesc,@totcompc,@totvendac,@tottransfc,@tpnip,@numnip,@anomesp,@numpropp,@numprocep,@tpprodp,@opctribp,@tpplanop,@sdiniprip,@sdinirenp,@sdfimprip,@sdfimrenp,@valtotcontrpa,@valtotmanupa,@valpartpfpa,@valpartpjpa,@cnpjpartpa,@valaliqirrfpr,@anoscpr,@valresgpripr,@valresgrendpr,@valirrfpr,@cpfcpb,@codrecpb,@prazopb,@valmesinipb,@valbrutopb,@valirrfpb,@aliqirrfpb,@indicpp,@cnpjpp,@cnpbpp,@valorpp,@tpnumconta,@valliquib,@mespagb,@tppagacum,@plfechado,@cnpjplano,@tpplanofechado,@tppartsoc,@tpnome,@tpnif,@inddecpropcrs,@motivonotin,@dtabertura,@forma,@celular,@macadress,@inativa,@ndocumentada)";
                 varSQL = varSQL.Replace("@codigo", "'" + Esc(dto.Codigo) + "'");
                 varSQL = varSQL.Replace("@nome", "'" + Esc(dto.Nome) + "'");
                 varSQL = varSQL.Replace("@cnpjdeclad", dto.Cnpjdeclad);
@@ -100,11 +100,22 @@ namespace efinanceira.dal
                 varSQL = varSQL.Replace("@plfechado", dto.Planofechado);
                 varSQL = varSQL.Replace("@cnpjplano", dto.Cnpjplano);
                 varSQL = varSQL.Replace("@tpplanofechado", dto.Tpplanofechado);
+                varSQL = varSQL.Replace("@tppartsoc", dto.Tppartsoc);
+                varSQL = varSQL.Replace("@tpnome", dto.Tpnome);
+                varSQL = varSQL.Replace("@tpnif", dto.Tpnif);
+                varSQL = varSQL.Replace("@inddecpropcrs", dto.Inddecpropcrs);
+                varSQL = varSQL.Replace("@motivonotin", dto.Motivonotin);
+                varSQL = varSQL.Replace("@dtabertura", dto.Dtabertura);
+                varSQL = varSQL.Replace("@forma", dto.Forma);
+                varSQL = varSQL.Replace("@celular", dto.Celular);
+                varSQL = varSQL.Replace("@macadress", dto.Macadress);
+                varSQL = varSQL.Replace("@inativa", dto.Inativa);
+                varSQL = varSQL.Replace("@ndocumentada", dto.Ndocumentada);
                 mRetorno = conn.executeCommand(varSQL);
             }
             if (status_aux == "A")
             {
-                varSQL = "UPDATE layouts set codigo = @codigo,nome = @nome,cnpjdeclad = @cnpjdeclad,tpnid = @tpnid,numnid = @numnid,tpdeclad = @tpdeclad,numnifd = @numnifd,paisnifd = @paisnifd,nomed = @declanom,dtnascd = @dtnascd,ended = @ended,paised = @paised,paisrd = @paisrd,paisnd = @paisnd,tpnim = @tpnim,numnim = @numnim,anomesm = @anomesm,paisrm = @paisrm,tpcontam = @tpcontam,tpsubcontam = @tpsubcontam,numcontam = @numcontam,relacaom = @relacaom,numtitm = @numtitm,dtfecham = @dtfecham,tpniim = @tpniim,numniim = @numniim,cnpjpartm = @cnpjpartm,totcredm = @totcredm,totdebm = @totdebm,totcredmm = @cremesma,totdebmm = @debmesma,valvultm = @valvultm,totpagm = @totpagm,tpnic = @tpnic,numnic = @numnic,anomesc = @anomesc,totcompc = @totcompc,totvendac = @totvendac,tottransfc = @tottransfc,tpnip = @tpnip,numnip = @numnip,anomesp = @anomesp,numpropp = @numpropp,numprocep = @numprocep,tpprodp = @tpprodp,opctribp = @opctribp,tpplanop = @tpplanop,sdiniprip = @sdiniprip,sdinirenp = @sdinirenp,sdfimprip = @sdfimprip,sdfimrenp = @sdfimrenp,valtotcontrpa = @valtotcontrpa,valtotmanupa = @valtotmanupa,valpartpfpa = @valpartpfpa,valpartpjpa = @valpartpjpa,cnpjpartpa = @cnpjpartpa,valaliqirrfpr = @valaliqirrfpr,anoscpr = @anoscpr,valresgpripr = @valresgpripr,valresgrendpr = @valresgrendpr,valirrfpr = @valirrfpr,cpfcpb = @cpfcpb,codrecpb = @codrecpb,prazopb = @prazopb,valmesinipb = @valmesinipb,valbrutopb = @valbrutopb,valirrfpb = @valirrfpb,aliqirrfpb = @aliqirrfpb,indicpp = @indicpp,cnpjpp = @cnpjpp,cnpbpp = @cnpbpp,valorpp = @valorpp, tpnumconta = @tpnumconta,valliquib = @valliquib, mespagb = @mespagb, tppagacum = @tppagacum, plfechado = @plfechado, cnpjplano = @cnpjplano ,tpplanofechado = @tpplanofechado WHERE id = @p_id";
+                varSQL = "UPDATE layouts set codigo = @codigo,nome = @nome,cnpjdeclad = @cnpjdeclad,tpnid = @tpnid,numnid = @numnid,tpdeclad = @tpdeclad,numnifd = @numnifd,paisnifd = @paisnifd,nomed = @declanom,dtnascd = @dtnascd,ended = @ended,paised = @paised,paisrd = @paisrd,paisnd = @paisnd,tpnim = @tpnim,numnim = @numnim,anomesm = @anomesm,paisrm = @paisrm,tpcontam = @tpcontam,tpsubcontam = @tpsubcontam,numcontam = @numcontam,relacaom = @relacaom,numtitm = @numtitm,dtfecham = @dtfecham,tpniim = @tpniim,numniim = @numniim,cnpjpartm = @cnpjpartm,totcredm = @totcredm,totdebm = @totdebm,totcredmm = @cremesma,totdebmm = @debmesma,valvultm = @valvultm,totpagm = @totpagm,tpnic = @tpnic,numnic = @numnic,anomesc = @anomesc,totcompc = @totcompc,totvendac = @totvendac,tottransfc = @tottransfc,tpnip = @tpnip,numnip = @numnip,anomesp = @anomesp,numpropp = @numpropp,numprocep = @numprocep,tpprodp = @tpprodp,opctribp = @opctribp,tpplanop = @tpplanop,sdiniprip = @sdiniprip,sdinirenp = @sdinirenp,sdfimprip = @sdfimprip,sdfimrenp = @sdfimrenp,valtotcontrpa = @valtotcontrpa,valtotmanupa = @valtotmanupa,valpartpfpa = @valpartpfpa,valpartpjpa = @valpartpjpa,cnpjpartpa = @cnpjpartpa,valaliqirrfpr = @valaliqirrfpr,anoscpr = @anoscpr,valresgpripr = @valresgpripr,valresgrendpr = @valresgrendpr,valirrfpr = @valirrfpr,cpfcpb = @cpfcpb,codrecpb = @codrecpb,prazopb = @prazopb,valmesinipb = @valmesinipb,valbrutopb = @valbrutopb,valirrfpb = @valirrfpb,aliqirrfpb = @aliqirrfpb,indicpp = @indicpp,cnpjpp = @cnpjpp,cnpbpp = @cnpbpp,valorpp = @valorpp, tpnumconta = @tpnumconta,valliquib = @valliquib, mespagb = @mespagb, tppagacum = @tppagacum, plfechado = @plfechado, cnpjplano = @cnpjplano ,tpplanofechado = @tpplanofechado,tppartsoc = @tppartsoc,tpnome = @tpnome,tpnif = @tpnif,inddecpropcrs = @inddecpropcrs,motivonotin = @motivonotin,dtabertura = @dtabertura,forma = @forma,celular = @celular,macadress = @macadress,inativa = @inativa,ndocumentada = @ndocumentada WHERE id = @p_id";
                 varSQL = varSQL.Replace("@p_id", "'" + Esc(dto.Id) + "'");
 
                 varSQL = varSQL.Replace("@codigo", "'" + Esc(dto.Codigo) + "'");
@@ -186,6 +197,17 @@ namespace efinanceira.dal
                 varSQL = varSQL.Replace("@plfechado", dto.Planofechado);
                 varSQL = varSQL.Replace("@cnpjplano", dto.Cnpjplano);
                 varSQL = varSQL.Replace("@tpplanofechado", dto.Tpplanofechado);
+                varSQL = varSQL.Replace("@tppartsoc", dto.Tppartsoc);
+                varSQL = varSQL.Replace("@tpnome", dto.Tpnome);
+                varSQL = varSQL.Replace("@tpnif", dto.Tpnif);
+                varSQL = varSQL.Replace("@inddecpropcrs", dto.Inddecpropcrs);
+                varSQL = varSQL.Replace("@motivonotin", dto.Motivonotin);
+                varSQL = varSQL.Replace("@dtabertura", dto.Dtabertura);
+                varSQL = varSQL.Replace("@forma", dto.Forma);
+                varSQL = varSQL.Replace("@celular", dto.Celular);
+                varSQL = varSQL.Replace("@macadress", dto.Macadress);
+                varSQL = varSQL.Replace("@inativa", dto.Inativa);
+                varSQL = varSQL.Replace("@ndocumentada", dto.Ndocumentada);
                 mRetorno = conn.executeCommand(varSQL);
             }
 

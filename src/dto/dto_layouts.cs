@@ -83,6 +83,17 @@ namespace efinanceira.dto
         private string planofechado;
         private string cnpjplano;
         private string tpplanofechado;
+        private string tppartsoc;
+        private string tpnome;
+        private string tpnif;
+        private string inddecpropcrs;
+        private string motivonotin;
+        private string dtabertura;
+        private string forma;
+        private string celular;
+        private string macadress;
+        private string inativa;
+        private string ndocumentada;
 
         public string Codigo { get => codigo; set => codigo = value; }
         public string Nome { get => nome; set => nome = value; }
@@ -165,5 +176,16 @@ namespace efinanceira.dto
         public string Planofechado { get => planofechado; set => planofechado = value; }
         public string Cnpjplano { get => cnpjplano; set => cnpjplano = value; }
         public string Tpplanofechado { get => tpplanofechado; set => tpplanofechado = value; }
+        public string Tppartsoc { get => tppartsoc; set => tppartsoc = value; }
+        public string Tpnome { get => tpnome; set => tpnome = value; }
+        public string Tpnif { get => tpnif; set => tpnif = value; }
+        public string Inddecpropcrs { get => inddecpropcrs; set => inddecpropcrs = value; }
+        public string Motivonotin { get => motivonotin; set => motivonotin = value; }
+        public string Dtabertura { get => dtabertura; set => dtabertura = value; }
+        public string Forma { get => forma; set => forma = value; }
+        public string Celular { get => celular; set => celular = value; }
+        public string Macadress { get => macadress; set => macadress = value; }
+        public string Inativa { get => inativa; set => inativa = value; }
+        public string Ndocumentada { get => ndocumentada; set => ndocumentada = value; }
     }
 }

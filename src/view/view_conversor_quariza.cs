@@ -157,7 +157,7 @@ namespace efinanceira.view {
                 try {
                     GC.Collect();
                     Process current = Process.GetCurrentProcess();
-                    ShowWindow(current.MainWindowHandle, 3);
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT) ShowWindow(current.MainWindowHandle, 3);
                     int lineCount = File.ReadLines(path).Count();
                     string CaminhoArquivo = fi1.FullName;
                     string dataarq = File.ReadLines(path, Encoding.Default).Skip(0).Take(1).First();

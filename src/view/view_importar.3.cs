@@ -71,8 +71,6 @@ namespace efinanceira.view
                 }
             }
 
-            MessageBox.Show(path);
-
             if (path.Equals(""))
             {
                 MessageBox.Show("Por favor informe o arquivo a ser importado.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -2031,6 +2029,7 @@ namespace efinanceira.view
                             queryCambio = queryCambio.Replace("@totalcompra", "'" + compraTotal.ToString().Replace(".", "").Replace(",", ".") + "'");
                             queryCambio = queryCambio.Replace("@totalvenda", "'" + vendaTotal.ToString().Replace(".", "").Replace(",", ".") + "'");
                             queryCambio = queryCambio.Replace("@totaltransf", "'" + transTotal.ToString().Replace(".", "").Replace(",", ".") + "'");
+                            queryCambio = queryCambio.Replace("@geradoXML", "'NAO'");
                             queryCambio = queryCambio.Replace("@idevento", "''");
                             queryCambio = queryCambio.Replace("@xml", "''");
 

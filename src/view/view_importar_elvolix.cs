@@ -107,7 +107,7 @@ public class view_importar_elvolix : Form
         int lineNumber = 0;
         ArrayList lines = new ArrayList();
         IntPtr mainWindowHandle = Process.GetCurrentProcess().MainWindowHandle;
-        ShowWindow(mainWindowHandle, 3);
+        if (Environment.OSVersion.Platform == PlatformID.Win32NT) ShowWindow(mainWindowHandle, 3);
         using (FileStream fileStream = File.Open(arquivo, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
         {
           using (BufferedStream bufferedStream = new BufferedStream(fileStream))
@@ -648,7 +648,7 @@ public class view_importar_elvolix : Form
         long lastIdPrevi = -1;
         ArrayList lines = new ArrayList();
         IntPtr mainWindowHandle = Process.GetCurrentProcess().MainWindowHandle;
-        ShowWindow(mainWindowHandle, 3);
+        if (Environment.OSVersion.Platform == PlatformID.Win32NT) ShowWindow(mainWindowHandle, 3);
         using (FileStream fileStream = File.Open(arquivo, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
         {
           using (BufferedStream bufferedStream = new BufferedStream(fileStream))

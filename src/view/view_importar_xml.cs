@@ -252,12 +252,12 @@ namespace efinanceira.view
 				string RepreCPF = (lstRepreLegal.Count > 0) ? lstRepreLegal[0]["CPF"].InnerText : "";
 
 				//formatação CPF
-				if (CPF.Length == 11)
+				if (RepreCPF.Length == 11)
 				{
 					RepreCPF = RepreCPF.Substring(0, 3) + "." + RepreCPF.Substring(3, 3) + "." + RepreCPF.Substring(6, 3) + "-" + RepreCPF.Substring(9, 2);
 				}
 
-				string RepreSetor = (lstRepreLegal.Count > 0) ? lstResponsavelRMF[0]["Setor"].InnerText : "";
+				string RepreSetor = (lstRepreLegal.Count > 0) ? lstRepreLegal[0]["Setor"].InnerText : "";
 				string RepreDdd = (lstRepreLegal.Count > 0) ? lstRepreLegal[0]["Telefone"]["DDD"].InnerText : "";
 				string RepreTelefone = (lstRepreLegal.Count > 0) ? lstRepreLegal[0]["Telefone"]["Numero"].InnerText : "";
 				string RepreRamal = (lstRepreLegal.Count > 0 && lstRepreLegal[0]["Telefone"]["Ramal"] != null) ? lstRepreLegal[0]["Telefone"]["Ramal"].InnerText : "";
@@ -400,7 +400,7 @@ namespace efinanceira.view
 				{
 					sqlConsulta = "INSERT into fechamento (codigo,id_declarante,nome_declarante,semestre,ano,situacao,reportavel,mes1,mes2,mes3,mes4,mes5,mes6) VALUES (p_codigo,p_iddecl,p_nomdecl,p_sem,p_ano,p_sit,p_rep,p_m1,p_m2,p_m3,p_m4,p_m5,p_m6)";
 
-					sqlConsulta = sqlConsulta.Replace("p_codigo", "'" + fn.NewCod("abertura") + "'");
+					sqlConsulta = sqlConsulta.Replace("p_codigo", "'" + fn.NewCod("fechamento") + "'");
 					sqlConsulta = sqlConsulta.Replace("p_iddecl", "'" + Esc(IdDeclarante) + "'");
 					sqlConsulta = sqlConsulta.Replace("p_nomdecl", "'" + Esc(declarante) + "'");
 
