@@ -650,8 +650,8 @@ namespace efinanceira.view
                         if (temerro != true)
                         {
 
-                            string queryFechamento = "INSERT into fechamento (codigo,id_declarante,nome_declarante,semestre,ano,situacao,reportavel,mes1,mes2,mes3,mes4,mes5,mes6) " +
-                                     "VALUES (p_codigo,p_iddecl,p_nomdecl,p_sem,p_ano,p_sit,p_rep,p_m1,p_m2,p_m3,p_m4,p_m5,p_m6)";
+                            string queryFechamento = "INSERT into fechamento (codigo,id_declarante,nome_declarante,semestre,ano,situacao) " +
+                                     "VALUES (p_codigo,p_iddecl,p_nomdecl,p_sem,p_ano,p_sit)";
 
                             queryFechamento = queryFechamento.Replace("p_codigo", "'" + funn.NewCod("fechamento") + "'");
                             queryFechamento = queryFechamento.Replace("p_iddecl", "'" + idDecl + "'");

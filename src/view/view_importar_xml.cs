@@ -398,7 +398,7 @@ namespace efinanceira.view
 				}
 				else
 				{
-					sqlConsulta = "INSERT into fechamento (codigo,id_declarante,nome_declarante,semestre,ano,situacao,reportavel,mes1,mes2,mes3,mes4,mes5,mes6) VALUES (p_codigo,p_iddecl,p_nomdecl,p_sem,p_ano,p_sit,p_rep,p_m1,p_m2,p_m3,p_m4,p_m5,p_m6)";
+					sqlConsulta = "INSERT into fechamento (codigo,id_declarante,nome_declarante,semestre,ano,situacao) VALUES (p_codigo,p_iddecl,p_nomdecl,p_sem,p_ano,p_sit)";
 
 					sqlConsulta = sqlConsulta.Replace("p_codigo", "'" + fn.NewCod("fechamento") + "'");
 					sqlConsulta = sqlConsulta.Replace("p_iddecl", "'" + Esc(IdDeclarante) + "'");
@@ -1123,7 +1123,7 @@ namespace efinanceira.view
 							string partpj = lstAplicacoes[j]["vlrPartPJ"].InnerText.ToString();
 							string cnpjpart = lstAplicacoes[j]["cnpj"].InnerText.ToString();
 							//// INSERT aplicacoes (tabela aplicacao)
-							string insAplic = "INSERT into aplicacao (codigo,id_previdencia,valtotcontri,valtotmanu,valpartpf,valpartpj,cnpjpart) VALUES (@codigo,@id_previdencia,@valtotcontri,@valtotmanu,@valpartpf,@valpartpj,@cnpjpart)";
+							string insAplic = "INSERT into aplicacao (codigo,id_previdencia,valtotcontri,valtotmanu,valpartpf,valpartpj,cnpjpart,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@valtotcontri,@valtotmanu,@valpartpf,@valpartpj,@cnpjpart,'" + Esc(mesano) + "','" + Esc(IDdeclarante) + "')";
 							insAplic = insAplic.Replace("@codigo", "'"+ fn.NewCod("aplicacao") +"'");
                             insAplic = insAplic.Replace("@id_previdencia", "'" + idPrevidencia  +"'");
 
@@ -1152,7 +1152,7 @@ namespace efinanceira.view
 							string vlrRendimentos = lstResgate[j]["vlrResgateRendimentos"].InnerText.ToString();
 							string valirrf = lstResgate[j]["vlrIRRF"].InnerText.ToString();
 
-							string insResgate = "INSERT into resgate (codigo,id_previdencia,valaliqirrf,anoscaren,valprincipal,valrendimento,valirrf) VALUES (@codigo,@id_previdencia,@valaliqirrf,@anoscaren,@valprincipal,@valrendimento,@valirrf)";
+							string insResgate = "INSERT into resgate (codigo,id_previdencia,valaliqirrf,anoscaren,valprincipal,valrendimento,valirrf,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@valaliqirrf,@anoscaren,@valprincipal,@valrendimento,@valirrf,'" + Esc(mesano) + "','" + Esc(IDdeclarante) + "')";
 							insResgate = insResgate.Replace("@codigo", "'"+ fn.NewCod("resgate") +"'");
                             insResgate = insResgate.Replace("@id_previdencia", "'" + idPrevidencia  +"'");
 
@@ -1184,7 +1184,7 @@ namespace efinanceira.view
 							string aliqirrf = lstBeneficio[j]["vlrAliquotaIRRF"].InnerText.ToString();
 							string mespagto = lstBeneficio[j]["competenciaPgto"].InnerText.ToString();
 
-							string insBeneficio = "INSERT into beneficio (codigo,id_previdencia,cpf,codrec,prazo,valmensalini,valbruto,valliqui,valiirf,aliqirrf,mesparc) VALUES (@codigo,@id_previdencia,@cpf,@codrec,@prazo,@valmensalini,@valbruto,@valliqui,@valiirf,@aliqirrf,@mesparc)";
+							string insBeneficio = "INSERT into beneficio (codigo,id_previdencia,cpf,codrec,prazo,valmensalini,valbruto,valliqui,valiirf,aliqirrf,mesparc,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@cpf,@codrec,@prazo,@valmensalini,@valbruto,@valliqui,@valiirf,@aliqirrf,@mesparc,'" + Esc(mesano) + "','" + Esc(IDdeclarante) + "')";
 							insBeneficio = insBeneficio.Replace("@codigo", "'"+ fn.NewCod("beneficio") +"'");
                             insBeneficio = insBeneficio.Replace("@id_previdencia", "'" + idPrevidencia  +"'");
 
@@ -1220,7 +1220,7 @@ namespace efinanceira.view
 
 							indPortabilidade = (indPortabilidade.Equals("1")) ? "1-Para a entrada de um plano vindo de outro" : (indPortabilidade.Equals("2")) ? "2-Para a saída de um plano de previdência para outro" : "";
 
-							string insPortabilidade = "INSERT into portabilidade (codigo,id_previdencia,indicativo,cnpj,cnpb,valor) VALUES (@codigo,@id_previdencia,@indicativo,@cnpj,@cnpb,@valor)";
+							string insPortabilidade = "INSERT into portabilidade (codigo,id_previdencia,indicativo,cnpj,cnpb,valor,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@indicativo,@cnpj,@cnpb,@valor,'" + Esc(mesano) + "','" + Esc(IDdeclarante) + "')";
 							insPortabilidade = insPortabilidade.Replace("@codigo", "'"+ fn.NewCod("aplicacao") +"'");
                             insPortabilidade = insPortabilidade.Replace("@id_previdencia", "'" + idPrevidencia  +"'");
 

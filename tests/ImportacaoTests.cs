@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using efinanceira.view;
+using Xunit;
+
+namespace efinanceira.Tests
+{
+    /// <summary>Importação: CSV padrão CYRERIX, XML padrão RFB, CSV Elvolix, layouts + DataLoad, lotes por DataLoad, conversores, backup.</summary>
+    public class ImportacaoTests
+    {
+        const string Cnpj = "61.358.572/0001-31", Cpf = "417.392.658-82";
+
+        public ImportacaoTests() => Ambiente.Prepara();
+
+        static string Arquivo(string nome, params string[] linhas)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "importacao_testes");
+            Directory.CreateDirectory(dir);
+            var f = Path.Combine(dir, nome);
+            File.WriteAllLines(f, linhas);
+            return f;
+        }
+
+        static long Conta(string sql) => Convert.ToInt64(Ambiente.Valor(sql));
+
+        static string IdDeclarante(string cnpj) => Convert.ToString(Ambiente.Valor("select id from declarante where cnpj='" + cnpj.Replace(".", ",") + "'"));
+
+        // view_importar: the record type's radio, the file in txtArquivo, Importar; returns what the output box shows.
+        static string Csv(int tipo, string idDeclarante, params string[] linhas)
+        {
+            using (var f = new view_importar())
+            {
+                f.id_declaranteAUX = idDeclarante;
+                Ambiente.Campo<RadioButton>(f, "radioButton" + tipo).Checked = true;
+                Ambiente.Campo<TextBox>(f, "txtArquivo").Text = Arquivo("cyrerix_" + tipo + ".csv", linhas);
+                Mensagens.Captura(() => Ambiente.Invoca(f, "btnImportar_Click", null, EventArgs.Empty));
+                return Ambiente.Campo<TextBox>(f, "txtSaida").Text;
+            }
+        }
+
+        [Fact]
+        public void CsvCyrerix_CadaTipoNaSuaTabela()
+        {
+            Assert.Equal("", Csv(1, "", Cnpj + ";;EMPRESA CSV;RUA X 1;3550308;SP;BR;BR"));
+            var id = IdDeclarante(Cnpj);
+            Assert.NotEqual("", id);
+            Assert.Equal("", Csv(2, id, Cnpj + ";1;2024;" + Cpf + ";FULANO;DIR;011;99999999;;RUA A;100;;CENTRO;01020-000;3550308;SP;" + Cpf + ";DIR;011;99999999;"));
+            Assert.Equal("", Csv(3, id, Cnpj + ";1;2024;0;BR;0;0;0;0;0;0"));
+            Assert.Equal("", Csv(4, id, Cnpj + ";61.358.572/0002-12;;FUNDO X;RUA B;3550308;SP;BR;BR"));
+            Assert.Equal("", Csv(5, id, Cnpj + ";;1;417.392.659-63;INTERM;RUA C;3550308;SP;BR;BR"));
+            Assert.Equal("", Csv(6, id, Cnpj + ";1;" + Cpf + ";FATCA101;;;FULANO DE TAL;01/01/1980;RUA A 100;BR;BR;BR"));
+            Assert.Equal("", Csv(7, id, "1;" + Cpf + ";1;417.392.660-05;;;BR;DONO;01/01/1970;RUA D;BR;BR;BR"));
+            Assert.Equal("", Csv(8, id, "1;" + Cpf + ";2024/01;BR;1;199;OECD605;12345;1;1;;;;;1000,00;500,00;0;0;500,00;0"));
+            Assert.Equal("", Csv(9, id, "1;" + Cpf + ";2024/01;100,00;50,00;0"));
+            Assert.Equal("", Csv(10, id, "1;" + Cpf + ";2024/01;12345;54321;01;1;01;0;0;0;0",
+                "A;150,00;0;100,00;50,00;" + Cnpj, "R;0;0;10,00;1,00;0", "B;41739265882;3579;1;0;100,00;90,00;10,00;10,00;01", "P;1;" + Cnpj + ";123;100,00"));
+
+            Assert.Equal("abertura fechamento patrocinado intermediario declarado", string.Join(" ",
+                new[] { "abertura", "fechamento", "patrocinado", "intermediario", "declarado" }.Where(t => Conta("select count(*) from " + t + " where id_declarante=" + id) == 1)));
+            var idDeclarado = Convert.ToString(Ambiente.Valor("select id from declarado where id_declarante=" + id));
+            Assert.Equal(1, Conta("select count(*) from proprietario where id_declarado=" + idDeclarado));
+            Assert.Equal(1000m, Ambiente.Valor("select totalcredito from movimento where id_declarado=" + idDeclarado));
+            Assert.Equal("NAO", Ambiente.Valor("select geradoXML from cambio where id_declarado=" + idDeclarado));
+            var idPrev = Convert.ToString(Ambiente.Valor("select id from previdencia where id_declarado=" + idDeclarado));
+            Assert.Equal("aplicacao resgate beneficio portabilidade", string.Join(" ",
+                new[] { "aplicacao", "resgate", "beneficio", "portabilidade" }.Where(t => Conta("select count(*) from " + t + " where id_previdencia=" + idPrev) == 1)));
+
+            // a bad line is reported in the output box, and nothing is written
+            Assert.Contains("LINHA : 1 | CAMPO 1 - TIPO NI DECLARADO INVÁLIDO", Csv(9, id, "9;" + Cpf + ";2024/02;1,00;0;0"));
+            Assert.Equal(1, Conta("select count(*) from cambio where id_declarado=" + idDeclarado));
+        }
+
+        // view_importar_xml: the event's radio, the file in txtArquivo, Importar; returns the message boxes shown.
+        static System.Collections.Generic.List<string> Xml(int tipo, string evento, string corpo)
+        {
+            using (var f = new view_importar_xml())
+            {
+                Ambiente.Campo<RadioButton>(f, "radioButton" + tipo).Checked = true;
+                Ambiente.Campo<TextBox>(f, "txtArquivo").Text = Arquivo("rfb_" + tipo + ".xml",
+                    "<eFinanceira xmlns=\"http://www.eFinanceira.gov.br/schemas/" + evento + "/v1_2_0\"><" + evento + " id=\"ID1\">" +
+                    "<ideDeclarante><cnpjDeclarante>61358572000301</cnpjDeclarante></ideDeclarante>" + corpo + "</" + evento + "></eFinanceira>");
+                return Mensagens.Captura(() => Ambiente.Invoca(f, "btnImportar_Click", null, EventArgs.Empty));
+            }
+        }
+
+        [Fact]
+        public void XmlRfb_CadaEventoNaSuaTabela()
+        {
+            Xml(1, "evtCadDeclarante", "<infoCadastro><nome>EMPRESA XML</nome><enderecoLivre>RUA X</enderecoLivre><municipio>3550308</municipio><UF>SP</UF><Pais>BR</Pais></infoCadastro>");
+            var id = IdDeclarante("61.358.572/0003-01");
+            Assert.NotEqual("", id);
+            string tel = "<Telefone><DDD>11</DDD><Numero>99999999</Numero></Telefone>";
+            Xml(2, "evtAberturaeFinanceira", "<ideEvento/><infoAbertura><dtInicio>2024-01-01</dtInicio><dtFim>2024-06-30</dtFim></infoAbertura><AberturaMovOpFin><ResponsavelRMF><CPF>41739265882</CPF><Nome>RESP</Nome><Setor>DIR</Setor>" + tel +
+                "<Endereco><Logradouro>RUA A</Logradouro><Numero>1</Numero><Bairro>CENTRO</Bairro><CEP>01020000</CEP><Municipio>3550308</Municipio><UF>SP</UF></Endereco></ResponsavelRMF>" +
+                "<RepresLegal><CPF>41739265963</CPF><Setor>JUR</Setor>" + tel + "</RepresLegal></AberturaMovOpFin>");
+            Xml(3, "evtFechamentoeFinanceira", "<infoFechamento><dtInicio>2024-01-01</dtInicio><dtFim>2024-06-30</dtFim><sitEspecial>0</sitEspecial></infoFechamento><FechamentoMovOpFin>" +
+                string.Concat(Enumerable.Range(1, 6).Select(m => "<FechamentoMes><anoMesCaixa>20240" + m + "</anoMesCaixa><quantArqTrans>1</quantArqTrans></FechamentoMes>")) + "</FechamentoMovOpFin>");
+            Xml(4, "evtCadPatrocinado", "<infoPatrocinado><CNPJ>61358572000484</CNPJ><nomePatrocinado>FUNDO</nomePatrocinado><endereco><enderecoLivre>RUA B</enderecoLivre><municipio>3550308</municipio><pais>BR</pais></endereco><paisResidencia>BR</paisResidencia></infoPatrocinado>");
+            Xml(5, "evtCadIntermediario", "<infoIntermediario><tpNI>1</tpNI><NIIntermediario>41739266188</NIIntermediario><nomeIntermediario>INTERM</nomeIntermediario><endereco><enderecoLivre>RUA C</enderecoLivre><municipio>3550308</municipio><pais>BR</pais></endereco><paisResidencia>BR</paisResidencia></infoIntermediario>");
+            string declarado = "<ideDeclarado><tpNI>1</tpNI><NIDeclarado>41739266269</NIDeclarado><NomeDeclarado>FULANO XML</NomeDeclarado><EnderecoLivre>R</EnderecoLivre><PaisEndereco><Pais>BR</Pais></PaisEndereco></ideDeclarado>";
+            Xml(6, "evtMovOpFin", declarado + "<mesCaixa><anoMesCaixa>202401</anoMesCaixa><movOpFin><Conta><infoConta><Reportavel><Pais>BR</Pais></Reportavel><tpConta>1</tpConta><subTpConta>199</subTpConta><tpNumConta>OECD605</tpNumConta><numConta>123</numConta><tpRelacaoDeclarado>1</tpRelacaoDeclarado><NoTitulares>1</NoTitulares>" +
+                "<BalancoConta><totCreditos>1000,00</totCreditos><totDebitos>500,00</totDebitos><totCreditosMesmaTitularidade>0,00</totCreditosMesmaTitularidade><totDebitosMesmaTitularidade>0,00</totDebitosMesmaTitularidade><vlrUltDia>500,00</vlrUltDia></BalancoConta>" +
+                "<PgtosAcum><tpPgto>999</tpPgto><totPgtosAcum>0,00</totPgtosAcum></PgtosAcum></infoConta></Conta><Cambio><totCompras>10,00</totCompras><totVendas>0,00</totVendas><totTransferencias>0,00</totTransferencias></Cambio></movOpFin></mesCaixa>");
+            Xml(7, "evtMovPP", declarado + "<mesCaixa><anoMesCaixa>202401</anoMesCaixa><infoPrevPriv><numProposta>P1</numProposta><numProcesso>PR1</numProcesso><Produto><tpProduto>01</tpProduto><opcaoTributacao>1</opcaoTributacao></Produto><tpPlano>01</tpPlano><opPrevPriv>" +
+                "<saldoInicial><vlrPrincipal>0,00</vlrPrincipal><vlrRendimentos>0,00</vlrRendimentos></saldoInicial><aplic><vlrContribuicao>100,00</vlrContribuicao><vlrCarregamento>0,00</vlrCarregamento><vlrPartPF>100,00</vlrPartPF><vlrPartPJ>0,00</vlrPartPJ><cnpj>61358572000301</cnpj></aplic>" +
+                "<resg><vlrAliquotaIRRF>0</vlrAliquotaIRRF><numAnosCarencia>0</numAnosCarencia><vlrResgatePrincipal>10,00</vlrResgatePrincipal><vlrResgateRendimentos>0,00</vlrResgateRendimentos><vlrIRRF>0,00</vlrIRRF></resg>" +
+                "<benef><tpNI>1</tpNI><NIParticipante>41739266269</NIParticipante><CodReceita>3579</CodReceita><PrazoVigencia>1</PrazoVigencia><vlrMensalInicial>0,00</vlrMensalInicial><vlrBruto>10,00</vlrBruto><vlrLiquido>10,00</vlrLiquido><vlrIRRF>0,00</vlrIRRF><vlrAliquotaIRRF>0</vlrAliquotaIRRF><competenciaPgto>01</competenciaPgto></benef>" +
+                "<portabilidade><indPortabilidade>1</indPortabilidade><CNPJ>61358572000301</CNPJ><CNPB_numProcesso>1</CNPB_numProcesso><vlrPortabilidade>5,00</vlrPortabilidade></portabilidade>" +
+                "<saldoFinal><vlrPrincipal>90,00</vlrPrincipal><vlrRendimentos>0,00</vlrRendimentos></saldoFinal></opPrevPriv></infoPrevPriv></mesCaixa>");
+
+            Assert.Equal("JUR", Ambiente.Valor("select setorR from abertura where id_declarante=" + id));
+            Assert.Equal("abertura fechamento patrocinado intermediario declarado movimento cambio previdencia", string.Join(" ",
+                new[] { "abertura", "fechamento", "patrocinado", "intermediario", "declarado", "movimento", "cambio", "previdencia" }.Where(t => Conta("select count(*) from " + t + " where id_declarante=" + id) == 1)));
+            var idPrev = Convert.ToString(Ambiente.Valor("select id from previdencia where id_declarante=" + id));
+            Assert.Equal("aplicacao resgate beneficio portabilidade", string.Join(" ",
+                new[] { "aplicacao", "resgate", "beneficio", "portabilidade" }.Where(t => Conta("select count(*) from " + t + " where id_previdencia=" + idPrev) == 1)));
+        }
+    }
+}
