@@ -117,5 +117,97 @@ namespace efinanceira.Tests
             Assert.Equal("aplicacao resgate beneficio portabilidade", string.Join(" ",
                 new[] { "aplicacao", "resgate", "beneficio", "portabilidade" }.Where(t => Conta("select count(*) from " + t + " where id_previdencia=" + idPrev) == 1)));
         }
+
+        [Fact]
+        public void CsvElvolix_DeclaradoEMovimento()
+        {
+            Csv(1, "", "61.358.572/0005-65;;EMPRESA ELVOLIX;RUA X 1;3550308;SP;BR;BR");
+            var id = IdDeclarante("61.358.572/0005-65");
+            var f = new string[100];
+            for (int i = 0; i < f.Length; i++) f[i] = "";
+            f[6] = "61358572000565"; f[8] = "1"; f[12] = "41739266005"; f[17] = "FULANO ELVOLIX"; f[19] = "RUA A"; f[21] = f[24] = f[27] = "BR";
+            f[55] = "202401"; f[67] = "BR"; f[69] = "1"; f[71] = "199"; f[73] = "OECD605"; f[75] = "123"; f[76] = "1"; f[83] = "1";
+            f[89] = "1000,00"; f[90] = "500,00"; f[91] = f[92] = "0"; f[93] = "500,00"; f[99] = "0";
+            using (var form = new view_importar_elvolix())
+            {
+                form.id_declaranteAUX = id;
+                Ambiente.Invoca(form, "view_importar_elvolix_Load", null, EventArgs.Empty);
+                Ambiente.Campo<TextBox>(form, "txtArquivo").Text = Arquivo("elvolix.csv", string.Join(";", f));
+                var msgs = Mensagens.Captura(() => Ambiente.Invoca(form, "btnImportar_Click", null, EventArgs.Empty));
+                Assert.Contains("Processo Finalizado.", msgs.Last());
+            }
+            var idDeclarado = Convert.ToString(Ambiente.Valor("select id from declarado where numni='41739266005' and id_declarante=" + id));
+            Assert.Equal(1000m, Ambiente.Valor("select totalcredito from movimento where id_declarado=" + idDeclarado));
+        }
+
+        static string Pasta(string nome)
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "importacao_testes", nome);
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void ConversorRalrevo_UmaLinhaPorEvento()
+        {
+            Func<string, string, string> L = (t, d) => t.PadRight(42) + d;
+            var txt = Arquivo("ralrevo.txt", L("EVTMOVOPFIN", ""), L("IDEDECLARANTE", "61358572000131"),
+                L("IDEDECLARADO", "1" + "FATCA101" + "41739265882".PadRight(25) + "FULANO".PadRight(100) + "01011980" + "RUA A".PadRight(200)),
+                L("PAISENDERECO", "BR"), L("MESCAIXA", "202401"), L("EVTMOVOPFIN", ""), L("IDEDECLARANTE", "61358572000131"), L("MESCAIXA", "202402"));
+            using (var f = new view_conversor_ralrevo())
+            {
+                Ambiente.Campo<TextBox>(f, "txtCSV").Text = txt;
+                Mensagens.Captura(() => Ambiente.Invoca(f, "btnExecutar_Click", null, EventArgs.Empty));
+            }
+            Assert.Equal(new[] { "61358572000131;1;FATCA101;41739265882;FULANO;01/01/1980;RUA A;BR;202401;", "61358572000131;202402;" },
+                File.ReadAllLines(txt.Replace(".txt", "_convert.csv")).Where(l => l != ""));
+        }
+
+        [Fact]
+        public void ConversorQuariza_SaldoComAplicacao()
+        {
+            var dir = Pasta("quariza");
+            File.WriteAllText(Path.Combine(dir, "saldos.csv"), "123;FULANO;x;1;2024;x;x;P1;PR1;1;PROP;PROC;01;1;01;0;0;100;0;;;1;;0\n");
+            File.WriteAllText(Path.Combine(dir, "aplicacao.csv"), "123;FULANO;x;1;2024;PR1;P1;PROP;PROC;50,00;0;30,00;20,00;61358572000131\n");
+            using (var f = new view_conversor_quariza())
+            {
+                f.cnpjDeclarante = Cnpj.Replace(".", ",");
+                Ambiente.Campo<TextBox>(f, "txtCSV").Text = dir;
+                Mensagens.Captura(() => Ambiente.Invoca(f, "btnExecutar_Click", null, EventArgs.Empty));
+            }
+            Assert.Equal("61358572000131;1;123;FULANO;2024/01;PROP;PROC;01;1;01;0;0;100;0;1;;0;A;123;FULANO;x;1;2024;PR1;P1;PROP;PROC;50,00;0;30,00;20,00;61358572000131;;" +
+                ";R;;;;;;;;;;;;;;;;;;B;;;;;;;;;;;;;;;;;;;;;;P;;;;;;;;;;;;;;;;;;;CRS901;",
+                File.ReadAllLines(dir + "\\fileSWPD.csv").Single(l => l != ""));
+        }
+
+        [Fact]
+        public void ConversorCalbenor_MovimentoPorCliente()
+        {
+            var dir = Pasta("calbenor");
+            var clientes = Arquivo("clientes.csv", "FULANO;x;C1;x;41739265882", "SEM MOVIMENTO;x;C2;x;61358572000131");
+            var enderecos = Arquivo("enderecos.csv", "x;C1;x;x;x;x;x;x;x;SAO PAULO;BR;SP");
+            var diario = Arquivo("diario.csv", MovDiario("HOUSE", "100,00"), MovDiario("ATM", "30,00"));
+            using (var f = new view_juncao_sytero())
+            {
+                f.cnpjDeclarante = Cnpj.Replace(".", ",");
+                Ambiente.Campo<TextBox>(f, "txtArquivoClientes").Text = clientes;
+                Ambiente.Campo<TextBox>(f, "txtArquivoEnderecoClientes").Text = enderecos;
+                Ambiente.Campo<TextBox>(f, "txtArquivoSaqueDeposito").Text = diario;
+                Ambiente.Campo<TextBox>(f, "txtAnomes").Text = "2024/01";
+                Ambiente.Campo<TextBox>(f, "txtSalvar").Text = dir;
+                Mensagens.Captura(() => Ambiente.Invoca(f, "btnProcessaDados_Click", null, EventArgs.Empty));
+            }
+            Assert.Equal("61,358,572/0001-31;1;41739265882;FULANO;;BR,SP,SAO PAULO;BR;BR;BR;2024/01;BR;1;199;OECD605;9;1;BRL;1;;;;100,00;30,00;0;0;0;0;0;;",
+                File.ReadAllLines(dir + "\\arqMovimento.csv").Single(l => l != ""));
+        }
+
+        // a saque/depósito line: [6] HOUSE (crédito) or other (débito), [13] conta, [15] valor, [33] cliente
+        static string MovDiario(string tipo, string valor)
+        {
+            var f = Enumerable.Repeat("", 34).ToArray();
+            f[6] = tipo; f[13] = "9"; f[15] = valor; f[33] = "C1";
+            return string.Join(";", f);
+        }
     }
 }
