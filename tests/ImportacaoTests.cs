@@ -209,5 +209,20 @@ namespace efinanceira.Tests
             f[6] = tipo; f[13] = "9"; f[15] = valor; f[33] = "C1";
             return string.Join(";", f);
         }
+
+        [Fact]
+        public void BackupMySql_CsvPorTabela()
+        {
+            Csv(1, "", "61.358.572/0004-84;;EMPRESA BACKUP;RUA X 1;3550308;SP;BR;BR");
+            var dir = Pasta("backup");
+            System.Diagnostics.Process.Start("chmod", "777 " + dir).WaitForExit();   // the database server writes the files
+            using (var f = new view_backup_mysql())
+            {
+                Ambiente.Campo<TextBox>(f, "txtLog").Text = dir;
+                Mensagens.Captura(() => Ambiente.Invoca(f, "btnExecutar_Click", null, EventArgs.Empty));
+            }
+            Assert.Contains(File.ReadAllLines(Path.Combine(dir, "declarante.csv")), l => l.Contains(";61,358,572/0004-84;"));
+            Assert.Equal(21, Directory.GetFiles(dir, "*.csv").Length);
+        }
     }
 }
