@@ -68,7 +68,7 @@ namespace efinanceira.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://preprod-efinanc.receita.fazenda.gov.br/WsEFinanceiraCripto/WsRecepcaoCripto.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://preprod-efinanc.receita.fazenda.gov.br/WsEFinanceiraCripto/WsRecepcaoCripto.asmx")]
         public string efinanceira_preProducaoWsRecepcaoCrypto_WsRecepcaoCripto {
             get {
                 return ((string)(this["efinanceira_preProducaoWsRecepcaoCrypto_WsRecepcaoCripto"]));
@@ -78,12 +78,30 @@ namespace efinanceira.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://efinanc.receita.fazenda.gov.br/WsEFinanceiraCripto/WsRecepcaoCripto.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://efinanc.receita.fazenda.gov.br/WsEFinanceiraCripto/WsRecepcaoCripto.asmx")]
         public string efinanceira_ProducaoWsRecepcaoCrypto_WsRecepcaoCripto {
             get {
                 return ((string)(this["efinanceira_ProducaoWsRecepcaoCrypto_WsRecepcaoCripto"]));
             }
         }
+            [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://efinanceira.receita.fazenda.gov.br")]
+        public string UrlEfinanceiraProducao {
+            get {
+                return ((string)(this["UrlEfinanceiraProducao"]));
+            }
+        }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://pre-efinanceira.receita.fazenda.gov.br")]
+        public string UrlEfinanceiraHomologacao {
+            get {
+                return ((string)(this["UrlEfinanceiraHomologacao"]));
+            }
+        }
+
             [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("rfb_producao.cer")]

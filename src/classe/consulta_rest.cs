@@ -131,8 +131,8 @@ namespace efinanceira.classe
         /// </summary>
         private static string UrlBase(string ambiente)
         {
-            if (ambiente == "1") return "https://efinanceira.receita.fazenda.gov.br/consulta";
-            if (ambiente == "2") return "https://pre-efinanceira.receita.fazenda.gov.br/consulta";
+            if (ambiente == "1") return Properties.Settings.Default.UrlEfinanceiraProducao + "/consulta";
+            if (ambiente == "2") return Properties.Settings.Default.UrlEfinanceiraHomologacao + "/consulta";
             return null;
         }
 
@@ -575,7 +575,7 @@ namespace efinanceira.classe
             var result = new LimpezaResultado();
             var sw = Stopwatch.StartNew();
             var client = GetOrCreateHttpClient(cert, "2");
-            string url = "https://pre-efinanceira.receita.fazenda.gov.br/recepcao/limpezaDadosTesteProducaoRestrita?cnpjDeclarante=" + cnpjDeclarante;
+            string url = Properties.Settings.Default.UrlEfinanceiraHomologacao + "/recepcao/limpezaDadosTesteProducaoRestrita?cnpjDeclarante=" + cnpjDeclarante;
 
             try
             {

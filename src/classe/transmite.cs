@@ -177,11 +177,11 @@ namespace efinanceira.classe
             string comandourl = "";
             if (ambiente.Equals("1"))
             {
-                comandourl = "https://efinanc.receita.fazenda.gov.br/WsEFinanceiraCripto/WsRecepcaoCripto.asmx";
+                comandourl = Properties.Settings.Default.efinanceira_ProducaoWsRecepcaoCrypto_WsRecepcaoCripto;
             }
             if (ambiente.Equals("2"))
             {
-                comandourl = "https://preprod-efinanc.receita.fazenda.gov.br/WsEFinanceiraCripto/WsRecepcaoCripto.asmx";
+                comandourl = Properties.Settings.Default.efinanceira_preProducaoWsRecepcaoCrypto_WsRecepcaoCripto;
             }
 
             HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(comandourl);

@@ -147,13 +147,13 @@ namespace efinanceira.classe
                 {
                     // "1" selects production and "2" homologation; any other value leaves
                     // webservice empty.
-                    webservice = "https://efinanceira.receita.fazenda.gov.br/recepcao/lotes/cripto";
+                    webservice = Properties.Settings.Default.UrlEfinanceiraProducao + "/recepcao/lotes/cripto";
                 }
 
                 // Ambiente de Homologação
                 if (ambiente.Equals("2"))
                 {
-                    webservice = "https://pre-efinanceira.receita.fazenda.gov.br/recepcao/lotes/cripto";
+                    webservice = Properties.Settings.Default.UrlEfinanceiraHomologacao + "/recepcao/lotes/cripto";
                 }
 
                 XmlDocument retWs = new XmlDocument();
@@ -210,8 +210,8 @@ namespace efinanceira.classe
             TransmissaoResultado result = new TransmissaoResultado();
 
             string ws;
-            if (ambiente.Equals("1")) ws = "https://efinanceira.receita.fazenda.gov.br/recepcao/lotes/cripto";
-            else if (ambiente.Equals("2")) ws = "https://pre-efinanceira.receita.fazenda.gov.br/recepcao/lotes/cripto";
+            if (ambiente.Equals("1")) ws = Properties.Settings.Default.UrlEfinanceiraProducao + "/recepcao/lotes/cripto";
+            else if (ambiente.Equals("2")) ws = Properties.Settings.Default.UrlEfinanceiraHomologacao + "/recepcao/lotes/cripto";
             else
             {
                 // Returns before reading the file or touching the shared client, so an invalid
@@ -432,11 +432,11 @@ namespace efinanceira.classe
 
                 if (ambiente.Equals("1"))
                 {
-                    ws = @"https://efinanceira.receita.fazenda.gov.br/recepcao/lotes/cripto";
+                    ws = Properties.Settings.Default.UrlEfinanceiraProducao + "/recepcao/lotes/cripto";
                 }
                 else if (ambiente.Equals("2"))
                 {
-                    ws = @"https://pre-efinanceira.receita.fazenda.gov.br/recepcao/lotes/cripto";
+                    ws = Properties.Settings.Default.UrlEfinanceiraHomologacao + "/recepcao/lotes/cripto";
                 }
                 else
                 {
@@ -533,11 +533,11 @@ namespace efinanceira.classe
                 {
                     // Base consultation address; each tipo branch below appends its own path, and
                     // the resulting address is reused for the GET polling.
-                    ws = @"https://efinanceira.receita.fazenda.gov.br/consulta";
+                    ws = Properties.Settings.Default.UrlEfinanceiraProducao + "/consulta";
                 }
                 else if (ambiente.Equals("2"))
                 {
-                    ws = @"https://pre-efinanceira.receita.fazenda.gov.br/consulta";
+                    ws = Properties.Settings.Default.UrlEfinanceiraHomologacao + "/consulta";
                 }
                 else
                 {
@@ -900,19 +900,18 @@ namespace efinanceira.classe
         /// </summary>
         public HttpWebRequest CreateWebRequest(X509Certificate2 cert, String ambiente, int timeout)
         {
-            // hardcoded
             String ws = "";
 
             // Ambiente de Produção
             if (ambiente.Equals("1"))
             {
-                ws = @"https://efinanceira.receita.fazenda.gov.br/recepcao/lotes/cripto";
+                ws = Properties.Settings.Default.UrlEfinanceiraProducao + "/recepcao/lotes/cripto";
             }
 
             // Ambiente de Homologacao
             if (ambiente.Equals("2"))
             {
-                ws = @"https://pre-efinanceira.receita.fazenda.gov.br/recepcao/lotes/cripto";
+                ws = Properties.Settings.Default.UrlEfinanceiraHomologacao + "/recepcao/lotes/cripto";
             }
 
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(ws);

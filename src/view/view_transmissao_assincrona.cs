@@ -386,7 +386,7 @@ namespace efinanceira.view
                     }
 
                     var spAmbiente = System.Net.ServicePointManager.FindServicePoint(
-                        new Uri(ambienteAUX.Equals("1") ? "https://efinanceira.receita.fazenda.gov.br/" : "https://pre-efinanceira.receita.fazenda.gov.br/"));
+                        new Uri(ambienteAUX.Equals("1") ? Properties.Settings.Default.UrlEfinanceiraProducao + "/" : Properties.Settings.Default.UrlEfinanceiraHomologacao + "/"));
                     // ConnectionLimit subido para acomodar 10 lotes paralelos
                     spAmbiente.ConnectionLimit = 20;
                     System.Net.ServicePointManager.DefaultConnectionLimit = 20;
