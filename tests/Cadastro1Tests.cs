@@ -37,5 +37,31 @@ namespace efinanceira.Tests
                 Assert.Equal(3L, Conta("select count(*) from rastro where modulo='BANCO' and id_declarante=7"));
             }
         }
+
+        [Fact]
+        public void Proprietario_NovoGravaAlteraExclui()
+        {
+            using (var f = new view_proprietario { id_declarante = "7", idUser = "-1", nomeUser = "ADMIN", id_declarado = "", nome_declarado = "" })
+            {
+                f.Show();
+                Clica(f, "btnNovo_Click");
+                Poe(f, "txtIDDecla", "70");
+                Poe(f, "txtDeclarado", "EMPRESA X");
+                Poe(f, "txtNumNI", "11144477735");
+                Poe(f, "txtNome", "FULANO");
+                Poe(f, "txtEndereco", "RUA A");
+                Poe(f, "txtPaisEnd", "BR");
+                Poe(f, "txtPaisReporta", "US");
+                Clica(f, "btnGravar_Click");
+                Assert.Equal(1L, Conta("select count(*) from proprietario where id_declarante='7' and nome='FULANO' and tpni='1'"));
+                Clica(f, "btnAlterar_Click");
+                Poe(f, "txtNome", "BELTRANO");
+                Clica(f, "btnGravar_Click");
+                Assert.Equal(1L, Conta("select count(*) from proprietario where id_declarante='7' and nome='BELTRANO'"));
+                Mensagens.Captura(() => Clica(f, "btnExcluir_Click"));
+                Assert.Equal(0L, Conta("select count(*) from proprietario where id_declarante='7'"));
+                Assert.Equal(3L, Conta("select count(*) from rastro where modulo='PROPRIETARIO'"));
+            }
+        }
     }
 }

@@ -1,0 +1,81 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using efinanceira.classe;
+
+namespace efinanceira.view
+{
+    /// <summary>Picks a declarante; id stays null when the dialog is closed without a choice.</summary>
+    public partial class view_pesquisa_declarante : Form
+    {
+        public string id = null;
+        public string codigo = "";
+        public string cnpj = "";
+        public string giin = "";
+        public string nome = "";
+
+        private Conexao conexao = new Conexao();
+        private DataTable tabela = new DataTable();
+
+        public view_pesquisa_declarante()
+        {
+            InitializeComponent();
+        }
+
+        private void view_pesquisa_declarante_Load(object sender, EventArgs e)
+        {
+            tabela = conexao.executeQuery("Select id,codigo,cnpj,giin,nome from declarante order by nome");
+            gridView.DataSource = tabela.DefaultView;
+            if (gridView.Columns.Count > 4)
+            {
+                gridView.Columns[0].Visible = false;
+                gridView.Columns[1].HeaderText = "CÓDIGO";
+                gridView.Columns[2].HeaderText = "CNPJ";
+                gridView.Columns[3].HeaderText = "GIIN";
+                gridView.Columns[4].HeaderText = "NOME";
+                gridView.Columns[1].Width = 80;
+                gridView.Columns[2].Width = 120;
+                gridView.Columns[3].Width = 130;
+                gridView.Columns[4].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            }
+        }
+
+        private void txtPesquisa_TextChanged(object sender, EventArgs e)
+        {
+            string texto = txtPesquisa.Text.Trim().Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
+            tabela.DefaultView.RowFilter = "nome LIKE '%" + texto + "%' OR cnpj LIKE '%" + texto + "%'";
+        }
+
+        private void Seleciona()
+        {
+            if (gridView.CurrentRow != null)
+            {
+                id = gridView.CurrentRow.Cells[0].Value.ToString();
+                codigo = gridView.CurrentRow.Cells[1].Value.ToString();
+                cnpj = gridView.CurrentRow.Cells[2].Value.ToString();
+                giin = gridView.CurrentRow.Cells[3].Value.ToString();
+                nome = gridView.CurrentRow.Cells[4].Value.ToString();
+                DialogResult = DialogResult.OK;
+                Close();
+            }
+        }
+
+        private void gridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
+            {
+                Seleciona();
+            }
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            Seleciona();
+        }
+
+        private void btnSair_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+    }
+}
