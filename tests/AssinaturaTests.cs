@@ -128,6 +128,22 @@ namespace efinanceira.Tests
         }
 
         [Fact]
+        public void Certificado_RepositorioSemDialogoDeEscolha()
+        {
+            var cert = new X509Certificate2(CertificadoTeste.Cer);
+            var store = new X509Store("MY", StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            store.Add(cert);
+            try
+            {
+                var certificado = new certificado();
+                Assert.True(certificado.ListaCertificados("USER", "", ""));
+                Assert.NotNull(certificado.cert);
+            }
+            finally { store.Remove(cert); store.Close(); }
+        }
+
+        [Fact]
         public void Validar_AssinadoPassaSemAssinaturaEAlteradoSaoApontados()
         {
             X509Certificate2 cert = CertificadoDaConfiguracao();
