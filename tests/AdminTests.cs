@@ -30,6 +30,65 @@ namespace efinanceira.Tests
         private static void Texto(Form form, string campo, string valor) => Ambiente.Campo<Control>(form, campo).Text = valor;
 
         [Fact]
+        public void Usuario_GravaAlteraExclui()
+        {
+            string nome = "usu" + DateTime.Now.Ticks % 100000;
+            using (var form = new view.view_usuario())
+            {
+                form.Show();
+                Ambiente.Invoca(form, "btnNovo_Click", null, EventArgs.Empty);
+                Texto(form, "txtNome", nome);
+                Texto(form, "txtSenha", "Usu@12345");
+                Texto(form, "txtDtini", "01/01/2024");
+                Texto(form, "txtDtfim", "31/12/2099");
+                Texto(form, "txtRenova", "10");
+                Assert.Empty(Mensagens.Captura(() => Ambiente.Invoca(form, "btnGravar_Click", null, EventArgs.Empty)));
+                string id = Ambiente.Valor("select id from usuario where nome_usuario='" + nome + "'").ToString();
+                Assert.Equal(crypt.Encrypt("Usu@12345"), Ambiente.Valor("select senha from usuario where id=" + id));
+                Assert.Equal("S", Ambiente.Valor("select troca from usuario where id=" + id));
+                Assert.Equal(DateTime.Now.AddDays(10).ToString("dd/MM/yyyy"), Ambiente.Valor("select dtvenc from usuario where id=" + id));
+
+                var grid = Ambiente.Campo<DataGridView>(form, "gridView");
+                form.AtualizaCampos(grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == id).Index);
+                Ambiente.Invoca(form, "btnAlterar_Click", null, EventArgs.Empty);
+                Texto(form, "txtRenova", "0");
+                Ambiente.Campo<CheckBox>(form, "chkAdmin").Checked = true;
+                Assert.Empty(Mensagens.Captura(() => Ambiente.Invoca(form, "btnGravar_Click", null, EventArgs.Empty)));
+                Assert.Equal(crypt.Encrypt("Usu@12345"), Ambiente.Valor("select senha from usuario where id=" + id)); // not encrypted twice
+                Assert.Equal("S", Ambiente.Valor("select admin from usuario where id=" + id));
+                Assert.Equal("99/99/9999", Ambiente.Valor("select dtvenc from usuario where id=" + id));
+
+                form.AtualizaCampos(grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.ToString() == id).Index);
+                Mensagens.Captura(() => Ambiente.Invoca(form, "btnExcluir_Click", null, EventArgs.Empty), DialogResult.Yes);
+                Assert.Equal(0L, Convert.ToInt64(Ambiente.Valor("select count(*) from usuario where id=" + id)));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void Usuario_RegrasDeValidacao()
+        {
+            Func<dto_usuario, string> valida = dto =>
+            {
+                bool erro = false;
+                string msg = string.Join("|", Mensagens.Captura(() => erro = new bll.bll_usuario().ValidaDados(dto)));
+                return erro ? msg : "";
+            };
+            Func<string, string, string, string> usuario = (senha, ini, fim) => valida(new dto_usuario { Nome_usuario = "x", Senha = senha, Dtini = ini, Dtfim = fim, Ad = "N" });
+
+            Assert.Equal("", usuario("Valida@123", "01/01/2024", "31/12/2024"));
+            Assert.Contains("minúscula", usuario("VALIDA@123", "01/01/2024", "31/12/2024"));
+            Assert.Contains("numérico", usuario("Valida@abc", "01/01/2024", "31/12/2024"));
+            Assert.Contains("especial", usuario("Valida1234", "01/01/2024", "31/12/2024"));
+            Assert.Contains("entre 8 e 15", usuario("Va@1", "01/01/2024", "31/12/2024"));
+            Assert.Contains("entre 8 e 15", usuario("Valida@123456789", "01/01/2024", "31/12/2024"));
+            Assert.Contains("Validade Inicial inválida", usuario("Valida@123", "  /  /", "31/12/2024"));
+            Assert.Contains("Validade Inicial maior", usuario("Valida@123", "01/01/2025", "31/12/2024"));
+            Assert.Contains(" - Nome", valida(new dto_usuario { Nome_usuario = "", Senha = "Valida@123", Dtini = "01/01/2024", Dtfim = "31/12/2024", Ad = "N" }));
+            Assert.Equal("", valida(new dto_usuario { Nome_usuario = "ad.user", Senha = "", Dtini = "", Dtfim = "", Ad = "S" }));
+        }
+
+        [Fact]
         public void TrocaSenha_RegrasEHistorico()
         {
             string id = NovoUsuario("troca" + DateTime.Now.Ticks % 100000, "Atual@123");
