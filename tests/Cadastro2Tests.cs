@@ -334,5 +334,21 @@ namespace efinanceira.Tests
                 Assert.Equal(0, Conta($"titularrerct where id_contaexterior={id}"));
             }
         }
+    
+        [Fact]
+        public void Movimentos_NosDePermissao()
+        {
+            Ambiente.Valor("delete from permissao where id_usuario=9200");
+            Ambiente.Valor("insert into permissao (id_usuario,node7_1,node7_2,node7_3,node7_3_1) values (9200,'S','N','S','N')");
+            using (var conta = new view_infoconta { idUser = "9200", id_declarante = "9200" })
+            using (var cambio = new view_cambio { idUser = "9200", id_declarante = "9200" })
+            using (var prev = new view_previdencia { idUser = "9200", id_declarante = "9200" })
+            {
+                Assert.Empty(Mensagens.Captura(() => conta.Show()));
+                Assert.Equal("Acesso negado.", Assert.Single(Mensagens.Captura(() => cambio.Show())));
+                Assert.Empty(Mensagens.Captura(() => prev.Show()));
+                Assert.Equal("Acesso negado.", Assert.Single(Mensagens.Captura(() => Clica(prev, "btnNovo_Click"))));
+            }
+        }
     }
 }

@@ -419,7 +419,7 @@ namespace efinanceira.view
             // 
             this.cboIntermediario.Location = new System.Drawing.Point(212, 106);
             this.cboIntermediario.Name = "cboIntermediario";
-            this.cboIntermediario.Size = new System.Drawing.Size(260, 20);
+            this.cboIntermediario.Size = new System.Drawing.Size(220, 20);
             this.cboIntermediario.TabIndex = 11;
             this.cboIntermediario.Enabled = false;
             this.cboIntermediario.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -427,15 +427,15 @@ namespace efinanceira.view
             // label11
             // 
             this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(475, 90);
+            this.label11.Location = new System.Drawing.Point(435, 90);
             this.label11.Name = "label11";
             this.label11.Text = "Nº Titulares";
             // 
             // txtNumTitular
             // 
-            this.txtNumTitular.Location = new System.Drawing.Point(478, 106);
+            this.txtNumTitular.Location = new System.Drawing.Point(438, 106);
             this.txtNumTitular.Name = "txtNumTitular";
-            this.txtNumTitular.Size = new System.Drawing.Size(40, 20);
+            this.txtNumTitular.Size = new System.Drawing.Size(60, 20);
             this.txtNumTitular.TabIndex = 12;
             this.txtNumTitular.Enabled = false;
             this.txtNumTitular.MaxLength = 2;
@@ -443,15 +443,15 @@ namespace efinanceira.view
             // label12
             // 
             this.label12.AutoSize = true;
-            this.label12.Location = new System.Drawing.Point(521, 90);
+            this.label12.Location = new System.Drawing.Point(507, 90);
             this.label12.Name = "label12";
             this.label12.Text = "Dt. Encerramento";
             // 
             // txtDtEncerramento
             // 
-            this.txtDtEncerramento.Location = new System.Drawing.Point(524, 106);
+            this.txtDtEncerramento.Location = new System.Drawing.Point(510, 106);
             this.txtDtEncerramento.Name = "txtDtEncerramento";
-            this.txtDtEncerramento.Size = new System.Drawing.Size(80, 20);
+            this.txtDtEncerramento.Size = new System.Drawing.Size(95, 20);
             this.txtDtEncerramento.TabIndex = 13;
             this.txtDtEncerramento.Enabled = false;
             this.txtDtEncerramento.Mask = "00/00/0000";
@@ -459,15 +459,15 @@ namespace efinanceira.view
             // label13
             // 
             this.label13.AutoSize = true;
-            this.label13.Location = new System.Drawing.Point(607, 90);
+            this.label13.Location = new System.Drawing.Point(617, 90);
             this.label13.Name = "label13";
             this.label13.Text = "Fundo (Patrocinado)";
             // 
             // cboFundo
             // 
-            this.cboFundo.Location = new System.Drawing.Point(610, 106);
+            this.cboFundo.Location = new System.Drawing.Point(620, 106);
             this.cboFundo.Name = "cboFundo";
-            this.cboFundo.Size = new System.Drawing.Size(185, 20);
+            this.cboFundo.Size = new System.Drawing.Size(175, 20);
             this.cboFundo.TabIndex = 14;
             this.cboFundo.Enabled = false;
             this.cboFundo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
