@@ -55,7 +55,7 @@ namespace efinanceira.view
                         dt.Columns.Add("File_Type");
                         dt.Columns.Add("File_Size");
                         dt.Columns.Add("Create_Date");
-                        dt.Columns.Add("img", Type.GetType("System.Byte[]"));
+                        dt.Columns.Add("img", typeof(Bitmap)); // Mono makes no image column of byte[]
                         dt.Columns.Add("state");
                     }
                     FileInfo fi = new FileInfo(array[i]);
@@ -69,7 +69,7 @@ namespace efinanceira.view
                         workRow["Create_Date"] = fsInfo.CreationTime.Date.ToString("dd/MM/yyyy");
                         Bitmap bit = new Bitmap(efinanceira.Properties.Resources.exclamacao);
                         Image img = bit;
-                        workRow["img"] = imageToByteArray(img);
+                        workRow["img"] = img;
                         workRow["state"] = " ";
                         dt.Rows.Add(workRow);
                     }
@@ -113,11 +113,11 @@ namespace efinanceira.view
                     erros = erros +
                         gridViewErro.Rows[i].Cells[0].Value.ToString() + Environment.NewLine +
                         nodeLista[j].ParentNode.ParentNode.ParentNode.ParentNode.ParentNode.ParentNode.Attributes[0].Value + Environment.NewLine +
-                        "Tipo : " + nodeLista[j].ParentNode.ParentNode.ParentNode["dadosRegistroOcorrenciaEvento"]["ocorrencias"]["tipo"].InnerText.Trim() + Environment.NewLine +
-                        "Código : " + nodeLista[j].ParentNode.ParentNode.ParentNode["dadosRegistroOcorrenciaEvento"]["ocorrencias"]["codigo"].InnerText.Trim() + Environment.NewLine +
-                        "Descrição : " + nodeLista[j].ParentNode.ParentNode.ParentNode["dadosRegistroOcorrenciaEvento"]["ocorrencias"]["descricao"].InnerText.Trim() + Environment.NewLine + Environment.NewLine;
+                        "Tipo : " + nodeLista[j].ParentNode["tipo"].InnerText.Trim() + Environment.NewLine +
+                        "Código : " + nodeLista[j].ParentNode["codigo"].InnerText.Trim() + Environment.NewLine +
+                        "Descrição : " + nodeLista[j].ParentNode["descricao"].InnerText.Trim() + Environment.NewLine + Environment.NewLine;
 
-                    listErros.Add(nodeLista[j].ParentNode.ParentNode.ParentNode["dadosRegistroOcorrenciaEvento"]["ocorrencias"]["codigo"].InnerText.Trim());
+                    listErros.Add(nodeLista[j].ParentNode["codigo"].InnerText.Trim());
                 }
                 errosTodos += erros;
 
