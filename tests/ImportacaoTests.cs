@@ -224,5 +224,107 @@ namespace efinanceira.Tests
             Assert.Contains(File.ReadAllLines(Path.Combine(dir, "declarante.csv")), l => l.Contains(";61,358,572/0004-84;"));
             Assert.Equal(21, Directory.GetFiles(dir, "*.csv").Length);
         }
+
+        // Declarante with its Configurações (ID sequencial) and controle counters, as a new user sets them up.
+        static string DeclaranteDataLoad(string cnpj)
+        {
+            Csv(1, "", cnpj + ";;EMPRESA DATALOAD;RUA X 1;3550308;SP;BR;BR");
+            var id = IdDeclarante(cnpj);
+            Ambiente.Valor("insert into configuracoes (id_declarante,certificado,logs,tpgeraid,idseq,idmisto) values (" + id + ",'A1','','SEQUENCIAL','','')");
+            Ambiente.Valor("insert into controle (id_declarante,movimento,previdencia) values ('" + id + "',100,200)");
+            return id;
+        }
+
+        // view_layouts: Novo, the name and the CSV column of each field, Gravar; returns the layout's id.
+        static string Layout(string nome, params (string campo, int coluna)[] colunas)
+        {
+            using (var f = new view_layouts())
+            {
+                Ambiente.Invoca(f, "view_layouts_Load", null, EventArgs.Empty);
+                Ambiente.Invoca(f, "btnNovo_Click", null, EventArgs.Empty);
+                Ambiente.Campo<TextBox>(f, "txtNome").Text = nome;
+                var painel = Ambiente.Campo<Panel>(f, "pnlCampos");
+                foreach (var c in colunas)
+                    ((NumericUpDown)painel.Controls["num" + c.campo]).Value = c.coluna;
+                Mensagens.Captura(() => Ambiente.Invoca(f, "btnGravar_Click", null, EventArgs.Empty));
+            }
+            return Convert.ToString(Ambiente.Valor("select id from layouts where nome='" + nome + "'"));
+        }
+
+        // view_loadData: layout, CSV, Ano/Mês and blocks, Executar; returns the output box.
+        static string DataLoad(string idDeclarante, string cnpj, string layout, string csv, params string[] blocos)
+        {
+            using (var f = new view_loadData { idDeclarante = idDeclarante, NomeDeclarante = "EMPRESA DATALOAD", CNPJDeclarante = cnpj.Replace(".", ","), admUser = "S" })
+            {
+                Ambiente.Campo<TextBox>(f, "txtIdLayout").Text = layout;
+                Ambiente.Campo<TextBox>(f, "txtCSV").Text = csv;
+                Ambiente.Campo<MaskedTextBox>(f, "txtAnoMes").Text = "2024/01";
+                foreach (var b in blocos)
+                    Ambiente.Campo<CheckBox>(f, "chk" + b).Checked = true;
+                Mensagens.Captura(() => Ambiente.Invoca(f, "btnExecutar_Click", null, EventArgs.Empty));
+                return Ambiente.Campo<TextBox>(f, "txtSaida").Text;
+            }
+        }
+
+        // CSV column of each layout field: declarado 1-12, movimento 1,2,13-28, câmbio 1,2,13,29-31, previdência 1,2,13,32-48
+        static readonly (string, int)[] LayoutCompleto =
+        {
+            ("tpnid", 1), ("numnid", 2), ("tpdeclad", 3), ("numnifd", 4), ("paisnifd", 5), ("nomed", 6), ("dtnascd", 7), ("ended", 8), ("paised", 9), ("paisrd", 10), ("paisnd", 11), ("inddecpropcrs", 12),
+            ("tpnim", 1), ("numnim", 2), ("anomesm", 13), ("paisrm", 14), ("tpcontam", 15), ("tpsubcontam", 16), ("tpnumconta", 17), ("numcontam", 18), ("relacaom", 19), ("numtitm", 20),
+            ("totcredm", 21), ("totdebm", 22), ("totcredmm", 23), ("totdebmm", 24), ("valvultm", 25), ("totpagm", 26), ("dtabertura", 27), ("forma", 28),
+            ("tpnic", 1), ("numnic", 2), ("anomesc", 13), ("totcompc", 29), ("totvendac", 30), ("tottransfc", 31),
+            ("tpnip", 1), ("numnip", 2), ("anomesp", 13), ("numpropp", 32), ("numprocep", 33), ("tpprodp", 34), ("opctribp", 35), ("tpplanop", 36), ("sdiniprip", 37), ("sdinirenp", 38),
+            ("sdfimprip", 39), ("sdfimrenp", 40), ("plfechado", 41), ("cnpjplano", 42), ("tpplanofechado", 43), ("valtotcontrpa", 44), ("valtotmanupa", 45), ("valpartpfpa", 46), ("valpartpjpa", 47), ("cnpjpartpa", 48),
+        };
+
+        static string Linha(string ni, string crs = "CRS902", string anomes = "202401", string tipoConta = "1", string produto = "01", string pf = "60,00") =>
+            "x;1;" + ni + ";;;;FULANO " + ni + ";01/01/1980;RUA A 100;BR;BR;BR;" + crs + ";" + anomes + ";US;" + tipoConta + ";199;OECD605;12345;1;1;1000,00;500,00;0;0;500,00;0;15/01/2020;1;" +
+            "100,00;50,00;0;P1;PR1;" + produto + ";1;01;0;0;0;0;0;;;100,00;0;" + pf + ";40,00;";
+
+        [Fact]
+        public void LayoutEDataLoad_PreenchemAsTabelasComOsEventos()
+        {
+            var id = DeclaranteDataLoad("61.358.572/0006-46");
+            var layout = Layout("LAYOUT COMPLETO", LayoutCompleto);
+            Assert.Equal(12L, Conta("select inddecpropcrs from layouts where id=" + layout));
+
+            var saida = DataLoad(id, "61.358.572/0006-46", layout, Arquivo("dataload.csv", Linha("41739265882")), "Declarado", "Movimento", "Cambio", "Previdencia");
+            Assert.Contains("Processo finalizado", saida);
+
+            var idDeclarado = Convert.ToString(Ambiente.Valor("select id from declarado where id_declarante=" + id));
+            Assert.Equal("CRS902", Ambiente.Valor("select inddecpropcrs from declarado where id=" + idDeclarado));
+            var xmlMov = Convert.ToString(Ambiente.Valor("select xml from movimento where id_declarado=" + idDeclarado));
+            var evento = new System.Xml.XmlDocument();
+            evento.LoadXml(xmlMov);
+            Assert.Equal("ID000000000000000101", evento.DocumentElement.GetAttribute("id"));
+            Assert.Equal("100,00", evento.GetElementsByTagName("totCompras")[0].InnerText);
+            Assert.Equal(100m, Ambiente.Valor("select totalcompra from cambio where id_declarado=" + idDeclarado));
+            Assert.Contains("<evtMovPP id=\"ID000000000000000201\">", Convert.ToString(Ambiente.Valor("select xml from previdencia where id_declarado=" + idDeclarado)));
+            Assert.Equal(60m, Ambiente.Valor("select valpartpf from aplicacao where id_declarante=" + id));
+            Assert.Equal("101|201", Ambiente.Valor("select concat(movimento,'|',previdencia) from controle where id_declarante=" + id));
+        }
+
+        [Fact]
+        public void DataLoad_RegrasDeValidacao()
+        {
+            var id = DeclaranteDataLoad("61.358.572/0007-27");
+            var layout = Layout("LAYOUT VALIDACAO", LayoutCompleto);
+            var saida = DataLoad(id, "61.358.572/0007-27", layout, Arquivo("dataload_regras.csv",
+                Linha("52800000198"), Linha("52800000279", crs: ""), Linha("52800000350", anomes: "202402"),
+                Linha("52800000430", tipoConta: "9"), Linha("52800000511", produto: "88"), Linha("52800000600", pf: "70,00")),
+                "Declarado", "Movimento", "Cambio", "Previdencia");
+
+            Assert.Contains("LINHA DO ARQUIVO : 2 | DECLARADO ERRO : Declaração Própria do CRS não informada.", saida);
+            Assert.Contains("LINHA DO ARQUIVO : 3 | MOVIMENTO FINANCEIRO ERRO : Ano/Mês difere do informado.", saida);
+            Assert.Contains("LINHA DO ARQUIVO : 3 | PREVIDENCIA PRIVADA ERRO :  Ano/Mês difere do informado.", saida);
+            Assert.Contains("LINHA DO ARQUIVO : 4 | MOVIMENTO FINANCEIRO ERRO : Tipo de Conta inválida.", saida);
+            Assert.Contains("LINHA DO ARQUIVO : 5 | PREVIDENCIA PRIVADA ERRO : Tipo de Produto inválido", saida);
+            Assert.Contains("LINHA DO ARQUIVO : 6 | PREVIDENCIA PRIVADA APLICACAO ERRO : O Valor Contribuição deve ser a soma", saida);
+            // only the accepted records reach the tables
+            Assert.Equal(5L, Conta("select count(*) from declarado where id_declarante=" + id));
+            Assert.Equal(3L, Conta("select count(*) from movimento where id_declarante=" + id));
+            Assert.Equal(3L, Conta("select count(*) from previdencia where id_declarante=" + id));
+            Assert.Equal(2L, Conta("select count(*) from aplicacao where id_declarante=" + id));
+        }
     }
 }

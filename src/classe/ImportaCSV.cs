@@ -1767,6 +1767,7 @@ namespace efinanceira.classe
                             // A rejected account writes the validator's text to the log and leaves
                             // segment 1 empty.
                             twLogs.Write(messageLog + Environment.NewLine);
+                            b = "|";
                             c = "|";
 
                         }

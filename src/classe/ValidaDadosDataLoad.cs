@@ -78,9 +78,9 @@ namespace efinanceira.classe
             string PaisNIF = line.Split(';')[7];
             string MotivoB = line.Split(';')[8];
 
-            // Default result: if the stored-records dictionary is empty, this fresh object is
-            // returned without its Id being set here.
-            efinanceira.dto.dto_declarado declarado = new dto.dto_declarado();
+            // Default result: if the stored-records dictionary is empty, this fresh object, with an
+            // empty Id like a miss, is returned.
+            efinanceira.dto.dto_declarado declarado = new dto.dto_declarado { Id = "" };
             Dictionary<string, efinanceira.dto.dto_declarado> dicionarioDeclarado = new Dictionary<string, dto.dto_declarado>();
             // Only the reference is copied, so dicionarioDeclarado is the caller's dictionary and
             // the object created just above is discarded.
