@@ -326,5 +326,32 @@ namespace efinanceira.Tests
             Assert.Equal(3L, Conta("select count(*) from previdencia where id_declarante=" + id));
             Assert.Equal(2L, Conta("select count(*) from aplicacao where id_declarante=" + id));
         }
+
+        [Fact]
+        public void GeracaoXmlPorDataLoad_LotesEmLoteDeclarado()
+        {
+            var id = DeclaranteDataLoad("61.358.572/0008-08");
+            var layout = Layout("LAYOUT LOTES", LayoutCompleto);
+            DataLoad(id, "61.358.572/0008-08", layout, Arquivo("dataload_lotes.csv", Linha("52800000198"), Linha("52800000279")), "Declarado", "Movimento", "Cambio", "Previdencia");
+            var pasta = Pasta("lotes");
+            using (var f = new view_geraXmlDataload { id_declarante = id, cnpj_declarante = "61,358,572/0008-08", versao_sistema = "1", nome_declarante = "EMPRESA DATALOAD" })
+            {
+                Ambiente.Invoca(f, "view_geraXmlDataload_Load", null, EventArgs.Empty);
+                Ambiente.Campo<TextBox>(f, "txtLocal").Text = pasta;
+                Ambiente.Campo<MaskedTextBox>(f, "txtAno").Text = "2024/01";
+                Mensagens.Captura(() => Ambiente.Invoca(f, "GeraLotes"));
+            }
+            Func<string, string> lote = tipo => Convert.ToString(Ambiente.Valor("select group_concat(distinct lote_identify) from loteDeclarado where id_declarante='" + id + "' and tipo='" + tipo + "'"));
+            var movimento = new System.Xml.XmlDocument();
+            movimento.Load(lote("MOV_OPER"));
+            Assert.Equal(2, movimento.GetElementsByTagName("evtMovOpFin").Count);
+            Assert.Contains("xml_gerado", lote("MOV_OPER"));
+            var previdencia = new System.Xml.XmlDocument();
+            previdencia.Load(lote("MOV_PREV"));
+            Assert.Equal(2, previdencia.GetElementsByTagName("evtMovPP").Count);
+            Assert.Equal(4L, Conta("select count(*) from loteDeclarado where id_declarante='" + id + "'"));
+            Assert.Equal(0L, Conta("select (select count(*) from movimento where geradoXML='NAO' and id_declarante=" + id + ") + (select count(*) from cambio where geradoXML='NAO' and id_declarante=" + id +
+                ") + (select count(*) from previdencia where geradoXML='NAO' and id_declarante=" + id + ")"));
+        }
     }
 }
