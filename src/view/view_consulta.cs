@@ -930,6 +930,7 @@ namespace efinanceira.view
 			string pasta = "";
 			string pastaCnpj = appPath + "\\" + txtCNPJOper.Text.Replace(",", "").Replace("-", "").Replace("/", "");
 			pasta = pastaCnpj;
+			Directory.CreateDirectory(pasta + "\\exclusao");
 			MessageBox.Show("Serão gerados arquivos de exclusão somente dos" + Environment.NewLine + "itens pesquisados e que contenha ID do Evento.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			if (cboSitRet.Text.Equals("Ativo") && !(arrIDSAtivo.Count > 0))
 			{
@@ -1289,6 +1290,7 @@ namespace efinanceira.view
 			string pasta = "";
 			string pastaCnpj = appPath + "\\" + txtCNPJOper.Text.Replace(",", "").Replace("-", "").Replace("/", "");
 			pasta = pastaCnpj;
+			Directory.CreateDirectory(pasta + "\\exclusao");
 			int qtdLote = 0;
 			int qtdTotal = 0;
 			int numLote = 0;
@@ -1386,7 +1388,7 @@ namespace efinanceira.view
 			if (cert != null)
 			{
 				string ambiente = "";
-				ambiente = ((!rbHomo1.Checked) ? "2" : "1");
+				ambiente = (rbHomo1.Checked ? "2" : "1");
 				List<consulta> lista = new List<consulta>();
 				consulta dados = new consulta();
 				dados.Cnpj = cnpjDeclarante.Trim().Replace(",", "").Replace(".", "")
@@ -1478,7 +1480,7 @@ namespace efinanceira.view
 					return;
 				}
 				string ambiente = "";
-				ambiente = ((!rbHomo2.Checked) ? "2" : "1");
+				ambiente = (rbHomo2.Checked ? "2" : "1");
 				List<consulta> lista = new List<consulta>();
 				consulta dados = new consulta();
 				dados.Cnpj = cnpjDeclarante.Trim().Replace(",", "").Replace(".", "")
@@ -1565,7 +1567,7 @@ namespace efinanceira.view
 					return;
 				}
 				string ambiente = "";
-				ambiente = ((!rbHomo3.Checked) ? "2" : "1");
+				ambiente = (rbHomo3.Checked ? "2" : "1");
 				List<consulta> lista = new List<consulta>();
 				consulta dados = new consulta();
 				dados.Cnpj = cnpjDeclarante.Trim().Replace(",", "").Replace(".", "")
@@ -1573,7 +1575,7 @@ namespace efinanceira.view
 					.Replace("/", "")
 					.Replace(" ", "");
 				dados.Giin = txtGIIN.Text;
-				dados.TipoNI = cboNI.Text;
+				dados.TipoNI = tipoNI;
 				dados.NumeroIdentificacao = txtIdentificacao.Text;
 				lista.Add(dados);
 				transmite_assincrono transmissor = new transmite_assincrono();
@@ -1648,7 +1650,7 @@ namespace efinanceira.view
 					return;
 				}
 				string ambiente = "";
-				ambiente = ((!rbHomo4.Checked) ? "2" : "1");
+				ambiente = (rbHomo4.Checked ? "2" : "1");
 				List<consulta> lista = new List<consulta>();
 				consulta dados = new consulta();
 				dados.Cnpj = cnpjDeclarante.Trim().Replace(",", "").Replace(".", "")
@@ -1716,7 +1718,7 @@ namespace efinanceira.view
 				return;
 			}
 			string ambienteLista = "";
-			ambienteLista = ((!rbHomo4.Checked) ? "2" : "1");
+			ambienteLista = (rbHomo4.Checked ? "2" : "1");
 			StreamReader streamReader = new StreamReader(listaCNPJPat, Encoding.Default);
 			string linha = "";
 			ArrayList linhas = new ArrayList();

@@ -86,7 +86,7 @@ namespace efinanceira.view
                         table.Columns.Add("File_Type");
                         table.Columns.Add("File_Size");
                         table.Columns.Add("Create_Date");
-                        table.Columns.Add("img", typeof(byte[]));
+                        table.Columns.Add("img", typeof(Bitmap));
                         table.Columns.Add("state");
                         table.Columns.Add("File_Name2");
 
@@ -112,7 +112,7 @@ namespace efinanceira.view
                                     row["Create_Date"] = fi.CreationTime.Date.ToString("dd/MM/yyyy");
                                     Bitmap NoImaged = new Bitmap(global::efinanceira.Properties.Resources.exclamacao);
                                     Image NoImage = NoImaged;
-                                    row["img"] = imageToByteArray(NoImage);
+                                    row["img"] = NoImage;
                                     row["state"] = "";
                                     row["File_Name2"] = file_name;
                                     // Add the row to the DataTable.
@@ -311,6 +311,7 @@ namespace efinanceira.view
             {
                 continua = VerificaLicenca();
             }
+            if (!continua) return;
 
             Boolean erro = false;
 
@@ -343,7 +344,7 @@ namespace efinanceira.view
                     if (cert == null) return;
 
                     RSACryptoServiceProvider rsa = cert.PrivateKey as RSACryptoServiceProvider;
-                    if (rsa.CspKeyContainerInfo.Removable)
+                    if (rsa != null && rsa.CspKeyContainerInfo.Removable)
                     {
 
                     }

@@ -98,7 +98,7 @@ namespace efinanceira.view
                         dtLocalArquivo.Columns.Add("File_Type");
                         dtLocalArquivo.Columns.Add("File_Size");
                         dtLocalArquivo.Columns.Add("Create_Date");
-                        dtLocalArquivo.Columns.Add("img", typeof(byte[]));
+                        dtLocalArquivo.Columns.Add("img", typeof(Bitmap));
                         dtLocalArquivo.Columns.Add("state");
                     }
 
@@ -118,7 +118,7 @@ namespace efinanceira.view
                         Bitmap bitMap = new Bitmap(global::efinanceira.Properties.Resources.exclamacao);
                         Image image = bitMap;
 
-                        row["img"] = imageToByteArray(image);
+                        row["img"] = image;
                         row["state"] = " ";
 
                         dtLocalArquivo.Rows.Add(row);
@@ -202,8 +202,6 @@ namespace efinanceira.view
                         ambiente = radioButton1.Checked ? "HOMOLOGAÇÃO" : "PRODUÇÃO";
 
                         ListaRet.Clear();
-
-                        lastIDProtocolo = Convert.ToInt32(lastIdCod("protocolo").Replace("|", ""));
 
                         for (int i = 0; i < gridViewTransmissao.Rows.Count; i++)
                         {
@@ -352,36 +350,7 @@ namespace efinanceira.view
                         lblStatusTransmissao.Text = "Status : Processo finalizado...";
                         lblStatusTransmissao.Refresh();
 
-                        StringBuilder sb = new StringBuilder();
-                        sb.Append(gravaProtocoloSB(ListaRet, ambiente));
-
-                        string local = "c:\\temp";
-                        if (!Directory.Exists(local))
-                        {
-                            Directory.CreateDirectory(local);
-                        }
-
-                        string pastaAux = "c:\\temp\\loadProtocolo.txt";
-
-                        StreamWriter sw = new StreamWriter(pastaAux, false, System.Text.Encoding.Default);
-                        sw.Write(sb.ToString());
-                        sw.Close();
-
-                        if (tipoDB.Equals("MYSQL"))
-                        {
-                            DataLoadMySql(pastaAux, "protocolo");
-                        }
-
-                        if (tipoDB.Equals("SQL SERVER"))
-                        {
-                            DataLoadSqlServer(pastaAux, "protocolo");
-                        }
-
-                        string fileTemp = pastaAux;
-                        if (File.Exists(fileTemp))
-                        {
-                            File.Delete(fileTemp);
-                        }
+                        GravaProtocolos(ListaRet, ambiente);
 
                         ListaRet.Clear();
 
@@ -406,6 +375,37 @@ namespace efinanceira.view
                         MessageBox.Show("Não a Documentos a serem transmitidos.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
+            }
+        }
+
+        /// <summary>The protocolo rows of the returns in ListaRet (gravaProtocoloSB), loaded in one go; view_consulta_assincrona records its lot results here too.</summary>
+        public void GravaProtocolos(List<String> ListaRet, String ambiente)
+        {
+            lastIDProtocolo = Convert.ToInt32(lastIdCod("protocolo").Replace("|", ""));
+
+            StringBuilder sb = new StringBuilder();
+            sb.Append(gravaProtocoloSB(ListaRet, ambiente));
+
+            string pastaAux = Path.Combine(Path.GetTempPath(), "loadProtocolo.txt");
+
+            StreamWriter sw = new StreamWriter(pastaAux, false, new UTF8Encoding(false));
+            sw.Write(sb.ToString());
+            sw.Close();
+
+            if (tipoDB.Equals("MYSQL"))
+            {
+                DataLoadMySql(pastaAux, "protocolo");
+            }
+
+            if (tipoDB.Equals("SQL SERVER"))
+            {
+                DataLoadSqlServer(pastaAux, "protocolo");
+            }
+
+            string fileTemp = pastaAux;
+            if (File.Exists(fileTemp))
+            {
+                File.Delete(fileTemp);
             }
         }
 
@@ -554,7 +554,7 @@ namespace efinanceira.view
                         dtLocalArquivo.Columns.Add("File_Type");
                         dtLocalArquivo.Columns.Add("File_Size");
                         dtLocalArquivo.Columns.Add("Create_Date");
-                        dtLocalArquivo.Columns.Add("img", typeof(byte[]));
+                        dtLocalArquivo.Columns.Add("img", typeof(Bitmap));
                         dtLocalArquivo.Columns.Add("state");
                         dtLocalArquivo.Columns.Add("File_Name2");
                     }
@@ -580,7 +580,7 @@ namespace efinanceira.view
                         Bitmap bitMap = new Bitmap(global::efinanceira.Properties.Resources.exclamacao);
                         Image image = bitMap;
 
-                        row["img"] = imageToByteArray(image);
+                        row["img"] = image;
                         row["state"] = "";
                         row["File_Name2"] = arquivo_auxiliar;
 
@@ -599,7 +599,7 @@ namespace efinanceira.view
                         Bitmap bitMap = new Bitmap(global::efinanceira.Properties.Resources.exclamacao);
                         Image image = bitMap;
 
-                        row["img"] = imageToByteArray(image);
+                        row["img"] = image;
                         row["state"] = "";
                         row["File_Name2"] = arquivo_auxiliar;
 
@@ -1348,6 +1348,7 @@ namespace efinanceira.view
             msbl.Local = true;
             msbl.TableName = tabela;
             msbl.FieldTerminator = ";";
+            msbl.CharacterSet = "utf8";
             msbl.FileName = arquivo;
 
             try

@@ -424,10 +424,11 @@ namespace ReceitaStandIn
             }
             else if (tipo == "informacoes-intermediario")
             {
-                string giin = p("giin"), ni = Digitos(p("numeroIdentificacao"));
+                string giin = p("giin"), tpNI = p("tipoNi"), ni = Digitos(p("numeroIdentificacao"));
                 foreach (Evento ev in doDeclarante.Where(e => e.Tipo == "evtCadIntermediario"))
                 {
-                    if ((giin != "" && Valor(ev.Evt, "GIIN") != giin) || (ni != "" && Digitos(Valor(ev.Evt, "NIIntermediario")) != ni)) continue;
+                    if ((giin != "" && Valor(ev.Evt, "GIIN") != giin) || (tpNI != "" && Valor(ev.Evt, "tpNI") != tpNI)
+                        || (ni != "" && Digitos(Valor(ev.Evt, "NIIntermediario")) != ni)) continue;
                     itens.Add(E("identificacaoIntermediario", new[] { E("GIIN", Valor(ev.Evt, "GIIN")), E("tpNI", Valor(ev.Evt, "tpNI")),
                         E("NIIntermediario", Valor(ev.Evt, "NIIntermediario")), E("numeroRecibo", ev.Recibo), E("id", ev.Id) }));
                 }
