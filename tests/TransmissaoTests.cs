@@ -78,8 +78,8 @@ namespace efinanceira.Tests
         /// <summary>The result of a task of the program's (its own awaits don't need the test thread).</summary>
         public static T Aguarda<T>(Task<T> tarefa) => tarefa.GetAwaiter().GetResult();
 
-        /// <summary>Sends a lot in homologation and returns the reception's answer.</summary>
-        public static TransmissaoResultado Envia(string crypt) => Aguarda(new transmite_assincrono().EnviarXMLAsyncV2(Cert, "2", crypt));
+        /// <summary>Sends a lot (to homologation unless told) and returns the reception's answer.</summary>
+        public static TransmissaoResultado Envia(string crypt, string ambiente = "2") => Aguarda(new transmite_assincrono().EnviarXMLAsyncV2(Cert, ambiente, crypt));
 
         /// <summary>The lot's result as view_consulta_assincrona fetches it.</summary>
         public static string Resultado(string protocolo)
@@ -122,8 +122,8 @@ namespace efinanceira.Tests
             Assert.True(pronto(), "tempo esgotado");
         }
 
-        /// <summary>Runs acao closing the program's modal forms of these types as they open; returns them.</summary>
-        public static List<Form> Fecha(Action acao, params string[] tipos)
+        /// <summary>Runs acao closing the program's modal forms of these types as they open (the list acao gets).</summary>
+        public static List<Form> Fecha(Action<List<Form>> acao, params string[] tipos)
         {
             var fechados = new List<Form>();
             var timer = new Timer { Interval = 50 };
@@ -133,7 +133,7 @@ namespace efinanceira.Tests
                     if (tipos.Contains(f.GetType().Name) && f.Visible && !fechados.Contains(f)) { fechados.Add(f); f.Close(); }
             };
             timer.Start();
-            try { acao(); }
+            try { acao(fechados); }
             finally { timer.Stop(); timer.Dispose(); }
             return fechados;
         }
@@ -184,7 +184,7 @@ namespace efinanceira.Tests
             Ambiente.Invoca(assincrona, "btnCarregar_Click", null, EventArgs.Empty);
             Assert.Single(Ambiente.Campo<DataGridView>(assincrona, "gridViewTransmissao").Rows.Cast<DataGridViewRow>());
             List<Form> chaves = null;
-            var msgs = Mensagens.Captura(() => chaves = Receita.Fecha(() =>
+            var msgs = Mensagens.Captura(() => chaves = Receita.Fecha(f =>
             {
                 Ambiente.Invoca(assincrona, "btnTransmissao_Click", null, EventArgs.Empty);
                 Ambiente.Invoca(sincrona, "btnTransmissao_Click", null, EventArgs.Empty);
@@ -287,7 +287,7 @@ namespace efinanceira.Tests
                 var dados = Ambiente.Campo<System.Data.DataTable>(tela, "dados");
                 var linha = dados.Select("ideve = 'ID" + id + "'").Single();
                 Assert.Equal("FULANO DE TAL|2024/01|" + ni, linha["nome_declaradoC"] + "|" + linha["anomesC"] + "|" + linha["numni"]);
-                var relatorios = Receita.Fecha(() => Ambiente.Invoca(tela, "btnImprimir_Click", null, EventArgs.Empty), "view_visualizador_relatorio");
+                var relatorios = Receita.Fecha(f => Ambiente.Invoca(tela, "btnImprimir_Click", null, EventArgs.Empty), "view_visualizador_relatorio");
                 var relatorio = (view_visualizador_relatorio)relatorios.Single();
                 Assert.Equal("PROTOCOLO", relatorio.tipo_rel);
                 Assert.Same(dados, relatorio.dados);
@@ -336,6 +336,30 @@ namespace efinanceira.Tests
                 var msgs = Mensagens.Captura(() => Ambiente.Invoca(tela, "btnGerarXMLExclusao_Click", null, EventArgs.Empty));
                 Assert.Contains("Processo finalizado", msgs.Last());
                 Assert.Contains(Directory.GetFiles(exclusao), f => File.ReadAllText(f).Contains("<nrReciboEvento>" + recibo + "</nrReciboEvento>"));
+            }
+        }
+
+        [Fact]
+        public void ConsultaMovprev_ProtocolosDoDeclaradoNaViradaDoAno()
+        {
+            string ni = "44455566677", dez = Receita.Id(), jan = Receita.Id();
+            Receita.Envia(Receita.Lote(Receita.Pasta("movprev"), "movimento_lote_1", Receita.Mov(dez, ni, "202412"), Receita.Mov(jan, ni, "202501")), "1");
+            using (var tela = new view_consulta_movprev { id_declarante = Receita.Declarante, cnpj_declarante = Receita.Cnpj, cert = Receita.Cert, tpni = "1", numni = ni, id_declarado = "0" })
+            {
+                Ambiente.Campo<MaskedTextBox>(tela, "txtDe").Text = "2024/12";
+                Ambiente.Campo<MaskedTextBox>(tela, "txtAte").Text = "2025/01";
+                Ambiente.Campo<TextBox>(tela, "txtDeclarado").Text = "DECLARADO";
+                var relatorio = (view_visualizador_relatorio)Receita.Fecha(f =>
+                {
+                    Ambiente.Invoca(tela, "button1_Click", null, EventArgs.Empty);
+                    Receita.Espera(() => f.Count > 0);
+                }, "view_visualizador_relatorio").Single();
+                Assert.Equal("PROTOCOLOLIVRE", relatorio.tipo_rel);
+                var linhas = relatorio.dados.Rows.Cast<System.Data.DataRow>().ToList();
+                Assert.Equal(2, linhas.Count);
+                Assert.Contains(dez, linhas[0]["situacao"].ToString());
+                Assert.Contains(jan, linhas[1]["situacao"].ToString());
+                Assert.Equal(ni, linhas[1]["ni"]);
             }
         }
 

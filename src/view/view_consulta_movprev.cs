@@ -40,13 +40,18 @@ namespace efinanceira.view
             InitializeComponent();
         }
 
+        private static string textoSql(string valor)
+        {
+            return valor == null ? "" : MySql.Data.MySqlClient.MySqlHelper.EscapeString(valor);
+        }
+
         private async void consulta()
         {
                 if (this.cert == null)
                 {
                     certificado certificado = new classe.certificado();
                     Conexao conn = new Conexao();
-                    string command = "Select * from configuracoes where id_declarante = " + this.id_declarante;
+                    string command = "Select * from configuracoes where id_declarante = '" + textoSql(this.id_declarante) + "'";
                     string ret = conn.executeQueryComStringRetorno(command, 9);
                     if (certificado.ListaCertificados(ret.Split('|')[3].ToString(), ret.Split('|')[8].ToString(), ret.Split('|')[9].ToString()))
                         this.cert = certificado.cert;
@@ -110,7 +115,7 @@ namespace efinanceira.view
 
                     transmite_assincrono transAssinc = new transmite_assincrono();
 
-                    retorno = await transAssinc.ConsultaXMLAsyncPost(endpointConsulta, this.cert, "2", dadosList);
+                    retorno = await transAssinc.ConsultaXMLAsyncPost(endpointConsulta, this.cert, "1", dadosList);
 
                     XmlNode node = ObterXmlDeDentroDoCData(retorno);
 
@@ -170,6 +175,7 @@ namespace efinanceira.view
                         anoAUX = ateAno;
                         i = 0;
                         mesFinal = Convert.ToInt16(ateMes);
+                        proxAno = false;
                     }
 
                 }
@@ -198,7 +204,7 @@ namespace efinanceira.view
 
             if (this.tipo.Equals("1"))
             {
-                command = "select * from previdencia where id_declarante = '" + this.id_declarante + "' and id_declarado = '" + iddeclarado + "' and anomes = '" + anomes + "'";
+                command = "select * from previdencia where id_declarante = '" + textoSql(this.id_declarante) + "' and id_declarado = '" + textoSql(iddeclarado) + "' and anomes = '" + textoSql(anomes) + "'";
 
                 System.Data.DataTable table = new System.Data.DataTable();
                 table = conn.executeQuery(command);
@@ -208,19 +214,19 @@ namespace efinanceira.view
                     for (int y = 0; y < table.Rows.Count; y++)
                     {
                         System.Data.DataTable tableAplicacao = new System.Data.DataTable();
-                        command = "select * from aplicacao where id_previdencia = '" + table.Rows[y][0].ToString() + "'";
+                        command = "select * from aplicacao where id_previdencia = '" + textoSql(table.Rows[y][0].ToString()) + "'";
                         tableAplicacao = conn.executeQuery(command);
 
                         System.Data.DataTable tableResgate = new System.Data.DataTable();
-                        command = "select * from resgate where id_previdencia = '" + table.Rows[y][0].ToString() + "'";
+                        command = "select * from resgate where id_previdencia = '" + textoSql(table.Rows[y][0].ToString()) + "'";
                         tableResgate = conn.executeQuery(command);
 
                         System.Data.DataTable tableBeneficio = new System.Data.DataTable();
-                        command = "select * from beneficio where id_previdencia = '" + table.Rows[y][0].ToString() + "'";
+                        command = "select * from beneficio where id_previdencia = '" + textoSql(table.Rows[y][0].ToString()) + "'";
                         tableBeneficio = conn.executeQuery(command);
 
                         System.Data.DataTable tablePortabilidade = new System.Data.DataTable();
-                        command = "select * from portabilidade where id_previdencia = '" + table.Rows[y][0].ToString() + "'";
+                        command = "select * from portabilidade where id_previdencia = '" + textoSql(table.Rows[y][0].ToString()) + "'";
                         tablePortabilidade = conn.executeQuery(command);
 
                         string numPropostSB = table.Rows[y][5].ToString();
@@ -324,7 +330,7 @@ namespace efinanceira.view
 
             if (this.tipo.Equals("2"))
             {
-                command = "select * from movimento where id_declarante = '" + this.id_declarante + "' and id_declarado = '" + iddeclarado + "' and anomes = '" + anomes + "'";
+                command = "select * from movimento where id_declarante = '" + textoSql(this.id_declarante) + "' and id_declarado = '" + textoSql(iddeclarado) + "' and anomes = '" + textoSql(anomes) + "'";
                 System.Data.DataTable tableMov = new System.Data.DataTable();
                 tableMov = conn.executeQuery(command);
 
