@@ -178,6 +178,27 @@ namespace efinanceira.Tests
         }
 
         [Fact]
+        public void DeclaradoLoteXml_ListaOsLotesDoDeclaradoComSuaSituacao()
+        {
+            string gerado = Path.Combine(pasta, "xml_gerado", "lote_1.xml"), transmitido = Path.Combine(pasta, "xml_transmitidos", "lote_2.xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(gerado));
+            Directory.CreateDirectory(Path.GetDirectoryName(transmitido));
+            File.WriteAllText(gerado, "<x/>");
+            File.WriteAllText(transmitido, "<x/>");
+            Ambiente.Valor("delete from loteDeclarado where id_declarante='" + IdDeclarante + "'");
+            foreach (var lote in new[] { "1", "2" })
+                new dal.dal_lote().InserirDados(new dto.dto_lote { IdDeclarante = IdDeclarante, IdDeclarado = "5", LoteCount = lote, LoteIdentify = Path.Combine(pasta, "xml_gerado", "lote_" + lote + ".xml"), AnoMes = "2024/01", Tipo = "MOV_OPER" });
+            using (var form = new view_declarado_lote_xml { id_declarante = IdDeclarante })
+            {
+                var handle = form.Handle;
+                typeof(view_declarado_lote_xml).GetField("id_declarado", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, "5");
+                Ambiente.Invoca(form, "btnFiltrar_Click", form, EventArgs.Empty);
+                var linhas = Ambiente.Campo<DataGridView>(form, "gridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[6].Value + "|" + r.Cells[3].Value).ToList();
+                Assert.Equal(new[] { "XML Gerado|" + gerado, "XML Transmitido|" + transmitido }, linhas);
+            }
+        }
+
+        [Fact]
         public void AnalisarErros_CadaErroComSuaOcorrencia()
         {
             Func<string, string, string> ocorrencia = (codigo, descricao) =>
