@@ -60,8 +60,9 @@ namespace efinanceira.view
             for (int i = 0; i < colunas.Length; i++)
             {
                 Label label = new Label();
-                label.AutoSize = true;
+                label.AutoEllipsis = true;
                 label.Location = new Point(5 + (i % 3) * 262, 8 + (i / 3) * 26);
+                label.Size = new Size(185, 15);
                 label.Text = campos[i, 2];
                 colunas[i] = new NumericUpDown();
                 colunas[i].Location = new Point(195 + (i % 3) * 262, 5 + (i / 3) * 26);
