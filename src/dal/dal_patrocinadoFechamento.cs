@@ -43,6 +43,7 @@ namespace efinanceira.dal
                 sql = sql.Replace("@contrep", "'" + Escapar(dto.ContasAReportar) + "'");
                 sql = sql.Replace("@encerrpat", "'" + Escapar(dto.PatEncerrado) + "'");
                 sql = sql.Replace("@encerrginn", "'" + Escapar(dto.GiinEncerrado) + "'");
+                sql = sql.Replace("@p_id", "'" + Escapar(dto.Id) + "'");
 
                 recordid = conn.executeCommand(sql);
             }
