@@ -229,7 +229,10 @@ namespace efinanceira.Tests
             using (var f = Abre(new view_patrocinado { idUser = "-1", nomeUser = "ADMIN", id_declarante = "24", modo_pesquisa = true }))
             {
                 var grid = Ambiente.Campo<DataGridView>(f, "gridView");
-                var linha = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["nome"].Value.ToString() == "ESCOLHA").Index;
+                Escolhe(f, "cboFiltro", "NOME");
+                Poe(f, "txtInformacao", "escol");
+                Assert.Equal(1, grid.Rows.Count);
+                var linha = 0;
                 Mensagens.Captura(() => Ambiente.Invoca(f, "gridView_CellDoubleClick", grid, new DataGridViewCellEventArgs(1, linha)));
                 Assert.Equal(new[] { id, "ESCOLHA" }, new[] { f.id, f.nome });
                 Assert.False(f.Visible);
