@@ -30,6 +30,9 @@ namespace S3Local
         /// <summary>Requests received, one line each ("POST / AssumeRole arn...", "GET /bucket?list-type=2..."), for whoever runs it.</summary>
         public readonly List<string> Pedidos = new List<string>();
 
+        /// <summary>Also prints each request on the console (the console run).</summary>
+        public bool Eco;
+
         public Servidor(int porta, string pasta, int pagina = 1000)
         {
             this.pasta = pasta;
@@ -42,7 +45,7 @@ namespace S3Local
             int porta = args.Length > 0 ? int.Parse(args[0]) : 9000;
             string pasta = Path.GetFullPath(args.Length > 1 ? args[1] : "s3");
             Directory.CreateDirectory(pasta);
-            using (var s = new Servidor(porta, pasta))
+            using (var s = new Servidor(porta, pasta) { Eco = true })
             {
                 s.Inicia();
                 Console.WriteLine("S3/STS em http://127.0.0.1:" + porta + "/ (objetos em " + pasta + ")");
@@ -89,7 +92,7 @@ namespace S3Local
                     AssumeRole(req, resp);
                     return;
                 }
-                lock (Pedidos) Pedidos.Add(req.HttpMethod + " " + req.RawUrl);
+                Registra(req.HttpMethod + " " + req.RawUrl);
                 string dirBucket = Path.Combine(pasta, bucket);
                 if (bucket == "" || !Directory.Exists(dirBucket))
                 {
@@ -111,6 +114,12 @@ namespace S3Local
             }
         }
 
+        private void Registra(string pedido)
+        {
+            lock (Pedidos) Pedidos.Add(pedido);
+            if (Eco) Console.WriteLine(pedido);
+        }
+
         // ---------------------------------------------------------------- STS
         private void AssumeRole(HttpListenerRequest req, HttpListenerResponse resp)
         {
@@ -119,7 +128,7 @@ namespace S3Local
             var form = HttpUtility.ParseQueryString(corpo);
             string arn = form["RoleArn"] ?? "";
             string sessao = form["RoleSessionName"] ?? "";
-            lock (Pedidos) Pedidos.Add("POST / " + form["Action"] + " " + arn + " " + sessao + " token=" + (req.Headers["x-amz-security-token"] ?? ""));
+            Registra("POST / " + form["Action"] + " " + arn + " " + sessao + " token=" + (req.Headers["x-amz-security-token"] ?? ""));
             if (form["Action"] != "AssumeRole")
             {
                 ErroSts(resp, 400, "InvalidAction", "Could not find operation " + form["Action"]);
