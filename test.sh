@@ -8,7 +8,7 @@ out=tests/bin/Debug/net48
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)
 cp -u "$runner"/* "$out"/   # the program reads config.txt beside the running exe: the runner sits beside the tests
 export LANG=pt_BR.UTF-8 MONO_IOMAP=all
-run=(mono "$out/xunit.console.exe" "$out/efinanceira.Tests.dll" -noshadow "$@")
+run=(timeout 2400 mono "$out/xunit.console.exe" "$out/efinanceira.Tests.dll" -noshadow "$@")
 [ -z "${DISPLAY:-}" ] && run=(xvfb-run -a "${run[@]}")
 log=$(mktemp); set +e; "${run[@]}" 2>&1 | tee "$log"; rc=${PIPESTATUS[0]}; set -e
 # The closing line: N passed, N failed (from the runner's summary).

@@ -259,6 +259,7 @@ namespace efinanceira.Tests
                 if (Directory.Exists(Raiz)) Directory.Delete(Raiz, true);
                 Directory.CreateDirectory(Raiz);
                 Pasta = Path.Combine(Raiz, "112223330001" + N);
+                Ambiente.Valor("delete from configuracoes where id_declarante = " + Id); // a row another test left for this id
                 Insere("configuracoes", ("id_declarante", Id), ("certificado", "USER"), ("logs", "N"), ("tpgeraid", tpgeraid), ("idmisto", idmisto), ("localgeraxml", Raiz));
             }
 
