@@ -11,14 +11,15 @@ namespace efinanceira.Tests
         public InicioTests() => Ambiente.Prepara();
 
         [Fact]
-        public void SegundoInicio_NaoRelataErros()
+        public void SegundoETerceiroInicio_NaoRelatamErros()
         {
-            using (var form = new view.view_geracaoDB())
-            {
-                var msgs = Mensagens.Captura(() => form.CriaTabelas());
-                Assert.Empty(msgs);
-                Assert.Equal("", Ambiente.Campo<string>(form, "mensagem"));
-            }
+            for (int inicio = 2; inicio <= 3; inicio++)
+                using (var form = new view.view_geracaoDB())
+                {
+                    var msgs = Mensagens.Captura(() => form.CriaTabelas());
+                    Assert.Empty(msgs);
+                    Assert.Equal("", Ambiente.Campo<string>(form, "mensagem"));
+                }
             Assert.Equal(27L, Convert.ToInt64(Ambiente.Valor("select count(*) from uf")));
         }
     }

@@ -36,10 +36,9 @@ namespace efinanceira.view
                     // name the efinanceira database explicitly instead. command is a member rather
                     // than a local, and each step overwrites it with its next statement.
                     command = "USE " + schema;
-                    // The result of USE is not stored in retorno and not checked, so a USE that
-                    // does not take effect leaves the following statements running against
-                    // whatever database the connection already had.
-                    conn.executeCommand(command);
+                    // The result of USE is the first value of retorno, which the later checks read
+                    // when their step had nothing to run.
+                    retorno = conn.executeCommand(command);
                 }
                 // banco is compared with exact, case-sensitive strings. The same USE text serves
                 // both engines, which is why the two branches match. A value that is neither "SQL
@@ -48,7 +47,7 @@ namespace efinanceira.view
                 if (banco.Equals("MYSQL"))
                 {
                     command = "USE " + schema;
-                    conn.executeCommand(command);
+                    retorno = conn.executeCommand(command);
                 }
                 // uf is one of four code-list tables, with municipio, pais and moeda, that receive
                 // rows straight after creation. An existing uf table is never reloaded or emptied;
