@@ -118,6 +118,20 @@ namespace efinanceira.Tests
         }
 
         [Fact]
+        public void Gerencial_SoASenhaDoAdministradorLiberaAsTelas()
+        {
+            using (var form = new view.senha_adm())
+            {
+                Texto(form, "txtSenha", "errada");
+                Assert.Equal("Senha Admin inválida!", Mensagens.Captura(() => Ambiente.Invoca(form, "btnEntrar_Click", null, EventArgs.Empty)).Single());
+                Assert.False(Ambiente.Campo<Button>(form, "btnS3").Enabled);
+                Texto(form, "txtSenha", "<admin-password>");
+                Assert.Empty(Mensagens.Captura(() => Ambiente.Invoca(form, "btnEntrar_Click", null, EventArgs.Empty)));
+                Assert.True(new[] { "btnS3", "btnConsultaRest", "btnAnaliseRecibos", "btnTransmitir", "btnUnificaXml" }.All(b => Ambiente.Campo<Button>(form, b).Enabled));
+            }
+        }
+
+        [Fact]
         public void Permissoes_GravaEAltera_RecusaSemUsuario()
         {
             string nome = "perm" + DateTime.Now.Ticks % 100000;

@@ -16,6 +16,28 @@ namespace efinanceira.Tests
         public GeracaoXmlTests() => Ambiente.Prepara();
 
         [Fact]
+        public void UnificaXml_JuntaOsMovimentosEApontaOQueNaoEEFinanceira()
+        {
+            string pasta = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "unifica-" + Guid.NewGuid().ToString("N"))).FullName, saida = Path.Combine(pasta, "saida", "unificado.xml");
+            const string ns = "http://www.eFinanceira.gov.br/schemas/evtMovOpFin/v1_2_1";
+            File.WriteAllText(Path.Combine(pasta, "b.xml"), "<eFinanceira xmlns='" + ns + "'><evtMovOpFin id='ID2'/><evtMovOpFin id='ID3'/></eFinanceira>");
+            File.WriteAllText(Path.Combine(pasta, "a.xml"), "<eFinanceira xmlns='" + ns + "'><evtMovOpFin id='ID1'/></eFinanceira>");
+            File.WriteAllText(Path.Combine(pasta, "c.xml"), "<outro/>");
+            Directory.CreateDirectory(Path.GetDirectoryName(saida));
+            using (var tela = new view_unificaXml())
+            {
+                Ambiente.Campo<TextBox>(tela, "txtPastaEntrada").Text = pasta;
+                Ambiente.Campo<TextBox>(tela, "txtArquivoSaida").Text = saida;
+                Assert.Contains("Arquivos com falha: 1", Mensagens.Captura(() => Ambiente.Invoca(tela, "btnUnificar_Click", null, EventArgs.Empty)).Single());
+            }
+            var doc = new XmlDocument();
+            doc.Load(saida);
+            Assert.Equal(ns, doc.DocumentElement.NamespaceURI);
+            Assert.Equal(new[] { "ID1", "ID2", "ID3" }, doc.DocumentElement.ChildNodes.Cast<XmlElement>().Select(e => e.GetAttribute("id")));
+            Directory.Delete(pasta, true);
+        }
+
+        [Fact]
         public void Cadastros_ArquivosComOsDadosEIdsDoControle()
         {
             var d = new Decl();
