@@ -1,9 +1,7 @@
-using efinanceira.classe;
 using System;
 using efinanceira.dal;
 using efinanceira.dto;
 using System.Data;
-using System.Linq;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 
