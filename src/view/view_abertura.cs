@@ -40,12 +40,7 @@ namespace efinanceira.view
                 this.Close();
                 return;
             }
-            DataTable ufs = conexao.executeQuery("Select descricao from uf order by descricao");
-            foreach (DataRow row in ufs.Rows)
-            {
-                cboUf.Items.Add(row[0].ToString());
-                cboUfInfo.Items.Add(row[0].ToString());
-            }
+            CarregaUF(cboUf, cboUfInfo);
             ReloadDados();
             ConfiguraGrid();
         }

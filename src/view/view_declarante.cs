@@ -40,11 +40,7 @@ namespace efinanceira.view
                 this.Close();
                 return;
             }
-            DataTable ufs = conexao.executeQuery("Select descricao from uf order by descricao");
-            foreach (DataRow row in ufs.Rows)
-            {
-                cboUF.Items.Add(row[0].ToString());
-            }
+            CarregaUF(cboUF);
             ReloadDados();
             ConfiguraGrid();
 

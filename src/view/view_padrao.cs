@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using efinanceira.classe;
 using MySql.Data.MySqlClient;
@@ -38,6 +39,19 @@ namespace efinanceira.view
 
         public virtual void ReloadDados()
         {
+        }
+
+        /// <summary>Fills the combos with the UFs of the table uf, in name order.</summary>
+        protected void CarregaUF(params ComboBox[] combos)
+        {
+            DataTable ufs = conexao.executeQuery("Select descricao from uf order by descricao");
+            foreach (DataRow row in ufs.Rows)
+            {
+                foreach (ComboBox cbo in combos)
+                {
+                    cbo.Items.Add(row[0].ToString());
+                }
+            }
         }
 
         /// <summary>Browse mode: Novo on, Alterar/Excluir only when there are rows, and the row shown in the fields.</summary>
