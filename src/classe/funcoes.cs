@@ -110,13 +110,7 @@ namespace efinanceira.classe
 
         public string ClasseParaXmlString(XmlDocument doc)
         {
-            using (StringWriter sw = new StringWriter())
-            using (XmlTextWriter xw = new XmlTextWriter(sw))
-            {
-                doc.WriteTo(xw);
-                xw.Flush();
-                return sw.ToString();
-            }
+            return new assina().GetXMLAsString(doc);
         }
 
         /// <summary>"Propriedade: valor" of each public property of the dto, one per line (rastro.registro).</summary>
