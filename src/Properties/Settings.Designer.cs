@@ -84,7 +84,8 @@ namespace efinanceira.Properties {
                 return ((string)(this["efinanceira_ProducaoWsRecepcaoCrypto_WsRecepcaoCripto"]));
             }
         }
-            [global::System.Configuration.ApplicationScopedSettingAttribute()]
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("https://efinanceira.receita.fazenda.gov.br")]
         public string UrlEfinanceiraProducao {
@@ -102,7 +103,7 @@ namespace efinanceira.Properties {
             }
         }
 
-            [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("rfb_producao.cer")]
         public string CertificadoRFBProducao {
