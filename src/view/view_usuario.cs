@@ -1,7 +1,6 @@
 using efinanceira.classe;
 using System;
 using System.Data;
-using System.Linq;
 using System.Windows.Forms;
 
 namespace efinanceira.view
