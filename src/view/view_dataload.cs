@@ -137,7 +137,7 @@ namespace efinanceira.view
 
             linhas = new Queue<string>();
             Process currentProcess = Process.GetCurrentProcess();
-            if (Environment.OSVersion.Platform == PlatformID.Win32NT) ShowWindow(currentProcess.MainWindowHandle, 3);            
+            ShowWindow(currentProcess.MainWindowHandle, 3);            
             Thread.Sleep(100000);
             TW.Close();
 
