@@ -41,7 +41,7 @@ using System.Xml.Linq;
 
 namespace ReceitaStandIn
 {
-    public class Servidor : IDisposable
+    public class Servidor
     {
         static readonly XNamespace nsLote = "http://www.eFinanceira.gov.br/schemas/retornoLoteEventosAssincrono/v1_0_0";
         static readonly XNamespace nsEvento = "http://www.eFinanceira.gov.br/schemas/retornoEvento/v1_3_0";
@@ -71,7 +71,7 @@ namespace ReceitaStandIn
 
         class Evento { public string Ambiente, Cnpj, Id, Recibo, Tipo; public XElement Evt; public bool Excluido; }
         class Lote { public string Ambiente, Protocolo, Hash, Cnpj; public List<XElement> Retornos; public int Gets; }
-        class Consulta { public string Ambiente, Tipo; public NameValueCollection Parametros; public int Gets; }
+        class Consulta { public string Tipo; public NameValueCollection Parametros; public int Gets; }
 
         readonly object trava = new object();
         readonly List<Evento> eventos = new List<Evento>();
@@ -104,11 +104,6 @@ namespace ReceitaStandIn
             int p = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             return p;
-        }
-
-        public void Dispose()
-        {
-            try { listener.Stop(); listener.Close(); } catch { }
         }
 
         void Escuta()
@@ -179,18 +174,18 @@ namespace ReceitaStandIn
             XDocument doc = LeXml(corpo);
             if (doc == null)
             {
-                resposta = RespostaLote(amb, "2", "Requisicao invalida", null, Ocorrencia("MS0001", "O conteudo enviado nao e um XML valido.")).ToString(SaveOptions.DisableFormatting);
+                resposta = RespostaLote("2", "Requisicao invalida", null, Ocorrencia("MS0001", "O conteudo enviado nao e um XML valido.")).ToString(SaveOptions.DisableFormatting);
                 return 400;
             }
             string hash = Hex(SHA256.Create().ComputeHash(corpo));
             Lote anterior = lotes.Values.FirstOrDefault(l => l.Ambiente == amb && l.Hash == hash);
             if (anterior != null)
             {
-                resposta = RespostaLote(amb, "2", "Lote rejeitado", null, Ocorrencia("MS1197", "Lote ja recepcionado anteriormente, protocolo: " + anterior.Protocolo)).ToString(SaveOptions.DisableFormatting);
+                resposta = RespostaLote("2", "Lote rejeitado", null, Ocorrencia("MS1197", "Lote ja recepcionado anteriormente, protocolo: " + anterior.Protocolo)).ToString(SaveOptions.DisableFormatting);
                 return 422;
             }
             Lote lote = Processa(amb, doc, hash);
-            resposta = RespostaLote(amb, "1", "Lote recebido com sucesso", lote.Protocolo, null).ToString(SaveOptions.DisableFormatting);
+            resposta = RespostaLote("1", "Lote recebido com sucesso", lote.Protocolo, null).ToString(SaveOptions.DisableFormatting);
             return 201;
         }
 
@@ -199,17 +194,17 @@ namespace ReceitaStandIn
             Lote lote;
             if (!lotes.TryGetValue(amb + "|" + protocolo, out lote))
             {
-                resposta = RespostaLote(amb, "5", "Lote nao encontrado", protocolo, null).ToString(SaveOptions.DisableFormatting);
+                resposta = RespostaLote("5", "Lote nao encontrado", protocolo, null).ToString(SaveOptions.DisableFormatting);
                 return 404;
             }
             XElement r;
             if (lote.Gets++ < PendentesLote)
-                r = RespostaLote(amb, "1", "Lote em processamento", protocolo, null);
+                r = RespostaLote("1", "Lote em processamento", protocolo, null);
             else if (lote.Retornos == null)
-                r = RespostaLote(amb, "4", "Lote processado com ocorrencias", protocolo, Ocorrencia("MS9999", "Nao foi possivel abrir o lote criptografado."));
+                r = RespostaLote("4", "Lote processado com ocorrencias", protocolo, Ocorrencia("MS9999", "Nao foi possivel abrir o lote criptografado."));
             else
             {
-                r = RespostaLote(amb, "3", "Lote processado", protocolo, null);
+                r = RespostaLote("3", "Lote processado", protocolo, null);
                 r.Element(nsLote + "retornoLoteEventosAssincrono").Add(new XElement(nsLote + "dadosProcessamentoLote",
                     new XElement(nsLote + "versaoAplicativoProcessamentoLote", "1.0")),
                     new XElement(nsLote + "retornoEventos", lote.Retornos));
@@ -229,7 +224,7 @@ namespace ReceitaStandIn
             return 200;
         }
 
-        static XElement RespostaLote(string amb, string cd, string desc, string protocolo, XElement ocorrencia)
+        static XElement RespostaLote(string cd, string desc, string protocolo, XElement ocorrencia)
         {
             var status = new XElement(nsLote + "status", new XElement(nsLote + "cdResposta", cd), new XElement(nsLote + "descResposta", desc));
             if (ocorrencia != null)
@@ -349,7 +344,7 @@ namespace ReceitaStandIn
                 return 422;
             }
             string protocolo = amb + "." + (++seqConsulta).ToString("D10");
-            consultas[amb + "|" + protocolo] = new Consulta { Ambiente = amb, Tipo = tipo, Parametros = form };
+            consultas[amb + "|" + protocolo] = new Consulta { Tipo = tipo, Parametros = form };
             resposta = RespostaSolicitacao("1", "Consulta recebida", tipo, protocolo, null).ToString(SaveOptions.DisableFormatting);
             return 200;
         }
