@@ -6,7 +6,6 @@
 using System;
 using System.ComponentModel;
 using System.Web.Services;
-using System.Web.Services.Description;
 using System.Web.Services.Protocols;
 using System.Xml;
 
