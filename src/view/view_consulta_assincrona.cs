@@ -42,8 +42,8 @@ namespace efinanceira.view
         {
             if (idUser.Equals("-1")) return true;
 
-            Conexao conn = new Conexao();
-            string retorno = conn.executeQueryComStringRetorno("Select " + tag + " from permissao where id_usuario = '" + idUser.Replace("'", "''") + "'");
+            DataTable permissao = new Conexao().executeQueryParametros("Select " + tag + " from permissao where id_usuario = @id", "@id", idUser);
+            string retorno = permissao.Rows.Count > 0 ? permissao.Rows[0][0].ToString() : "";
             if (retorno.Equals("") || retorno.Equals("N"))
             {
                 MessageBox.Show("Acesso negado.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -54,11 +54,10 @@ namespace efinanceira.view
 
         private void LoadConfigs()
         {
-            Conexao conn = new Conexao();
-            string retorno = conn.executeQueryComStringRetorno("Select * from configuracoes where id_declarante = " + id_declarante, 19);
-            if (!retorno.Equals(""))
+            DataTable configuracoes = new Conexao().executeQueryParametros("Select * from configuracoes where id_declarante = @id", "@id", id_declarante);
+            if (configuracoes.Rows.Count > 0)
             {
-                pathXMLS = retorno.Split('|')[11].ToString();
+                pathXMLS = configuracoes.Rows[0][10].ToString();
                 DirectoryInfo tdi = new DirectoryInfo(pathXMLS);
                 if (!pathXMLS.Equals("") && tdi.Exists)
                 {
@@ -147,9 +146,8 @@ namespace efinanceira.view
             if (cert == null)
             {
                 certificado certificado = new certificado();
-                Conexao conn = new Conexao();
-                string ret = conn.executeQueryComStringRetorno("Select * from configuracoes where id_declarante = " + id_declarante, 9);
-                if (certificado.ListaCertificados(ret.Split('|')[3].ToString(), ret.Split('|')[8].ToString(), ret.Split('|')[9].ToString()))
+                DataRow configuracoes = new Conexao().executeQueryParametros("Select * from configuracoes where id_declarante = @id", "@id", id_declarante).Rows[0];
+                if (certificado.ListaCertificados(configuracoes[2].ToString(), configuracoes[7].ToString(), configuracoes[8].ToString()))
                 {
                     cert = certificado.cert;
                 }
