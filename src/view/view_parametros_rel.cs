@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.Common;
 using System.Windows.Forms;
 using efinanceira.classe;
 
@@ -82,26 +81,7 @@ namespace efinanceira.view
                 sql += " and replace(anomes,'/','') <= @ate";
             sql += " order by " + ordem;
 
-            DataTable x = new DataTable();
-            try
-            {
-                using (DbConnection c = conn.banco.Equals("SQL SERVER") ? (DbConnection)conn.AbriConexaoSqlServer() : conn.AbriConexaoMySql())
-                {
-                    DbCommand cmd = c.CreateCommand();
-                    cmd.CommandText = sql;
-                    Parametro(cmd, "@id_declarante", id_declarante);
-                    Parametro(cmd, "@id_declarado", id_declarado);
-                    Parametro(cmd, "@de", de);
-                    Parametro(cmd, "@ate", ate);
-                    using (DbDataReader r = cmd.ExecuteReader())
-                        x.Load(r);
-                }
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("Falha na execução do comando SQL." + Environment.NewLine + Environment.NewLine + ex.Message, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
+            DataTable x = conn.executeQueryParametros(sql, "@id_declarante", id_declarante, "@id_declarado", id_declarado, "@de", de, "@ate", ate);
 
             if (x.Rows.Count > 0)
             {
@@ -115,14 +95,6 @@ namespace efinanceira.view
             {
                 MessageBox.Show("Não a dados a serem gerados.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
-        }
-
-        private static void Parametro(DbCommand cmd, string nome, string valor)
-        {
-            DbParameter p = cmd.CreateParameter();
-            p.ParameterName = nome;
-            p.Value = (object)valor ?? DBNull.Value;
-            cmd.Parameters.Add(p);
         }
     }
 }

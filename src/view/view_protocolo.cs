@@ -1,9 +1,7 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using efinanceira.classe;
-using MySql.Data.MySqlClient;
 
 namespace efinanceira.view
 {
@@ -67,28 +65,7 @@ namespace efinanceira.view
         private void cboAmbiente_SelectedIndexChanged(object sender, EventArgs e)
         {
             string ambiente = cboAmbiente.SelectedIndex == 0 ? "" : cboAmbiente.Text;
-            Conexao conexao = new Conexao();
-            dados = new DataTable();
-            if (conexao.banco.Equals("SQL SERVER"))
-            {
-                using (SqlConnection conn = conexao.AbriConexaoSqlServer())
-                {
-                    SqlCommand command = new SqlCommand(consultaProtocolos, conn);
-                    command.Parameters.AddWithValue("@id_declarante", id_declarante);
-                    command.Parameters.AddWithValue("@ambiente", ambiente);
-                    new SqlDataAdapter(command).Fill(dados);
-                }
-            }
-            else
-            {
-                using (MySqlConnection conn = conexao.AbriConexaoMySql())
-                {
-                    MySqlCommand command = new MySqlCommand(consultaProtocolos, conn);
-                    command.Parameters.AddWithValue("@id_declarante", id_declarante);
-                    command.Parameters.AddWithValue("@ambiente", ambiente);
-                    new MySqlDataAdapter(command).Fill(dados);
-                }
-            }
+            dados = new Conexao().executeQueryParametros(consultaProtocolos, "@id_declarante", id_declarante, "@ambiente", ambiente);
             gridProtocolo.DataSource = dados;
             lblTotal.Text = "Protocolos : " + dados.Rows.Count;
         }
