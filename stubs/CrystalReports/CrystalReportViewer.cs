@@ -11,9 +11,7 @@ namespace CrystalDecisions.Windows.Forms
 {
     public enum ToolPanelViewType
     {
-        None,
-        GroupTree,
-        ParameterPanel
+        None
     }
 
     public class CrystalReportViewer : Control

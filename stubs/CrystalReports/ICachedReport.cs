@@ -3,18 +3,11 @@
  * Reports runtime: what the Cached* report classes implement.
  */
 using System;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 
 namespace CrystalDecisions.ReportSource
 {
     public interface ICachedReport
     {
-        bool IsCacheable { get; set; }
-        bool ShareDBLogonInfo { get; set; }
-        TimeSpan CacheTimeOut { get; set; }
-        ReportDocument CreateReport();
-        string GetCustomizedCacheKey(RequestContext request);
     }
 
     public static class CachedReportConstants
