@@ -61,6 +61,18 @@ namespace efinanceira.Tests
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
+        /// <summary>Pumps the UI thread (async handlers and workers resume on it) until pronto holds.</summary>
+        public static void Espera(Func<bool> pronto, int segundos = 150)
+        {
+            DateTime fim = DateTime.Now.AddSeconds(segundos);
+            while (!pronto() && DateTime.Now < fim)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(pronto(), "tempo esgotado");
+        }
+
         public static T Campo<T>(object alvo, string nome)
         {
             for (var t = alvo.GetType(); t != null; t = t.BaseType)

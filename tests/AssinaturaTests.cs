@@ -164,7 +164,7 @@ namespace efinanceira.Tests
                     var msgs = Mensagens.Captura(() =>
                     {
                         Ambiente.Invoca(form, "btnNewValida_Click", form, EventArgs.Empty);
-                        for (int i = 0; i < 600 && lbl.Text != "Status : Aguardando..."; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                        Ambiente.Espera(() => lbl.Text == "Status : Aguardando...", 30);
                     });
                     SynchronizationContext.SetSynchronizationContext(contexto);
                     Assert.Contains("lotes com erros", msgs.Single());

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using efinanceira.bll;
@@ -42,8 +41,7 @@ namespace efinanceira.Tests
 
         private static void Espera(Task t)
         {
-            var limite = DateTime.Now.AddSeconds(60);
-            while (!t.IsCompleted && DateTime.Now < limite) { Application.DoEvents(); Thread.Sleep(10); }
+            Ambiente.Espera(() => t.IsCompleted, 60);
             t.GetAwaiter().GetResult();
         }
 

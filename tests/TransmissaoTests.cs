@@ -110,18 +110,6 @@ namespace efinanceira.Tests
             return pasta;
         }
 
-        /// <summary>Pumps the UI thread (async handlers resume on it) until pronto holds.</summary>
-        public static void Espera(Func<bool> pronto, int segundos = 150)
-        {
-            DateTime fim = DateTime.Now.AddSeconds(segundos);
-            while (!pronto() && DateTime.Now < fim)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            Assert.True(pronto(), "tempo esgotado");
-        }
-
         /// <summary>Runs acao closing the program's modal forms of these types as they open (the list acao gets).</summary>
         public static List<Form> Fecha(Action<List<Form>> acao, params string[] tipos)
         {
@@ -228,7 +216,7 @@ namespace efinanceira.Tests
                 var msgs = Mensagens.Captura(() =>
                 {
                     Ambiente.Invoca(tela, "btnConsultar_Click", null, EventArgs.Empty);
-                    Receita.Espera(() => Ambiente.Campo<Label>(tela, "lblStatus").Text.Contains("finalizado"));
+                    Ambiente.Espera(() => Ambiente.Campo<Label>(tela, "lblStatus").Text.Contains("finalizado"));
                 });
                 Assert.Contains("Processo finalizado.", msgs.Single());
             }
@@ -260,7 +248,7 @@ namespace efinanceira.Tests
                 Mensagens.Captura(() =>
                 {
                     Ambiente.Invoca(tela, "btnProcessar_Click", null, EventArgs.Empty);
-                    Receita.Espera(() => Ambiente.Campo<Button>(tela, "btnProcessar").Enabled);
+                    Ambiente.Espera(() => Ambiente.Campo<Button>(tela, "btnProcessar").Enabled);
                 });
                 var linhas = Ambiente.Campo<List<LinhaResultadoRecibo>>(tela, "linhasResultado");
                 var rejeitado = linhas.Single(l => l.IdEvento == id);
@@ -352,7 +340,7 @@ namespace efinanceira.Tests
                 var relatorio = (view_visualizador_relatorio)Receita.Fecha(f =>
                 {
                     Ambiente.Invoca(tela, "button1_Click", null, EventArgs.Empty);
-                    Receita.Espera(() => f.Count > 0);
+                    Ambiente.Espera(() => f.Count > 0);
                 }, "view_visualizador_relatorio").Single();
                 Assert.Equal("PROTOCOLOLIVRE", relatorio.tipo_rel);
                 var linhas = relatorio.dados.Rows.Cast<System.Data.DataRow>().ToList();
@@ -376,7 +364,7 @@ namespace efinanceira.Tests
                 Ambiente.Campo<TextBox>(tela, "txtIdentificacao").Text = ni;
                 var texto = Ambiente.Campo<TextBox>(tela, "txtRetConsulInter");
                 Ambiente.Invoca(tela, "btnConsulInterAssinc_Click", null, EventArgs.Empty);
-                Receita.Espera(() => !texto.Text.StartsWith("Aguarde"));
+                Ambiente.Espera(() => !texto.Text.StartsWith("Aguarde"));
                 Assert.Contains("NI Intermediário : " + ni, texto.Text);
             }
         }
