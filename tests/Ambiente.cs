@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using efinanceira.classe;
@@ -71,6 +72,22 @@ namespace efinanceira.Tests
                 System.Threading.Thread.Sleep(20);
             }
             Assert.True(pronto(), "tempo esgotado");
+        }
+
+        /// <summary>Runs acao closing the program's forms of these types as they open (the list acao gets).</summary>
+        public static List<Form> Fecha(Action<List<Form>> acao, params string[] tipos)
+        {
+            var fechados = new List<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (tipos.Contains(f.GetType().Name) && f.Visible && !fechados.Contains(f)) { fechados.Add(f); f.Close(); }
+            };
+            timer.Start();
+            try { acao(fechados); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return fechados;
         }
 
         public static T Campo<T>(object alvo, string nome)

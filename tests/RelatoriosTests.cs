@@ -26,23 +26,9 @@ namespace efinanceira.Tests
         }
 
         /// <summary>Runs acao answering its message boxes (kept in msgs); each viewer it opens is closed and its rows kept.</summary>
-        public static List<DataTable> Visualizados(Action acao, List<string> msgs = null)
-        {
-            var tabelas = new List<DataTable>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (var v in Application.OpenForms.OfType<view_visualizador_relatorio>().Where(f => f.Visible).ToList())
-                {
-                    tabelas.Add(((ReportDocument)v.crystalReportViewer.ReportSource).DataSource.Tables["DataTable"]);
-                    v.Close();
-                }
-            };
-            timer.Start();
-            try { (msgs ?? new List<string>()).AddRange(Mensagens.Captura(acao)); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return tabelas;
-        }
+        public static List<DataTable> Visualizados(Action acao, List<string> msgs = null) =>
+            Ambiente.Fecha(f => (msgs ?? new List<string>()).AddRange(Mensagens.Captura(acao)), nameof(view_visualizador_relatorio))
+                .Select(v => ((ReportDocument)((view_visualizador_relatorio)v).crystalReportViewer.ReportSource).DataSource.Tables["DataTable"]).ToList();
 
         [Theory]
         [InlineData("DECLARANTES", "declarante", "cnpj")]

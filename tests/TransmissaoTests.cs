@@ -109,22 +109,6 @@ namespace efinanceira.Tests
             }
             return pasta;
         }
-
-        /// <summary>Runs acao closing the program's modal forms of these types as they open (the list acao gets).</summary>
-        public static List<Form> Fecha(Action<List<Form>> acao, params string[] tipos)
-        {
-            var fechados = new List<Form>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (tipos.Contains(f.GetType().Name) && f.Visible && !fechados.Contains(f)) { fechados.Add(f); f.Close(); }
-            };
-            timer.Start();
-            try { acao(fechados); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return fechados;
-        }
     }
 
     /// <summary>Transmission of the lots and the queries to the tax authority (its stand-in).</summary>
@@ -172,7 +156,7 @@ namespace efinanceira.Tests
             Ambiente.Invoca(assincrona, "btnCarregar_Click", null, EventArgs.Empty);
             Assert.Single(Ambiente.Campo<DataGridView>(assincrona, "gridViewTransmissao").Rows.Cast<DataGridViewRow>());
             List<Form> chaves = null;
-            var msgs = Mensagens.Captura(() => chaves = Receita.Fecha(f =>
+            var msgs = Mensagens.Captura(() => chaves = Ambiente.Fecha(f =>
             {
                 Ambiente.Invoca(assincrona, "btnTransmissao_Click", null, EventArgs.Empty);
                 Ambiente.Invoca(sincrona, "btnTransmissao_Click", null, EventArgs.Empty);
@@ -275,7 +259,7 @@ namespace efinanceira.Tests
                 var dados = Ambiente.Campo<System.Data.DataTable>(tela, "dados");
                 var linha = dados.Select("ideve = 'ID" + id + "'").Single();
                 Assert.Equal("FULANO DE TAL|2024/01|" + ni, linha["nome_declaradoC"] + "|" + linha["anomesC"] + "|" + linha["numni"]);
-                var relatorios = Receita.Fecha(f => Ambiente.Invoca(tela, "btnImprimir_Click", null, EventArgs.Empty), "view_visualizador_relatorio");
+                var relatorios = Ambiente.Fecha(f => Ambiente.Invoca(tela, "btnImprimir_Click", null, EventArgs.Empty), "view_visualizador_relatorio");
                 var relatorio = (view_visualizador_relatorio)relatorios.Single();
                 Assert.Equal("PROTOCOLO", relatorio.tipo_rel);
                 Assert.Same(dados, relatorio.dados);
@@ -337,7 +321,7 @@ namespace efinanceira.Tests
                 Ambiente.Campo<MaskedTextBox>(tela, "txtDe").Text = "2024/12";
                 Ambiente.Campo<MaskedTextBox>(tela, "txtAte").Text = "2025/01";
                 Ambiente.Campo<TextBox>(tela, "txtDeclarado").Text = "DECLARADO";
-                var relatorio = (view_visualizador_relatorio)Receita.Fecha(f =>
+                var relatorio = (view_visualizador_relatorio)Ambiente.Fecha(f =>
                 {
                     Ambiente.Invoca(tela, "button1_Click", null, EventArgs.Empty);
                     Ambiente.Espera(() => f.Count > 0);
