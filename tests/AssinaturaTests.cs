@@ -65,7 +65,7 @@ namespace efinanceira.Tests
         }
 
         /// <summary>assina as btnAssinarNew_Click runs it for each file.</summary>
-        private static void Assina(string arquivo, X509Certificate2 cert)
+        internal static void Assina(string arquivo, X509Certificate2 cert)
         {
             var keyInfo = new KeyInfo();
             keyInfo.AddClause(new KeyInfoX509Data(cert));

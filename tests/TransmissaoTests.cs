@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
-using System.Security.Cryptography.Xml;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using efinanceira.classe;
@@ -69,9 +68,7 @@ namespace efinanceira.Tests
             Directory.CreateDirectory(pasta);
             string arq = Path.Combine(pasta, nome + ".xml");
             File.WriteAllText(arq, "<loteEventosAssincrono><cnpjDeclarante>" + Cnpj + "</cnpjDeclarante><eventos>" + string.Concat(eventos) + "</eventos></loteEventosAssincrono>");
-            var keyInfo = new KeyInfo();
-            keyInfo.AddClause(new KeyInfoX509Data(Cert));
-            new assina { caminhoXML = arq, cert = Cert, ChavePrivadaAberta = Cert.GetRSAPrivateKey(), KeyInfoAberto = keyInfo }.Assina();
+            AssinaturaTests.Assina(arq, Cert);
             return arq.Replace(".xml", "_crypt.xml");
         }
 
