@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using efinanceira.bll;
@@ -21,10 +19,7 @@ namespace efinanceira.Tests
         {
             Ambiente.Prepara();
             Directory.CreateDirectory(pasta);
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int porta = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int porta = ReceitaStandIn.Servidor.PortaLivre();
             Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL", "http://127.0.0.1:" + porta);
             servidor = new S3Local.Servidor(porta, pasta, pagina: 2);
             servidor.Inicia();
