@@ -35,6 +35,15 @@ namespace efinanceira.Tests
             pronto = true;
         }
 
+        /// <summary>An empty folder under the temporary folder (what an earlier run left there is removed).</summary>
+        public static string PastaVazia(string nome)
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), nome);
+            if (Directory.Exists(pasta)) Directory.Delete(pasta, true);
+            Directory.CreateDirectory(pasta);
+            return pasta;
+        }
+
         /// <summary>A statement on the test server, outside the program (set-up and checks).</summary>
         public static object Sql(string sql)
         {

@@ -237,8 +237,7 @@ namespace efinanceira.Tests
         [Fact]
         public void ReprocessarLote_ReempacotaEm50SemAssinatura()
         {
-            string raiz = Path.Combine(Path.GetTempPath(), "reprocessar_lote");
-            if (Directory.Exists(raiz)) Directory.Delete(raiz, true);
+            string raiz = Ambiente.PastaVazia("reprocessar_lote");
             string pasta = Path.Combine(raiz, "movimento_lote", "202306", "xml_nao_transmitidos");
             Directory.CreateDirectory(pasta);
             const string ns = "http://www.eFinanceira.gov.br/schemas/evtMovOpFin/v1_3_0";
@@ -277,9 +276,7 @@ namespace efinanceira.Tests
                 Id = Insere("declarante", ("codigo", N), ("cnpj", Cnpj), ("giin", "ABC123,00000,LE,076"), ("nome", "Banco Teste"), ("endereco", "Rua A, 1"),
                     ("municipio", "3550308"), ("uf", "SP"), ("pais", "BR"), ("paisres", "BR"), ("cep", "01001-000"), ("indcrs", "1 - Sim"), ("indfatca", "0 - Não"),
                     ("tpentidad", "2 - Outra"), ("tpendereco", "OECD301 - Residencial"));
-                Raiz = Path.Combine(Path.GetTempPath(), "geracao_xml_" + Id);
-                if (Directory.Exists(Raiz)) Directory.Delete(Raiz, true);
-                Directory.CreateDirectory(Raiz);
+                Raiz = Ambiente.PastaVazia("geracao_xml_" + Id);
                 Pasta = Path.Combine(Raiz, "112223330001" + N);
                 Ambiente.Valor("delete from configuracoes where id_declarante = " + Id); // a row another test left for this id
                 Insere("configuracoes", ("id_declarante", Id), ("certificado", "USER"), ("logs", "N"), ("tpgeraid", tpgeraid), ("idmisto", idmisto), ("localgeraxml", Raiz));

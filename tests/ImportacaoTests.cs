@@ -140,13 +140,7 @@ namespace efinanceira.Tests
             Assert.Equal(1000m, Ambiente.Valor("select totalcredito from movimento where id_declarado=" + idDeclarado));
         }
 
-        static string Pasta(string nome)
-        {
-            var dir = Path.Combine(Path.GetTempPath(), "importacao_testes", nome);
-            if (Directory.Exists(dir)) Directory.Delete(dir, true);
-            Directory.CreateDirectory(dir);
-            return dir;
-        }
+        static string Pasta(string nome) => Ambiente.PastaVazia(Path.Combine("importacao_testes", nome));
 
         [Fact]
         public void ConversorRalrevo_UmaLinhaPorEvento()
