@@ -99,12 +99,17 @@ namespace efinanceira.Tests
             return fechados;
         }
 
-        public static T Campo<T>(object alvo, string nome)
+        public static T Campo<T>(object alvo, string nome) => (T)Membro(alvo, nome).GetValue(alvo);
+
+        /// <summary>Sets a private field of a form, as the dialog that fills it would.</summary>
+        public static void Define(object alvo, string nome, object valor) => Membro(alvo, nome).SetValue(alvo, valor);
+
+        private static FieldInfo Membro(object alvo, string nome)
         {
             for (var t = alvo.GetType(); t != null; t = t.BaseType)
             {
                 var f = t.GetField(nome, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (f != null) return (T)f.GetValue(alvo);
+                if (f != null) return f;
             }
             throw new MissingFieldException(nome);
         }

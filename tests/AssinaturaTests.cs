@@ -191,7 +191,7 @@ namespace efinanceira.Tests
             using (var form = new view_declarado_lote_xml { id_declarante = IdDeclarante })
             {
                 var handle = form.Handle;
-                typeof(view_declarado_lote_xml).GetField("id_declarado", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, "5");
+                Ambiente.Define(form, "id_declarado", "5");
                 Ambiente.Invoca(form, "btnFiltrar_Click", form, EventArgs.Empty);
                 var linhas = Ambiente.Campo<DataGridView>(form, "gridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[6].Value + "|" + r.Cells[3].Value).ToList();
                 Assert.Equal(new[] { "XML Gerado|" + gerado, "XML Transmitido|" + transmitido }, linhas);

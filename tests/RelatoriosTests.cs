@@ -123,7 +123,7 @@ namespace efinanceira.Tests
                 var todos = Visualizados(() => Ambiente.Invoca(f, "btnGerar_Click", f, EventArgs.Empty)).Single();
                 Assert.Equal(new object[] { "2", "3" }, todos.Rows.Cast<DataRow>().Select(r => r["codigo"]));
 
-                typeof(view_parametros_rel).GetField("id_declarado", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, "6");
+                Ambiente.Define(f, "id_declarado", "6");
                 Ambiente.Campo<MaskedTextBox>(f, "txtAte").Text = "2023/02";
                 var msgs = new List<string>();
                 Assert.Empty(Visualizados(() => Ambiente.Invoca(f, "btnGerar_Click", f, EventArgs.Empty), msgs));
@@ -132,7 +132,7 @@ namespace efinanceira.Tests
             using (var f = new view_parametros_rel { id_declarante = "92", relatorio = "CAMBIO" })
             {
                 f.Show();
-                typeof(view_parametros_rel).GetField("id_declarado", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, "5");
+                Ambiente.Define(f, "id_declarado", "5");
                 var cam = Visualizados(() => Ambiente.Invoca(f, "btnGerar_Click", f, EventArgs.Empty)).Single();
                 Assert.Equal("ANA", cam.Rows.Cast<DataRow>().Single()["nome_declarado"]);
             }
