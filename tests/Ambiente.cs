@@ -124,7 +124,7 @@ namespace efinanceira.Tests
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in new List<Form>(Application.OpenForms.Count > 0 ? ToList(Application.OpenForms) : new List<Form>()))
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (f.GetType().Name != "MessageBoxForm") continue;
                     var campo = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -136,13 +136,6 @@ namespace efinanceira.Tests
             try { acao(); }
             finally { timer.Stop(); timer.Dispose(); }
             return textos;
-        }
-
-        private static List<Form> ToList(FormCollection forms)
-        {
-            var l = new List<Form>();
-            foreach (Form f in forms) l.Add(f);
-            return l;
         }
 
         // A box without the wanted button (OK only) is answered with OK.
