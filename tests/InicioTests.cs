@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using efinanceira.classe;
 using Xunit;
 
 namespace efinanceira.Tests

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using efinanceira.classe;
 using efinanceira.entidades;
-using efinanceira.ProcessadorXml;
 using efinanceira.view;
 using ReceitaStandIn;
 using Xunit;
