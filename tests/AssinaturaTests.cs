@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Xml;
 using efinanceira.classe;
 using efinanceira.view;
-using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace efinanceira.Tests
@@ -48,16 +47,9 @@ namespace efinanceira.Tests
         /// <summary>The certificate as view_assinar finds it: configuracoes.pathcert with the encrypted passcert.</summary>
         private static X509Certificate2 CertificadoDaConfiguracao()
         {
-            using (var c = new MySqlConnection("Server=127.0.0.1;Uid=efinanceira;Pwd=efinanceira;Database=efinanceira"))
-            {
-                c.Open();
-                new MySqlCommand("delete from configuracoes where id_declarante='" + IdDeclarante + "'", c).ExecuteNonQuery();
-                var cmd = new MySqlCommand("insert into configuracoes (id_declarante,certificado,logs,tpgeraid,pathcert,passcert) values (@d,'USER','','SEQUENCIAL',@p,@s)", c);
-                cmd.Parameters.AddWithValue("@d", IdDeclarante);
-                cmd.Parameters.AddWithValue("@p", CertificadoTeste.Pfx);
-                cmd.Parameters.AddWithValue("@s", new Crypt().Encrypt(CertificadoTeste.Senha));
-                cmd.ExecuteNonQuery();
-            }
+            Ambiente.Valor("delete from configuracoes where id_declarante='" + IdDeclarante + "'");
+            GeracaoXmlTests.Insere("configuracoes", ("id_declarante", IdDeclarante), ("certificado", "USER"), ("logs", ""), ("tpgeraid", "SEQUENCIAL"),
+                ("pathcert", CertificadoTeste.Pfx), ("passcert", new Crypt().Encrypt(CertificadoTeste.Senha)));
             string[] ret = new Conexao().executeQueryComStringRetorno("Select * from configuracoes where id_declarante = '" + IdDeclarante + "'", 9).Split('|');
             var certificado = new certificado();
             Assert.True(certificado.ListaCertificados(ret[3], ret[8], ret[9]));

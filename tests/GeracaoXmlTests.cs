@@ -314,7 +314,7 @@ namespace efinanceira.Tests
                 ("tp_produto", "01 - PGBL"), ("tp_plano", "01 - Individual"), ("opc_tributacao", "1 - Progressiva"), ("sdini_valpri", 2500m), ("geradoXML", "NAO") }.Concat(outros).ToArray());
 
         /// <summary>Inserts a row; the columns not given get '' (text) or 0 (numbers), as the program's readers need them non-null.</summary>
-        private static string Insere(string tabela, params (string col, object val)[] valores)
+        internal static string Insere(string tabela, params (string col, object val)[] valores)
         {
             var dados = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             foreach (var v in valores) dados[v.col] = v.val;
