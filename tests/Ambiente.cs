@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using efinanceira.classe;
@@ -32,6 +33,15 @@ namespace efinanceira.Tests
             using (var form = new view.view_geracaoDB())
                 Mensagens.Captura(() => form.CriaTabelas());
             pronto = true;
+        }
+
+        /// <summary>An empty folder under the temporary folder (what an earlier run left there is removed).</summary>
+        public static string PastaVazia(string nome)
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), nome);
+            if (Directory.Exists(pasta)) Directory.Delete(pasta, true);
+            Directory.CreateDirectory(pasta);
+            return pasta;
         }
 
         /// <summary>A statement on the test server, outside the program (set-up and checks).</summary>
@@ -61,12 +71,45 @@ namespace efinanceira.Tests
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
 
-        public static T Campo<T>(object alvo, string nome)
+        /// <summary>Pumps the UI thread (async handlers and workers resume on it) until pronto holds.</summary>
+        public static void Espera(Func<bool> pronto, int segundos = 150)
+        {
+            DateTime fim = DateTime.Now.AddSeconds(segundos);
+            while (!pronto() && DateTime.Now < fim)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(pronto(), "tempo esgotado");
+        }
+
+        /// <summary>Runs acao closing the program's forms of these types as they open (the list acao gets).</summary>
+        public static List<Form> Fecha(Action<List<Form>> acao, params string[] tipos)
+        {
+            var fechados = new List<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (tipos.Contains(f.GetType().Name) && f.Visible && !fechados.Contains(f)) { fechados.Add(f); f.Close(); }
+            };
+            timer.Start();
+            try { acao(fechados); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return fechados;
+        }
+
+        public static T Campo<T>(object alvo, string nome) => (T)Membro(alvo, nome).GetValue(alvo);
+
+        /// <summary>Sets a private field of a form, as the dialog that fills it would.</summary>
+        public static void Define(object alvo, string nome, object valor) => Membro(alvo, nome).SetValue(alvo, valor);
+
+        private static FieldInfo Membro(object alvo, string nome)
         {
             for (var t = alvo.GetType(); t != null; t = t.BaseType)
             {
                 var f = t.GetField(nome, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (f != null) return (T)f.GetValue(alvo);
+                if (f != null) return f;
             }
             throw new MissingFieldException(nome);
         }
@@ -81,7 +124,7 @@ namespace efinanceira.Tests
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form f in new List<Form>(Application.OpenForms.Count > 0 ? ToList(Application.OpenForms) : new List<Form>()))
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     if (f.GetType().Name != "MessageBoxForm") continue;
                     var campo = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -93,13 +136,6 @@ namespace efinanceira.Tests
             try { acao(); }
             finally { timer.Stop(); timer.Dispose(); }
             return textos;
-        }
-
-        private static List<Form> ToList(FormCollection forms)
-        {
-            var l = new List<Form>();
-            foreach (Form f in forms) l.Add(f);
-            return l;
         }
 
         // A box without the wanted button (OK only) is answered with OK.

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Xml;
 using efinanceira.classe;
 using efinanceira.view;
-using MySql.Data.MySqlClient;
 using Xunit;
 
 namespace efinanceira.Tests
@@ -48,16 +47,9 @@ namespace efinanceira.Tests
         /// <summary>The certificate as view_assinar finds it: configuracoes.pathcert with the encrypted passcert.</summary>
         private static X509Certificate2 CertificadoDaConfiguracao()
         {
-            using (var c = new MySqlConnection("Server=127.0.0.1;Uid=efinanceira;Pwd=efinanceira;Database=efinanceira"))
-            {
-                c.Open();
-                new MySqlCommand("delete from configuracoes where id_declarante='" + IdDeclarante + "'", c).ExecuteNonQuery();
-                var cmd = new MySqlCommand("insert into configuracoes (id_declarante,certificado,logs,tpgeraid,pathcert,passcert) values (@d,'USER','','SEQUENCIAL',@p,@s)", c);
-                cmd.Parameters.AddWithValue("@d", IdDeclarante);
-                cmd.Parameters.AddWithValue("@p", CertificadoTeste.Pfx);
-                cmd.Parameters.AddWithValue("@s", new Crypt().Encrypt(CertificadoTeste.Senha));
-                cmd.ExecuteNonQuery();
-            }
+            Ambiente.Valor("delete from configuracoes where id_declarante='" + IdDeclarante + "'");
+            GeracaoXmlTests.Insere("configuracoes", ("id_declarante", IdDeclarante), ("certificado", "USER"), ("logs", ""), ("tpgeraid", "SEQUENCIAL"),
+                ("pathcert", CertificadoTeste.Pfx), ("passcert", new Crypt().Encrypt(CertificadoTeste.Senha)));
             string[] ret = new Conexao().executeQueryComStringRetorno("Select * from configuracoes where id_declarante = '" + IdDeclarante + "'", 9).Split('|');
             var certificado = new certificado();
             Assert.True(certificado.ListaCertificados(ret[3], ret[8], ret[9]));
@@ -65,7 +57,7 @@ namespace efinanceira.Tests
         }
 
         /// <summary>assina as btnAssinarNew_Click runs it for each file.</summary>
-        private static void Assina(string arquivo, X509Certificate2 cert)
+        internal static void Assina(string arquivo, X509Certificate2 cert)
         {
             var keyInfo = new KeyInfo();
             keyInfo.AddClause(new KeyInfoX509Data(cert));
@@ -164,7 +156,7 @@ namespace efinanceira.Tests
                     var msgs = Mensagens.Captura(() =>
                     {
                         Ambiente.Invoca(form, "btnNewValida_Click", form, EventArgs.Empty);
-                        for (int i = 0; i < 600 && lbl.Text != "Status : Aguardando..."; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                        Ambiente.Espera(() => lbl.Text == "Status : Aguardando...", 30);
                     });
                     SynchronizationContext.SetSynchronizationContext(contexto);
                     Assert.Contains("lotes com erros", msgs.Single());
@@ -191,7 +183,7 @@ namespace efinanceira.Tests
             using (var form = new view_declarado_lote_xml { id_declarante = IdDeclarante })
             {
                 var handle = form.Handle;
-                typeof(view_declarado_lote_xml).GetField("id_declarado", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, "5");
+                Ambiente.Define(form, "id_declarado", "5");
                 Ambiente.Invoca(form, "btnFiltrar_Click", form, EventArgs.Empty);
                 var linhas = Ambiente.Campo<DataGridView>(form, "gridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[6].Value + "|" + r.Cells[3].Value).ToList();
                 Assert.Equal(new[] { "XML Gerado|" + gerado, "XML Transmitido|" + transmitido }, linhas);

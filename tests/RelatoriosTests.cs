@@ -26,23 +26,9 @@ namespace efinanceira.Tests
         }
 
         /// <summary>Runs acao answering its message boxes (kept in msgs); each viewer it opens is closed and its rows kept.</summary>
-        public static List<DataTable> Visualizados(Action acao, List<string> msgs = null)
-        {
-            var tabelas = new List<DataTable>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (var v in Application.OpenForms.OfType<view_visualizador_relatorio>().Where(f => f.Visible).ToList())
-                {
-                    tabelas.Add(((ReportDocument)v.crystalReportViewer.ReportSource).DataSource.Tables["DataTable"]);
-                    v.Close();
-                }
-            };
-            timer.Start();
-            try { (msgs ?? new List<string>()).AddRange(Mensagens.Captura(acao)); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return tabelas;
-        }
+        public static List<DataTable> Visualizados(Action acao, List<string> msgs = null) =>
+            Ambiente.Fecha(f => (msgs ?? new List<string>()).AddRange(Mensagens.Captura(acao)), nameof(view_visualizador_relatorio))
+                .Select(v => ((ReportDocument)((view_visualizador_relatorio)v).crystalReportViewer.ReportSource).DataSource.Tables["DataTable"]).ToList();
 
         [Theory]
         [InlineData("DECLARANTES", "declarante", "cnpj")]
@@ -137,7 +123,7 @@ namespace efinanceira.Tests
                 var todos = Visualizados(() => Ambiente.Invoca(f, "btnGerar_Click", f, EventArgs.Empty)).Single();
                 Assert.Equal(new object[] { "2", "3" }, todos.Rows.Cast<DataRow>().Select(r => r["codigo"]));
 
-                typeof(view_parametros_rel).GetField("id_declarado", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, "6");
+                Ambiente.Define(f, "id_declarado", "6");
                 Ambiente.Campo<MaskedTextBox>(f, "txtAte").Text = "2023/02";
                 var msgs = new List<string>();
                 Assert.Empty(Visualizados(() => Ambiente.Invoca(f, "btnGerar_Click", f, EventArgs.Empty), msgs));
@@ -146,7 +132,7 @@ namespace efinanceira.Tests
             using (var f = new view_parametros_rel { id_declarante = "92", relatorio = "CAMBIO" })
             {
                 f.Show();
-                typeof(view_parametros_rel).GetField("id_declarado", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(f, "5");
+                Ambiente.Define(f, "id_declarado", "5");
                 var cam = Visualizados(() => Ambiente.Invoca(f, "btnGerar_Click", f, EventArgs.Empty)).Single();
                 Assert.Equal("ANA", cam.Rows.Cast<DataRow>().Single()["nome_declarado"]);
             }

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
-using System.Security.Cryptography.Xml;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using efinanceira.classe;
 using efinanceira.entidades;
-using efinanceira.ProcessadorXml;
 using efinanceira.view;
 using ReceitaStandIn;
 using Xunit;
@@ -69,9 +67,7 @@ namespace efinanceira.Tests
             Directory.CreateDirectory(pasta);
             string arq = Path.Combine(pasta, nome + ".xml");
             File.WriteAllText(arq, "<loteEventosAssincrono><cnpjDeclarante>" + Cnpj + "</cnpjDeclarante><eventos>" + string.Concat(eventos) + "</eventos></loteEventosAssincrono>");
-            var keyInfo = new KeyInfo();
-            keyInfo.AddClause(new KeyInfoX509Data(Cert));
-            new assina { caminhoXML = arq, cert = Cert, ChavePrivadaAberta = Cert.GetRSAPrivateKey(), KeyInfoAberto = keyInfo }.Assina();
+            AssinaturaTests.Assina(arq, Cert);
             return arq.Replace(".xml", "_crypt.xml");
         }
 
@@ -108,34 +104,6 @@ namespace efinanceira.Tests
                 Ambiente.Valor("insert into controle (id_declarante, exclusao) values ('" + Declarante + "', 0)");
             }
             return pasta;
-        }
-
-        /// <summary>Pumps the UI thread (async handlers resume on it) until pronto holds.</summary>
-        public static void Espera(Func<bool> pronto, int segundos = 150)
-        {
-            DateTime fim = DateTime.Now.AddSeconds(segundos);
-            while (!pronto() && DateTime.Now < fim)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            Assert.True(pronto(), "tempo esgotado");
-        }
-
-        /// <summary>Runs acao closing the program's modal forms of these types as they open (the list acao gets).</summary>
-        public static List<Form> Fecha(Action<List<Form>> acao, params string[] tipos)
-        {
-            var fechados = new List<Form>();
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (tipos.Contains(f.GetType().Name) && f.Visible && !fechados.Contains(f)) { fechados.Add(f); f.Close(); }
-            };
-            timer.Start();
-            try { acao(fechados); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return fechados;
         }
     }
 
@@ -184,7 +152,7 @@ namespace efinanceira.Tests
             Ambiente.Invoca(assincrona, "btnCarregar_Click", null, EventArgs.Empty);
             Assert.Single(Ambiente.Campo<DataGridView>(assincrona, "gridViewTransmissao").Rows.Cast<DataGridViewRow>());
             List<Form> chaves = null;
-            var msgs = Mensagens.Captura(() => chaves = Receita.Fecha(f =>
+            var msgs = Mensagens.Captura(() => chaves = Ambiente.Fecha(f =>
             {
                 Ambiente.Invoca(assincrona, "btnTransmissao_Click", null, EventArgs.Empty);
                 Ambiente.Invoca(sincrona, "btnTransmissao_Click", null, EventArgs.Empty);
@@ -228,7 +196,7 @@ namespace efinanceira.Tests
                 var msgs = Mensagens.Captura(() =>
                 {
                     Ambiente.Invoca(tela, "btnConsultar_Click", null, EventArgs.Empty);
-                    Receita.Espera(() => Ambiente.Campo<Label>(tela, "lblStatus").Text.Contains("finalizado"));
+                    Ambiente.Espera(() => Ambiente.Campo<Label>(tela, "lblStatus").Text.Contains("finalizado"));
                 });
                 Assert.Contains("Processo finalizado.", msgs.Single());
             }
@@ -260,7 +228,7 @@ namespace efinanceira.Tests
                 Mensagens.Captura(() =>
                 {
                     Ambiente.Invoca(tela, "btnProcessar_Click", null, EventArgs.Empty);
-                    Receita.Espera(() => Ambiente.Campo<Button>(tela, "btnProcessar").Enabled);
+                    Ambiente.Espera(() => Ambiente.Campo<Button>(tela, "btnProcessar").Enabled);
                 });
                 var linhas = Ambiente.Campo<List<LinhaResultadoRecibo>>(tela, "linhasResultado");
                 var rejeitado = linhas.Single(l => l.IdEvento == id);
@@ -287,7 +255,7 @@ namespace efinanceira.Tests
                 var dados = Ambiente.Campo<System.Data.DataTable>(tela, "dados");
                 var linha = dados.Select("ideve = 'ID" + id + "'").Single();
                 Assert.Equal("FULANO DE TAL|2024/01|" + ni, linha["nome_declaradoC"] + "|" + linha["anomesC"] + "|" + linha["numni"]);
-                var relatorios = Receita.Fecha(f => Ambiente.Invoca(tela, "btnImprimir_Click", null, EventArgs.Empty), "view_visualizador_relatorio");
+                var relatorios = Ambiente.Fecha(f => Ambiente.Invoca(tela, "btnImprimir_Click", null, EventArgs.Empty), "view_visualizador_relatorio");
                 var relatorio = (view_visualizador_relatorio)relatorios.Single();
                 Assert.Equal("PROTOCOLO", relatorio.tipo_rel);
                 Assert.Same(dados, relatorio.dados);
@@ -349,10 +317,10 @@ namespace efinanceira.Tests
                 Ambiente.Campo<MaskedTextBox>(tela, "txtDe").Text = "2024/12";
                 Ambiente.Campo<MaskedTextBox>(tela, "txtAte").Text = "2025/01";
                 Ambiente.Campo<TextBox>(tela, "txtDeclarado").Text = "DECLARADO";
-                var relatorio = (view_visualizador_relatorio)Receita.Fecha(f =>
+                var relatorio = (view_visualizador_relatorio)Ambiente.Fecha(f =>
                 {
                     Ambiente.Invoca(tela, "button1_Click", null, EventArgs.Empty);
-                    Receita.Espera(() => f.Count > 0);
+                    Ambiente.Espera(() => f.Count > 0);
                 }, "view_visualizador_relatorio").Single();
                 Assert.Equal("PROTOCOLOLIVRE", relatorio.tipo_rel);
                 var linhas = relatorio.dados.Rows.Cast<System.Data.DataRow>().ToList();
@@ -376,7 +344,7 @@ namespace efinanceira.Tests
                 Ambiente.Campo<TextBox>(tela, "txtIdentificacao").Text = ni;
                 var texto = Ambiente.Campo<TextBox>(tela, "txtRetConsulInter");
                 Ambiente.Invoca(tela, "btnConsulInterAssinc_Click", null, EventArgs.Empty);
-                Receita.Espera(() => !texto.Text.StartsWith("Aguarde"));
+                Ambiente.Espera(() => !texto.Text.StartsWith("Aguarde"));
                 Assert.Contains("NI Intermediário : " + ni, texto.Text);
             }
         }
