@@ -2575,9 +2575,11 @@ namespace efinanceira.classe
                 {
                     if (cmd != null)
                     {
+                        // Filled by the engine's adapter with no time limit, as executeQuery does.
+                        cmd.CommandTimeout = 0;
                         using (cmd.Connection)
-                        using (DbDataReader reader = cmd.ExecuteReader())
-                            dt.Load(reader);
+                        using (DbDataAdapter adapter = cmd is MySqlCommand ? (DbDataAdapter)new MySqlDataAdapter((MySqlCommand)cmd) : new SqlDataAdapter((SqlCommand)cmd))
+                            adapter.Fill(dt);
                     }
                 }
             }
@@ -2586,6 +2588,16 @@ namespace efinanceira.classe
                 MessageBox.Show("Falha na execução do comando SQL." + Environment.NewLine + "Bloco - executeQueryParametros." + Environment.NewLine + Environment.NewLine + ex.Message, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return dt;
+        }
+
+        /// <summary>executeQueryComStringRetorno(sql, qtdcampos) with the values as parameters: "|c1|c2..." of the first row, "" when none.</summary>
+        public string executeQueryComStringRetornoParametros(string commandSql, int qtdcampos, params object[] parametros)
+        {
+            DataTable dt = executeQueryParametros(commandSql, parametros);
+            string strRetorno = "";
+            for (int i = 0; dt.Rows.Count > 0 && i < qtdcampos; i++)
+                strRetorno += "|" + dt.Rows[0][i].ToString();
+            return strRetorno;
         }
 
         public int executeCommandParametros(string commandSql, params object[] parametros)
