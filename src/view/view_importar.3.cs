@@ -71,6 +71,8 @@ namespace efinanceira.view
                 }
             }
 
+            MessageBox.Show(path);
+
             if (path.Equals(""))
             {
                 MessageBox.Show("Por favor informe o arquivo a ser importado.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
