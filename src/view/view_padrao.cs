@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using efinanceira.classe;
-using MySql.Data.MySqlClient;
 
 namespace efinanceira.view
 {
@@ -152,8 +151,8 @@ namespace efinanceira.view
             }
             else
             {
-                string cmdText = "Select " + tag + " from permissao where id_usuario = '" + MySqlHelper.EscapeString(idUser) + "'";
-                string retorno = conexao.executeQueryComStringRetorno(cmdText);
+                string cmdText = "Select " + tag + " from permissao where id_usuario = @id_usuario";
+                string retorno = conexao.executeQueryComStringRetornoParametros(cmdText, 1, "@id_usuario", idUser).Replace("|", "");
 
                 if (retorno.Equals("") || retorno.Equals("N"))
                 {
