@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using efinanceira.classe;
-using MySql.Data.MySqlClient;
 
 namespace efinanceira.view
 {
@@ -39,7 +38,7 @@ namespace efinanceira.view
 
         private void CarregaDuplicados()
         {
-            DataTable todos = conexao.executeQuery("Select id, codigo, tpni, numni, nome from declarado where id_declarante = '" + MySqlHelper.EscapeString(id_declarante ?? "") + "' order by id");
+            DataTable todos = conexao.executeQueryParametros("Select id, codigo, tpni, numni, nome from declarado where id_declarante = @id_declarante order by id", "@id_declarante", id_declarante ?? "");
             duplicados = todos.Clone();
             duplicados.Columns.Add("manter");
             foreach (var grupo in todos.Rows.Cast<DataRow>().GroupBy(Chave).Where(g => g.Count() > 1))
@@ -75,21 +74,24 @@ namespace efinanceira.view
             int erros = 0;
             foreach (var grupo in duplicados.Rows.Cast<DataRow>().Where(r => r["id"].ToString() != r["manter"].ToString()).GroupBy(r => r["manter"].ToString()))
             {
-                string mantido = "'" + MySqlHelper.EscapeString(grupo.Key) + "'";
-                string outros = string.Join(",", grupo.Select(r => "'" + MySqlHelper.EscapeString(r["id"].ToString()) + "'"));
+                string[] ids = grupo.Select(r => r["id"].ToString()).ToArray();
+                string mantido = "@mantido";
+                string outros = string.Join(",", ids.Select((v, i) => "@p" + i));
+                object[] valoresOutros = ids.SelectMany((v, i) => new object[] { "@p" + i, v }).ToArray();
+                object[] valores = valoresOutros.Concat(new object[] { "@mantido", grupo.Key }).ToArray();
 
                 // NIFs e países que o mantido já tem não são repetidos
-                conexao.executeCommand("DELETE FROM nif WHERE id_declarado IN (" + outros + ") AND numeronif IN (SELECT numeronif FROM (SELECT numeronif FROM nif WHERE id_declarado = " + mantido + ") x)");
-                conexao.executeCommand("DELETE FROM paisresid WHERE id_declarado IN (" + outros + ") AND pais IN (SELECT pais FROM (SELECT pais FROM paisresid WHERE id_declarado = " + mantido + ") x)");
-                conexao.executeCommand("DELETE FROM paisnacionalidade WHERE id_declarado IN (" + outros + ") AND pais IN (SELECT pais FROM (SELECT pais FROM paisnacionalidade WHERE id_declarado = " + mantido + ") x)");
+                conexao.executeCommandParametros("DELETE FROM nif WHERE id_declarado IN (" + outros + ") AND numeronif IN (SELECT numeronif FROM (SELECT numeronif FROM nif WHERE id_declarado = " + mantido + ") x)", valores);
+                conexao.executeCommandParametros("DELETE FROM paisresid WHERE id_declarado IN (" + outros + ") AND pais IN (SELECT pais FROM (SELECT pais FROM paisresid WHERE id_declarado = " + mantido + ") x)", valores);
+                conexao.executeCommandParametros("DELETE FROM paisnacionalidade WHERE id_declarado IN (" + outros + ") AND pais IN (SELECT pais FROM (SELECT pais FROM paisnacionalidade WHERE id_declarado = " + mantido + ") x)", valores);
                 foreach (string tabela in tabelas)
                 {
-                    if (conexao.executeCommand("UPDATE " + tabela + " SET id_declarado = " + mantido + " WHERE id_declarado IN (" + outros + ")") < 0)
+                    if (conexao.executeCommandParametros("UPDATE " + tabela + " SET id_declarado = " + mantido + " WHERE id_declarado IN (" + outros + ")", valores) < 0)
                     {
                         erros++;
                     }
                 }
-                if (conexao.executeCommand("DELETE FROM declarado WHERE id IN (" + outros + ")") < 0)
+                if (conexao.executeCommandParametros("DELETE FROM declarado WHERE id IN (" + outros + ")", valoresOutros) < 0)
                 {
                     erros++;
                 }
