@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using efinanceira.dal;
 using efinanceira.dto;
-using MySql.Data.MySqlClient;
 
 namespace efinanceira.view
 {
@@ -213,19 +212,19 @@ namespace efinanceira.view
                 cboIndDecPropCRS.Text = c[18].Value.ToString();
                 cboTpNome.Text = c[19].Value.ToString();
 
-                string idDeclarado = "'" + MySqlHelper.EscapeString(txtID.Text) + "'";
+                string idDeclarado = txtID.Text;
                 gridNif.Rows.Clear();
-                foreach (DataRow row in conexao.executeQuery("Select numeronif, paisnif, tpnif, motivonotinreasonb from nif where id_declarado = " + idDeclarado + " order by id").Rows)
+                foreach (DataRow row in conexao.executeQueryParametros("Select numeronif, paisnif, tpnif, motivonotinreasonb from nif where id_declarado = @id_declarado order by id", "@id_declarado", idDeclarado).Rows)
                 {
                     gridNif.Rows.Add(row[0].ToString(), row[1].ToString(), row[2].ToString(), row[3].ToString());
                 }
                 gridPaisRes.Rows.Clear();
-                foreach (DataRow row in conexao.executeQuery("Select pais from paisresid where id_declarado = " + idDeclarado + " order by id").Rows)
+                foreach (DataRow row in conexao.executeQueryParametros("Select pais from paisresid where id_declarado = @id_declarado order by id", "@id_declarado", idDeclarado).Rows)
                 {
                     gridPaisRes.Rows.Add(row[0].ToString());
                 }
                 gridPaisNac.Rows.Clear();
-                foreach (DataRow row in conexao.executeQuery("Select pais from paisnacionalidade where id_declarado = " + idDeclarado + " order by id").Rows)
+                foreach (DataRow row in conexao.executeQueryParametros("Select pais from paisnacionalidade where id_declarado = @id_declarado order by id", "@id_declarado", idDeclarado).Rows)
                 {
                     gridPaisNac.Rows.Add(row[0].ToString());
                 }
@@ -239,8 +238,8 @@ namespace efinanceira.view
         public override void ReloadDados()
         {
             String sql = "";
-            sql = "Select * from declarado where id_declarante = '" + MySqlHelper.EscapeString(id_declarante ?? "") + "' order by nome";
-            tabela = conexao.executeQuery(sql);
+            sql = "Select * from declarado where id_declarante = @id_declarante order by nome";
+            tabela = conexao.executeQueryParametros(sql, "@id_declarante", id_declarante ?? "");
             gridView.DataSource = tabela;
             gridView.Refresh();
             ControlaBotoesDados(0);
@@ -337,7 +336,7 @@ namespace efinanceira.view
                 {
                     if (status.Equals("G"))
                     {
-                        dto.Id = conexao.executeQueryComStringRetorno("Select max(id) from declarado where id_declarante = '" + MySqlHelper.EscapeString(id_declarante ?? "") + "' and numni = '" + MySqlHelper.EscapeString(dto.Numni) + "'");
+                        dto.Id = conexao.executeQueryComStringRetornoParametros("Select max(id) from declarado where id_declarante = @id_declarante and numni = @numni", 1, "@id_declarante", id_declarante ?? "", "@numni", dto.Numni).Replace("|", "");
                     }
                     MontaListas(dto.Id);
                     dalNif.ExcluirPorDeclarado(dto.Id);
@@ -427,7 +426,7 @@ namespace efinanceira.view
 
         private void LoadConfigsLGPD()
         {
-            string result = conexao.executeQueryComStringRetorno("Select lgpd from permissao where id_usuario = '" + MySqlHelper.EscapeString(idUser) + "'");
+            string result = conexao.executeQueryComStringRetornoParametros("Select lgpd from permissao where id_usuario = @id_usuario", 1, "@id_usuario", idUser).Replace("|", "");
             LGPD = result.Equals("") ? "N" : result;
             if (LGPD.Equals("S"))
             {

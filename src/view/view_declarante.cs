@@ -3,7 +3,6 @@ using efinanceira.dal;
 using efinanceira.dto;
 using System.Data;
 using System.Windows.Forms;
-using MySql.Data.MySqlClient;
 
 namespace efinanceira.view
 {
@@ -253,7 +252,7 @@ namespace efinanceira.view
                 {
                     if (status.Equals("G"))
                     {
-                        dto.Id = conexao.executeQueryComStringRetorno("Select max(id) from declarante where cnpj = '" + MySqlHelper.EscapeString(dto.Cnpj) + "'");
+                        dto.Id = conexao.executeQueryComStringRetornoParametros("Select max(id) from declarante where cnpj = @cnpj", 1, "@cnpj", dto.Cnpj).Replace("|", "");
                     }
                     dto_rastro rastro = new dto_rastro();
                     rastro.Id_user = idUser;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using efinanceira.dal;
 using efinanceira.dto;
-using MySql.Data.MySqlClient;
 
 namespace efinanceira.view
 {
@@ -70,7 +69,7 @@ namespace efinanceira.view
             txtCodigo.Text = funn.NewCod("fechamento");
 
             // uma linha por patrocinado do declarante
-            DataTable patrocinados = conexao.executeQuery("Select cnpj, giin from patrocinado where id_declarante = '" + MySqlHelper.EscapeString(id_declarante ?? "") + "' order by nome");
+            DataTable patrocinados = conexao.executeQueryParametros("Select cnpj, giin from patrocinado where id_declarante = @id_declarante order by nome", "@id_declarante", id_declarante ?? "");
             foreach (DataRow row in patrocinados.Rows)
             {
                 string cnpj = row[0].ToString().Replace(",", "").Replace(".", "").Replace("/", "").Replace("-", "").Replace(" ", "");
@@ -146,7 +145,7 @@ namespace efinanceira.view
                 chkReportarFATCA.Checked = !c[9].Value.ToString().Equals("");
 
                 gridPatrocinado.Rows.Clear();
-                DataTable linhas = conexao.executeQuery("Select cnpj, giin, contasreport, patencerrado, giinencerrado from patrocinado_fechamento where id_fechamento = '" + MySqlHelper.EscapeString(txtID.Text) + "' order by cnpj");
+                DataTable linhas = conexao.executeQueryParametros("Select cnpj, giin, contasreport, patencerrado, giinencerrado from patrocinado_fechamento where id_fechamento = @id_fechamento order by cnpj", "@id_fechamento", txtID.Text);
                 foreach (DataRow row in linhas.Rows)
                 {
                     gridPatrocinado.Rows.Add(row[0].ToString(), row[1].ToString(),
@@ -164,8 +163,8 @@ namespace efinanceira.view
         public override void ReloadDados()
         {
             String sql = "";
-            sql = "Select * from fechamento where id_declarante = '" + MySqlHelper.EscapeString(id_declarante ?? "") + "' order by ano,semestre";
-            tabela = conexao.executeQuery(sql);
+            sql = "Select * from fechamento where id_declarante = @id_declarante order by ano,semestre";
+            tabela = conexao.executeQueryParametros(sql, "@id_declarante", id_declarante ?? "");
             gridView.DataSource = tabela;
             gridView.Refresh();
             ControlaBotoesDados(0);

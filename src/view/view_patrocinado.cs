@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using efinanceira.dal;
 using efinanceira.dto;
-using MySql.Data.MySqlClient;
 
 namespace efinanceira.view
 {
@@ -194,8 +193,8 @@ namespace efinanceira.view
         public override void ReloadDados()
         {
             String sql = "";
-            sql = "Select * from patrocinado where id_declarante = '" + MySqlHelper.EscapeString(id_declarante ?? "") + "' order by nome";
-            tabela = conexao.executeQuery(sql);
+            sql = "Select * from patrocinado where id_declarante = @id_declarante order by nome";
+            tabela = conexao.executeQueryParametros(sql, "@id_declarante", id_declarante ?? "");
             gridView.DataSource = tabela;
             gridView.Refresh();
             ControlaBotoesDados(0);

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using efinanceira.classe;
-using MySql.Data.MySqlClient;
 
 namespace efinanceira.view
 {
@@ -27,7 +26,7 @@ namespace efinanceira.view
 
         private void view_pesquisa_declarado_Load(object sender, EventArgs e)
         {
-            tabela = conexao.executeQuery("Select id,codigo,tpni,numni,nome from declarado where id_declarante = '" + MySqlHelper.EscapeString(id_declarante ?? "") + "' order by nome");
+            tabela = conexao.executeQueryParametros("Select id,codigo,tpni,numni,nome from declarado where id_declarante = @id_declarante order by nome", "@id_declarante", id_declarante ?? "");
             gridView.DataSource = tabela.DefaultView;
             if (gridView.Columns.Count > 4)
             {
@@ -40,7 +39,7 @@ namespace efinanceira.view
                 gridView.Columns[2].Width = 60;
                 gridView.Columns[3].Width = 130;
                 gridView.Columns[4].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-                string lgpd = conexao.executeQueryComStringRetorno("Select lgpd from permissao where id_usuario = '" + MySqlHelper.EscapeString(idUser ?? "") + "'");
+                string lgpd = conexao.executeQueryComStringRetornoParametros("Select lgpd from permissao where id_usuario = @id_usuario", 1, "@id_usuario", idUser ?? "").Replace("|", "");
                 gridView.Columns[3].Visible = !lgpd.Equals("S");
             }
         }
