@@ -175,13 +175,13 @@ namespace efinanceira.view
 
         public override void ReloadDados()
         {
-            String sql = "Select id,codigo,id_declarado,nome_declarado,anomes,numprocjud,numvara,numsecao,numsubsecao,dtconcessao,dtcassacao,totalcompra,totalvenda,totaltransf,geradoXML from cambio where id_declarante = '" + (id_declarante ?? "").Replace("'", "''") + "'";
+            String sql = "Select id,codigo,id_declarado,nome_declarado,anomes,numprocjud,numvara,numsecao,numsubsecao,dtconcessao,dtcassacao,totalcompra,totalvenda,totaltransf,geradoXML from cambio where id_declarante = @id_declarante";
             if (!(id_declarado ?? "").Equals(""))
             {
-                sql = sql + " and id_declarado = '" + id_declarado.Replace("'", "''") + "'";
+                sql = sql + " and id_declarado = @id_declarado";
             }
             sql = sql + " order by anomes, nome_declarado";
-            tabela = conexao.executeQuery(sql);
+            tabela = conexao.executeQueryParametros(sql, "@id_declarante", id_declarante ?? "", "@id_declarado", id_declarado ?? "");
             gridView.DataSource = tabela;
             gridView.Refresh();
             ControlaBotoesDados(0);

@@ -185,14 +185,14 @@ namespace efinanceira.view
                 {
                     if (cboMoeda.Items[i].ToString().Substring(0, 3).Equals(c[10].Value.ToString())) cboMoeda.SelectedIndex = i;
                 }
-                string id = "'" + txtID.Text.Replace("'", "''") + "'";
+                string id = txtID.Text;
                 gridTitulares.Rows.Clear();
-                foreach (DataRow r in conexao.executeQuery("Select id_titular,nome_titular from titularrerct where id_contaexterior = " + id + " order by id").Rows)
+                foreach (DataRow r in conexao.executeQueryParametros("Select id_titular,nome_titular from titularrerct where id_contaexterior = @id order by id", "@id", id).Rows)
                 {
                     gridTitulares.Rows.Add(r[0].ToString(), r[1].ToString());
                 }
                 gridBeneficiarios.Rows.Clear();
-                foreach (DataRow r in conexao.executeQuery("Select id_beneficiario,nome_beneficiario from beneficiariorerct where id_contaexterior = " + id + " order by id").Rows)
+                foreach (DataRow r in conexao.executeQueryParametros("Select id_beneficiario,nome_beneficiario from beneficiariorerct where id_contaexterior = @id order by id", "@id", id).Rows)
                 {
                     gridBeneficiarios.Rows.Add(r[0].ToString(), r[1].ToString());
                 }
@@ -205,8 +205,8 @@ namespace efinanceira.view
 
         public override void ReloadDados()
         {
-            String sql = "Select * from contaexterior where id_declarante = '" + (id_declarante ?? "").Replace("'", "''") + "' order by nome_declarado";
-            tabela = conexao.executeQuery(sql);
+            String sql = "Select * from contaexterior where id_declarante = @id_declarante order by nome_declarado";
+            tabela = conexao.executeQueryParametros(sql, "@id_declarante", id_declarante ?? "");
             gridView.DataSource = tabela;
             gridView.Refresh();
             ControlaBotoesDados(0);
