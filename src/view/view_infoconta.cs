@@ -47,11 +47,11 @@ namespace efinanceira.view
                 this.Close();
                 return;
             }
-            string dec = (id_declarante ?? "").Replace("'", "''");
-            intermediarios = conexao.executeQuery("Select id,nome,giin,tpni,numni from intermediario where id_declarante = '" + dec + "' order by nome");
+            string dec = id_declarante ?? "";
+            intermediarios = conexao.executeQueryParametros("Select id,nome,giin,tpni,numni from intermediario where id_declarante = @id_declarante order by nome", "@id_declarante", dec);
             cboIntermediario.Items.Add("Nenhum");
             foreach (DataRow r in intermediarios.Rows) cboIntermediario.Items.Add(r["nome"].ToString());
-            fundos = conexao.executeQuery("Select id,nome,giin,cnpj from patrocinado where id_declarante = '" + dec + "' order by nome");
+            fundos = conexao.executeQueryParametros("Select id,nome,giin,cnpj from patrocinado where id_declarante = @id_declarante order by nome", "@id_declarante", dec);
             cboFundo.Items.Add("Nenhum");
             foreach (DataRow r in fundos.Rows) cboFundo.Items.Add(r["nome"].ToString());
             cboMoeda.Items.Add("");
@@ -214,7 +214,7 @@ namespace efinanceira.view
                 txtInatividade.Text = v("inatividade");
                 txtNaoDocumentada.Text = v("ndocumentada");
                 gridPagAcum.Rows.Clear();
-                foreach (DataRow r in conexao.executeQuery("Select tipo from pagacumulado where id_movimento = '" + txtID.Text.Replace("'", "''") + "' order by id").Rows)
+                foreach (DataRow r in conexao.executeQueryParametros("Select tipo from pagacumulado where id_movimento = @id_movimento order by id", "@id_movimento", txtID.Text).Rows)
                 {
                     gridPagAcum.Rows.Add(r[0].ToString());
                 }
@@ -227,13 +227,13 @@ namespace efinanceira.view
 
         public override void ReloadDados()
         {
-            String sql = "Select id,codigo,id_declarado,nome_declarado,anomes,numprocjud,numvara,numsecao,numsubsecao,dtconcessao,dtcassacao,reportavel,tipoconta,subtipoconta,tiponumconta,numeroconta,tiporeldecla,idint,numtitular,dtencerramento,idpat,totalcredito,totaldebito,totalcreditom,totaldebitom,valorultdia,totalpagacum,geradoXML,moeda,dtabertura,forma,celular,macadress,inatividade,ndocumentada from movimento where id_declarante = '" + (id_declarante ?? "").Replace("'", "''") + "'";
+            String sql = "Select id,codigo,id_declarado,nome_declarado,anomes,numprocjud,numvara,numsecao,numsubsecao,dtconcessao,dtcassacao,reportavel,tipoconta,subtipoconta,tiponumconta,numeroconta,tiporeldecla,idint,numtitular,dtencerramento,idpat,totalcredito,totaldebito,totalcreditom,totaldebitom,valorultdia,totalpagacum,geradoXML,moeda,dtabertura,forma,celular,macadress,inatividade,ndocumentada from movimento where id_declarante = @id_declarante";
             if (!(id_declarado ?? "").Equals(""))
             {
-                sql = sql + " and id_declarado = '" + id_declarado.Replace("'", "''") + "'";
+                sql = sql + " and id_declarado = @id_declarado";
             }
             sql = sql + " order by anomes, nome_declarado";
-            tabela = conexao.executeQuery(sql);
+            tabela = conexao.executeQueryParametros(sql, "@id_declarante", id_declarante ?? "", "@id_declarado", id_declarado ?? "");
             gridView.DataSource = tabela;
             gridView.Refresh();
             ControlaBotoesDados(0);
@@ -316,7 +316,7 @@ namespace efinanceira.view
                 {
                     if (status.Equals("G"))
                     {
-                        dto.Id = conexao.executeQueryComStringRetorno("Select max(id) from movimento where codigo = '" + dto.Codigo.Replace("'", "''") + "' and id_declarante = '" + dto.Id_declarante.Replace("'", "''") + "'");
+                        dto.Id = conexao.executeQueryComStringRetornoParametros("Select max(id) from movimento where codigo = @codigo and id_declarante = @id_declarante", 1, "@codigo", dto.Codigo, "@id_declarante", dto.Id_declarante).Replace("|", "");
                     }
                     dalPagAcum.ExcluirDados(new dto_pagacumulado { Id_movimento = dto.Id });
                     foreach (string tipo in tipos)

@@ -152,10 +152,10 @@ namespace efinanceira.view
         }
 
         // Fills a child grid with the rows of `tabela` that belong to the plan, in the grid's column order.
-        private void CarregaFilho(DataGridView g, string sql)
+        private void CarregaFilho(DataGridView g, string sql, params object[] parametros)
         {
             g.Rows.Clear();
-            foreach (DataRow r in conexao.executeQuery(sql).Rows)
+            foreach (DataRow r in conexao.executeQueryParametros(sql, parametros).Rows)
             {
                 object[] valores = r.ItemArray.Select(v => v is decimal ? (object)((decimal)v).ToString("N2") : Convert.ToString(v)).ToArray();
                 g.Rows.Add(valores);
@@ -186,11 +186,11 @@ namespace efinanceira.view
                 cboPlanoFechado.SelectedIndex = cboPlanoFechado.FindStringExact(v("plano_fechado"));
                 txtCnpjPlano.Text = v("cnpj_plano");
                 txtTpPlanoFechado.Text = v("tpplano_fechado");
-                string id = "'" + txtID.Text.Replace("'", "''") + "'";
-                CarregaFilho(gridAplicacao, "Select valtotcontri,valtotmanu,valpartpf,valpartpj,cnpjpart from aplicacao where id_previdencia = " + id + " order by id");
-                CarregaFilho(gridResgate, "Select valaliqirrf,anoscaren,valprincipal,valrendimento,valirrf from resgate where id_previdencia = " + id + " order by id");
-                CarregaFilho(gridBeneficio, "Select cpf,codrec,prazo,valmensalini,valbruto,valliqui,valiirf,aliqirrf,mesparc from beneficio where id_previdencia = " + id + " order by id");
-                CarregaFilho(gridPortabilidade, "Select indicativo,cnpj,cnpb,valor from portabilidade where id_previdencia = " + id + " order by id");
+                string id = txtID.Text;
+                CarregaFilho(gridAplicacao, "Select valtotcontri,valtotmanu,valpartpf,valpartpj,cnpjpart from aplicacao where id_previdencia = @id order by id", "@id", id);
+                CarregaFilho(gridResgate, "Select valaliqirrf,anoscaren,valprincipal,valrendimento,valirrf from resgate where id_previdencia = @id order by id", "@id", id);
+                CarregaFilho(gridBeneficio, "Select cpf,codrec,prazo,valmensalini,valbruto,valliqui,valiirf,aliqirrf,mesparc from beneficio where id_previdencia = @id order by id", "@id", id);
+                CarregaFilho(gridPortabilidade, "Select indicativo,cnpj,cnpb,valor from portabilidade where id_previdencia = @id order by id", "@id", id);
             }
             else
             {
@@ -200,13 +200,13 @@ namespace efinanceira.view
 
         public override void ReloadDados()
         {
-            String sql = "Select id,codigo,id_declarado,nome_declarado,anomes,num_proposta,num_processo,tp_produto,tp_plano,sdini_valpri,sdini_valren,sdfim_valpri,sdfim_valren,opc_tributacao,geradoXML,plano_fechado,cnpj_plano,tpplano_fechado from previdencia where id_declarante = '" + (id_declarante ?? "").Replace("'", "''") + "'";
+            String sql = "Select id,codigo,id_declarado,nome_declarado,anomes,num_proposta,num_processo,tp_produto,tp_plano,sdini_valpri,sdini_valren,sdfim_valpri,sdfim_valren,opc_tributacao,geradoXML,plano_fechado,cnpj_plano,tpplano_fechado from previdencia where id_declarante = @id_declarante";
             if (!(id_declarado ?? "").Equals(""))
             {
-                sql = sql + " and id_declarado = '" + id_declarado.Replace("'", "''") + "'";
+                sql = sql + " and id_declarado = @id_declarado";
             }
             sql = sql + " order by anomes, nome_declarado";
-            tabela = conexao.executeQuery(sql);
+            tabela = conexao.executeQueryParametros(sql, "@id_declarante", id_declarante ?? "", "@id_declarado", id_declarado ?? "");
             gridView.DataSource = tabela;
             gridView.Refresh();
             ControlaBotoesDados(0);
