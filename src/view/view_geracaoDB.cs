@@ -206,8 +206,8 @@ namespace efinanceira.view {
 
         /// <summary>True when the current database has the table.</summary>
         bool ExisteTabela(string tabela) {
-            string sql = banco.Equals("SQL SERVER") ? "select name from sys.tables where name = '" + tabela + "'" : "show tables like '" + tabela + "'";
-            return !conn.executeQueryComStringRetorno(sql).Equals("");
+            string sql = banco.Equals("SQL SERVER") ? "select name from sys.tables where name = @tabela" : "show tables like @tabela";
+            return !conn.executeQueryComStringRetornoParametros(sql, 1, "@tabela", tabela).Replace("|", "").Equals("");
         }
 
         /// <summary>Creates or brings the tables up to date as soon as the window shows, then closes.</summary>
