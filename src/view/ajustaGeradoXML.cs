@@ -22,11 +22,6 @@ namespace efinanceira.view
             conn = new Conexao();
         }
 
-        private static string EscapaSql(string valor)
-        {
-            return valor == null ? "" : MySqlHelper.EscapeString(valor);
-        }
-
         public bool VerificaPermissao(string idUser, string tag)
         {
             if (idUser.Equals("-1"))
@@ -35,8 +30,8 @@ namespace efinanceira.view
             }
             else
             {
-                string command = "Select " + tag + " from permissao where id_usuario = '" + EscapaSql(idUser) + "'";
-                string ret = conn.executeQueryComStringRetorno(command);
+                string command = "Select " + tag + " from permissao where id_usuario = @id_usuario";
+                string ret = conn.executeQueryComStringRetornoParametros(command, 1, "@id_usuario", idUser ?? "").Replace("|", "");
 
                 if (ret.Equals("") || ret.Equals("N"))
                 {
@@ -75,15 +70,15 @@ namespace efinanceira.view
                 MessageBox.Show("Por favor informe o Ano/Mês.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            string filtro = $"id_declarante = '{EscapaSql(id_declarante)}' and anomes = '{EscapaSql(txtAno.Text)}' and geradoXML = 'SIM'";
+            string filtro = "id_declarante = @id_declarante and anomes = @anomes and geradoXML = 'SIM'";
             if (!txtIDDecla.Text.Equals(""))
             {
-                filtro += $" and id_declarado = '{EscapaSql(txtIDDecla.Text)}'";
+                filtro += " and id_declarado = @id_declarado";
             }
             int total = 0;
             foreach (string tabela in new string[] { "movimento", "cambio", "previdencia" })
             {
-                int n = conn.executeCommand($"Update {tabela} set geradoXML = 'NAO' where {filtro}");
+                int n = conn.executeCommandParametros($"Update {tabela} set geradoXML = 'NAO' where {filtro}", "@id_declarante", id_declarante ?? "", "@anomes", txtAno.Text ?? "", "@id_declarado", txtIDDecla.Text ?? "");
                 if (n > 0)
                 {
                     total += n;

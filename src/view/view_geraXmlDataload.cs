@@ -34,7 +34,7 @@ namespace efinanceira.view
             cboTransmissao.SelectedIndex = 0;
             cboAmbiente.SelectedIndex = 0;
             cboAplicacao.SelectedIndex = 0;
-            string retorno = conn.executeQueryComStringRetorno("Select localgeraxml from configuracoes where id_declarante = '" + MySqlHelper.EscapeString(id_declarante) + "'", 1);
+            string retorno = conn.executeQueryComStringRetornoParametros("Select localgeraxml from configuracoes where id_declarante = @id_declarante", 1, "@id_declarante", id_declarante ?? "");
             txtLocal.Text = retorno.Replace("|", "");
         }
 
@@ -88,7 +88,7 @@ namespace efinanceira.view
         {
             string anomes = txtAno.Text;
             string cnpj = cnpj_declarante.Replace(",", "").Replace(".", "").Replace("-", "").Replace("/", "").Replace(" ", "");
-            string filtro = " where id_declarante = '" + MySqlHelper.EscapeString(id_declarante) + "' and anomes = '" + MySqlHelper.EscapeString(anomes) + "'";
+            string filtro = " where id_declarante = @id_declarante and anomes = @anomes";
             int lotes = 0;
 
             if (chkMovimento.Checked)
@@ -99,8 +99,8 @@ namespace efinanceira.view
                 Directory.CreateDirectory(local);
 
                 // Eventos guardados pelo DataLoad: movimento e câmbio sem movimento (contas agrupadas têm o xml vazio)
-                DataTable eventos = conn.executeQuery("Select id_declarado,idevento,xml from movimento" + filtro + " and geradoXML = 'NAO' and xml <> ''");
-                eventos.Merge(conn.executeQuery("Select id_declarado,idevento,xml from cambio" + filtro + " and geradoXML = 'NAO' and xml <> ''"));
+                DataTable eventos = conn.executeQueryParametros("Select id_declarado,idevento,xml from movimento" + filtro + " and geradoXML = 'NAO' and xml <> ''", "@id_declarante", id_declarante ?? "", "@anomes", anomes);
+                eventos.Merge(conn.executeQueryParametros("Select id_declarado,idevento,xml from cambio" + filtro + " and geradoXML = 'NAO' and xml <> ''", "@id_declarante", id_declarante ?? "", "@anomes", anomes));
 
                 for (int inicio = 0; inicio < eventos.Rows.Count; inicio += 50)
                 {
@@ -114,8 +114,8 @@ namespace efinanceira.view
                     foreach (DataRow r in bloco)
                     {
                         Registra(r[0].ToString(), lotes, arquivo, anomes, "MOV_OPER");
-                        conn.executeCommand("Update movimento set geradoXML = 'SIM'" + filtro + " and idevento = '" + MySqlHelper.EscapeString(r[1].ToString()) + "'");
-                        conn.executeCommand("Update cambio set geradoXML = 'SIM'" + filtro + " and idevento = '" + MySqlHelper.EscapeString(r[1].ToString()) + "'");
+                        conn.executeCommandParametros("Update movimento set geradoXML = 'SIM'" + filtro + " and idevento = @idevento", "@id_declarante", id_declarante ?? "", "@anomes", anomes, "@idevento", r[1].ToString());
+                        conn.executeCommandParametros("Update cambio set geradoXML = 'SIM'" + filtro + " and idevento = @idevento", "@id_declarante", id_declarante ?? "", "@anomes", anomes, "@idevento", r[1].ToString());
                     }
                 }
             }
@@ -128,11 +128,11 @@ namespace efinanceira.view
                 string pasta = local + @"\previdencia";
                 Directory.CreateDirectory(pasta);
 
-                DataTable planos = conn.executeQuery("Select * from previdencia" + filtro + " and geradoXML = 'NAO'");
+                DataTable planos = conn.executeQueryParametros("Select * from previdencia" + filtro + " and geradoXML = 'NAO'", "@id_declarante", id_declarante ?? "", "@anomes", anomes);
                 if (planos.Rows.Count > 0)
                 {
                     var antes = new HashSet<string>(Directory.GetFiles(pasta));
-                    string controle = conn.executeQueryComStringRetorno("Select previdencia from controle where id_declarante = '" + MySqlHelper.EscapeString(id_declarante) + "'", 1).Replace("|", "");
+                    string controle = conn.executeQueryComStringRetornoParametros("Select previdencia from controle where id_declarante = @id_declarante", 1, "@id_declarante", id_declarante ?? "").Replace("|", "");
                     int idIni;
                     int.TryParse(controle, out idIni);
 
@@ -140,7 +140,7 @@ namespace efinanceira.view
 
                     // O declarado de cada evento gravado vem do idevento que o processo deu às linhas
                     var declarado = new Dictionary<string, string>();
-                    foreach (DataRow r in conn.executeQuery("Select idevento,id_declarado from previdencia" + filtro).Rows)
+                    foreach (DataRow r in conn.executeQueryParametros("Select idevento,id_declarado from previdencia" + filtro, "@id_declarante", id_declarante ?? "", "@anomes", anomes).Rows)
                         declarado[r[0].ToString()] = r[1].ToString();
 
                     foreach (string arquivo in Directory.GetFiles(pasta).Where(f => !antes.Contains(f)).OrderBy(f => f))

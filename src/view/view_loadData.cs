@@ -101,7 +101,7 @@ namespace efinanceira.view
             }
 
             // tpgeraid, idseq, idmisto do declarante (menu Configurações)
-            string config = conn.executeQueryComStringRetorno("Select tpgeraid,idseq,idmisto from configuracoes where id_declarante = '" + MySqlHelper.EscapeString(idDeclarante) + "'", 3);
+            string config = conn.executeQueryComStringRetornoParametros("Select tpgeraid,idseq,idmisto from configuracoes where id_declarante = @id_declarante", 3, "@id_declarante", idDeclarante ?? "");
             if (config.Equals(""))
             {
                 MessageBox.Show("Configurações do declarante não encontradas." + Environment.NewLine + "Acesse o menu Configurações e informe o tipo de geração do ID.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -134,7 +134,7 @@ namespace efinanceira.view
                     if (!linha.Trim().Equals("") && !exclusao.ContainsKey(linha.Replace(";", "").Trim()))
                         exclusao.Add(linha.Replace(";", "").Trim(), linha);
 
-            string controle = conn.executeQueryComStringRetorno("Select movimento,previdencia from controle where id_declarante = '" + MySqlHelper.EscapeString(idDeclarante) + "'", 2);
+            string controle = conn.executeQueryComStringRetornoParametros("Select movimento,previdencia from controle where id_declarante = @id_declarante", 2, "@id_declarante", idDeclarante ?? "");
             int ctrlMovimento = controle.Equals("") ? 0 : Numero(controle.Split('|')[1]);
             int ctrlPrevidencia = controle.Equals("") ? 0 : Numero(controle.Split('|')[2]);
 
@@ -176,8 +176,8 @@ namespace efinanceira.view
             foreach (string sql in imp.UpdateEnderecoDeclarado().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries))
                 conn.executeCommand(sql);
 
-            conn.executeCommand("Update controle set movimento = " + imp.lastContadorMovimentoXML + ", previdencia = " + imp.lastContadorPrevidenciaXML +
-                                " where id_declarante = '" + MySqlHelper.EscapeString(idDeclarante) + "'");
+            conn.executeCommandParametros("Update controle set movimento = @movimento, previdencia = @previdencia" +
+                                " where id_declarante = @id_declarante", "@movimento", imp.lastContadorMovimentoXML, "@previdencia", imp.lastContadorPrevidenciaXML, "@id_declarante", idDeclarante ?? "");
 
             string saida = File.ReadAllText(arquivos["logs"]);
             foreach (var t in imp.Telemetria)
