@@ -100,18 +100,10 @@ namespace efinanceira.dal
                 varSQL = varSQL.Replace("@plfechado", dto.Planofechado);
                 varSQL = varSQL.Replace("@cnpjplano", dto.Cnpjplano);
                 varSQL = varSQL.Replace("@tpplanofechado", dto.Tpplanofechado);
-                varSQL = varSQL.Replace("@tppartsoc", dto.Tppartsoc);
-                varSQL = varSQL.Replace("@tpnome", dto.Tpnome);
-                varSQL = varSQL.Replace("@tpnif", dto.Tpnif);
-                varSQL = varSQL.Replace("@inddecpropcrs", dto.Inddecpropcrs);
-                varSQL = varSQL.Replace("@motivonotin", dto.Motivonotin);
-                varSQL = varSQL.Replace("@dtabertura", dto.Dtabertura);
-                varSQL = varSQL.Replace("@forma", dto.Forma);
-                varSQL = varSQL.Replace("@celular", dto.Celular);
-                varSQL = varSQL.Replace("@macadress", dto.Macadress);
-                varSQL = varSQL.Replace("@inativa", dto.Inativa);
-                varSQL = varSQL.Replace("@ndocumentada", dto.Ndocumentada);
-                mRetorno = conn.executeCommand(varSQL);
+                mRetorno = conn.executeCommandParametros(varSQL,
+                    "@tppartsoc", dto.Tppartsoc, "@tpnome", dto.Tpnome, "@tpnif", dto.Tpnif, "@inddecpropcrs", dto.Inddecpropcrs,
+                    "@motivonotin", dto.Motivonotin, "@dtabertura", dto.Dtabertura, "@forma", dto.Forma, "@celular", dto.Celular,
+                    "@macadress", dto.Macadress, "@inativa", dto.Inativa, "@ndocumentada", dto.Ndocumentada);
             }
             if (status_aux == "A")
             {
@@ -197,18 +189,10 @@ namespace efinanceira.dal
                 varSQL = varSQL.Replace("@plfechado", dto.Planofechado);
                 varSQL = varSQL.Replace("@cnpjplano", dto.Cnpjplano);
                 varSQL = varSQL.Replace("@tpplanofechado", dto.Tpplanofechado);
-                varSQL = varSQL.Replace("@tppartsoc", dto.Tppartsoc);
-                varSQL = varSQL.Replace("@tpnome", dto.Tpnome);
-                varSQL = varSQL.Replace("@tpnif", dto.Tpnif);
-                varSQL = varSQL.Replace("@inddecpropcrs", dto.Inddecpropcrs);
-                varSQL = varSQL.Replace("@motivonotin", dto.Motivonotin);
-                varSQL = varSQL.Replace("@dtabertura", dto.Dtabertura);
-                varSQL = varSQL.Replace("@forma", dto.Forma);
-                varSQL = varSQL.Replace("@celular", dto.Celular);
-                varSQL = varSQL.Replace("@macadress", dto.Macadress);
-                varSQL = varSQL.Replace("@inativa", dto.Inativa);
-                varSQL = varSQL.Replace("@ndocumentada", dto.Ndocumentada);
-                mRetorno = conn.executeCommand(varSQL);
+                mRetorno = conn.executeCommandParametros(varSQL,
+                    "@tppartsoc", dto.Tppartsoc, "@tpnome", dto.Tpnome, "@tpnif", dto.Tpnif, "@inddecpropcrs", dto.Inddecpropcrs,
+                    "@motivonotin", dto.Motivonotin, "@dtabertura", dto.Dtabertura, "@forma", dto.Forma, "@celular", dto.Celular,
+                    "@macadress", dto.Macadress, "@inativa", dto.Inativa, "@ndocumentada", dto.Ndocumentada);
             }
 
             return mRetorno;

@@ -2031,11 +2031,10 @@ namespace efinanceira.view
                             queryCambio = queryCambio.Replace("@totalcompra", "'" + compraTotal.ToString().Replace(".", "").Replace(",", ".") + "'");
                             queryCambio = queryCambio.Replace("@totalvenda", "'" + vendaTotal.ToString().Replace(".", "").Replace(",", ".") + "'");
                             queryCambio = queryCambio.Replace("@totaltransf", "'" + transTotal.ToString().Replace(".", "").Replace(",", ".") + "'");
-                            queryCambio = queryCambio.Replace("@geradoXML", "'NAO'");
                             queryCambio = queryCambio.Replace("@idevento", "''");
                             queryCambio = queryCambio.Replace("@xml", "''");
 
-                            int result = conn.executeCommand(queryCambio);
+                            int result = conn.executeCommandParametros(queryCambio, "@geradoXML", "NAO");
 
                         }
 

@@ -1123,7 +1123,7 @@ namespace efinanceira.view
 							string partpj = lstAplicacoes[j]["vlrPartPJ"].InnerText.ToString();
 							string cnpjpart = lstAplicacoes[j]["cnpj"].InnerText.ToString();
 							//// INSERT aplicacoes (tabela aplicacao)
-							string insAplic = "INSERT into aplicacao (codigo,id_previdencia,valtotcontri,valtotmanu,valpartpf,valpartpj,cnpjpart,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@valtotcontri,@valtotmanu,@valpartpf,@valpartpj,@cnpjpart,'" + Esc(mesano) + "','" + Esc(IDdeclarante) + "')";
+							string insAplic = "INSERT into aplicacao (codigo,id_previdencia,valtotcontri,valtotmanu,valpartpf,valpartpj,cnpjpart,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@valtotcontri,@valtotmanu,@valpartpf,@valpartpj,@cnpjpart,@anomes,@id_declarante)";
 							insAplic = insAplic.Replace("@codigo", "'"+ fn.NewCod("aplicacao") +"'");
                             insAplic = insAplic.Replace("@id_previdencia", "'" + idPrevidencia  +"'");
 
@@ -1135,7 +1135,7 @@ namespace efinanceira.view
                             insAplic = insAplic.Replace("@valpartpj", "'" + Esc(partpj.ToString().Replace(".", "").Replace(",", ".")) + "'");
                             insAplic = insAplic.Replace("@cnpjpart", "'" + Esc(cnpjpart) + "'");
                        
-							result = conMD.executeCommand(insAplic);
+							result = conMD.executeCommandParametros(insAplic, "@anomes", mesano ?? "", "@id_declarante", IDdeclarante ?? "");
 
 						}
 						
@@ -1152,7 +1152,7 @@ namespace efinanceira.view
 							string vlrRendimentos = lstResgate[j]["vlrResgateRendimentos"].InnerText.ToString();
 							string valirrf = lstResgate[j]["vlrIRRF"].InnerText.ToString();
 
-							string insResgate = "INSERT into resgate (codigo,id_previdencia,valaliqirrf,anoscaren,valprincipal,valrendimento,valirrf,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@valaliqirrf,@anoscaren,@valprincipal,@valrendimento,@valirrf,'" + Esc(mesano) + "','" + Esc(IDdeclarante) + "')";
+							string insResgate = "INSERT into resgate (codigo,id_previdencia,valaliqirrf,anoscaren,valprincipal,valrendimento,valirrf,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@valaliqirrf,@anoscaren,@valprincipal,@valrendimento,@valirrf,@anomes,@id_declarante)";
 							insResgate = insResgate.Replace("@codigo", "'"+ fn.NewCod("resgate") +"'");
                             insResgate = insResgate.Replace("@id_previdencia", "'" + idPrevidencia  +"'");
 
@@ -1164,7 +1164,7 @@ namespace efinanceira.view
                             insResgate = insResgate.Replace("@valrendimento", "'" + Esc(vlrRendimentos.ToString().Replace(".", "").Replace(",", ".")) + "'");
                             insResgate = insResgate.Replace("@valirrf", "'" + Esc(valirrf.Replace(".", "").Replace(",", ".")) + "'");
                        
-							result = conMD.executeCommand(insResgate);
+							result = conMD.executeCommandParametros(insResgate, "@anomes", mesano ?? "", "@id_declarante", IDdeclarante ?? "");
 						}
 						/// fim resgates
 
@@ -1184,7 +1184,7 @@ namespace efinanceira.view
 							string aliqirrf = lstBeneficio[j]["vlrAliquotaIRRF"].InnerText.ToString();
 							string mespagto = lstBeneficio[j]["competenciaPgto"].InnerText.ToString();
 
-							string insBeneficio = "INSERT into beneficio (codigo,id_previdencia,cpf,codrec,prazo,valmensalini,valbruto,valliqui,valiirf,aliqirrf,mesparc,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@cpf,@codrec,@prazo,@valmensalini,@valbruto,@valliqui,@valiirf,@aliqirrf,@mesparc,'" + Esc(mesano) + "','" + Esc(IDdeclarante) + "')";
+							string insBeneficio = "INSERT into beneficio (codigo,id_previdencia,cpf,codrec,prazo,valmensalini,valbruto,valliqui,valiirf,aliqirrf,mesparc,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@cpf,@codrec,@prazo,@valmensalini,@valbruto,@valliqui,@valiirf,@aliqirrf,@mesparc,@anomes,@id_declarante)";
 							insBeneficio = insBeneficio.Replace("@codigo", "'"+ fn.NewCod("beneficio") +"'");
                             insBeneficio = insBeneficio.Replace("@id_previdencia", "'" + idPrevidencia  +"'");
 
@@ -1204,7 +1204,7 @@ namespace efinanceira.view
 					
                             insBeneficio = insBeneficio.Replace("@mesparc", "'" + Esc(mespagto) + "'");
                        
-							result = conMD.executeCommand(insBeneficio);
+							result = conMD.executeCommandParametros(insBeneficio, "@anomes", mesano ?? "", "@id_declarante", IDdeclarante ?? "");
 						}
 						/// fim beneficios
 
@@ -1220,7 +1220,7 @@ namespace efinanceira.view
 
 							indPortabilidade = (indPortabilidade.Equals("1")) ? "1-Para a entrada de um plano vindo de outro" : (indPortabilidade.Equals("2")) ? "2-Para a saída de um plano de previdência para outro" : "";
 
-							string insPortabilidade = "INSERT into portabilidade (codigo,id_previdencia,indicativo,cnpj,cnpb,valor,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@indicativo,@cnpj,@cnpb,@valor,'" + Esc(mesano) + "','" + Esc(IDdeclarante) + "')";
+							string insPortabilidade = "INSERT into portabilidade (codigo,id_previdencia,indicativo,cnpj,cnpb,valor,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@indicativo,@cnpj,@cnpb,@valor,@anomes,@id_declarante)";
 							insPortabilidade = insPortabilidade.Replace("@codigo", "'"+ fn.NewCod("aplicacao") +"'");
                             insPortabilidade = insPortabilidade.Replace("@id_previdencia", "'" + idPrevidencia  +"'");
 
@@ -1232,7 +1232,7 @@ namespace efinanceira.view
 
                             insPortabilidade = insPortabilidade.Replace("@valor", "'" + Esc(valor.ToString().Replace(".", "").Replace(",", ".")) + "'");
 									
-                            result = conMD.executeCommand(insPortabilidade);
+                            result = conMD.executeCommandParametros(insPortabilidade, "@anomes", mesano ?? "", "@id_declarante", IDdeclarante ?? "");
 						}
 						/// fim portabilidade
 						// end
