@@ -78,7 +78,7 @@ namespace efinanceira.view
             int total = 0;
             foreach (string tabela in new string[] { "movimento", "cambio", "previdencia" })
             {
-                int n = conn.executeCommandParametros($"Update {tabela} set geradoXML = 'NAO' where {filtro}", "@id_declarante", id_declarante ?? "", "@anomes", txtAno.Text ?? "", "@id_declarado", txtIDDecla.Text ?? "");
+                int n = conn.executeCommandParametros($"Update {tabela} set geradoXML = 'NAO' where {filtro}", "@id_declarante", id_declarante ?? "", "@anomes", txtAno.Text, "@id_declarado", txtIDDecla.Text);
                 if (n > 0)
                 {
                     total += n;

@@ -53,7 +53,7 @@ namespace efinanceira.view
             if (idUser.Equals("-1")) return true;
 
             Conexao conn = new Conexao();
-            string retorno = conn.executeQueryComStringRetorno("Select " + tag + " from permissao where id_usuario = '" + idUser.Replace("'", "''") + "'");
+            string retorno = conn.executeQueryComStringRetornoParametros("Select " + tag + " from permissao where id_usuario = @id_usuario", 1, "@id_usuario", idUser).Replace("|", "");
             if (retorno.Equals("") || retorno.Equals("N"))
             {
                 MessageBox.Show("Acesso negado.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
