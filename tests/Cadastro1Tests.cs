@@ -206,6 +206,22 @@ namespace efinanceira.Tests
         }
 
         [Fact]
+        public void Declarado_FiltroComLgpdMantemOcultosNIDataEEndereco()
+        {
+            Ambiente.Valor("insert into permissao (id_usuario,node3,lgpd) values (56,'S','S')");
+            foreach (var nome in new[] { "FILTRADO", "OUTRO" })
+                GeracaoXmlTests.Insere("declarado", ("id_declarante", "31"), ("tpni", "1"), ("numni", "111,444,777-35"), ("nome", nome), ("dtnasc", "01/01/1980"), ("endereco", "RUA A"));
+            using (var f = Abre(new view_declarado { idUser = "56", nomeUser = "LGPD", id_declarante = "31", nome_declarante = "D31" }))
+            {
+                Escolhe(f, "cboFiltro", "NOME");
+                Poe(f, "txtInformacao", "FILTRADO");
+                var grid = Ambiente.Campo<DataGridView>(f, "gridView");
+                Assert.Equal(new[] { "FILTRADO" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["nome"].Value));
+                Assert.Equal(new[] { "CÓDIGO", "NOME" }, grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
+            }
+        }
+
+        [Fact]
         public void Patrocinado_GravaAlteraExclui_EComoPesquisa()
         {
             using (var f = Abre(new view_patrocinado { idUser = "-1", nomeUser = "ADMIN", id_declarante = "24", nome_declarante = "D24" }))

@@ -69,6 +69,26 @@ namespace efinanceira.Tests
         }
 
         [Fact]
+        public void DeclaranteEPatrocinadoGerados_VoltamPelaImportacaoXmlComOPaisDeResidencia()
+        {
+            var d = new Decl();
+            Ambiente.Valor($"update declarante set paisres='US' where id={d.Id}");
+            string pat = Insere("patrocinado", ("id_declarante", d.Id), ("cnpj", "66.666.666/0001-66"), ("nome", "Fundo US"), ("pais", "BR"), ("paisres", "US"), ("reportarcrs", "1 - Sim"), ("reportarfatca", "0 - Não"));
+            var f = d.Abre();
+            Ambiente.Campo<TextBox>(f, "txtIDPatroc").Text = pat;
+            d.Gera(f, "2023/06", "chkDeclarante", "chkPatrocinado");
+            foreach (var (radio, pasta) in new[] { (1, "declarante"), (4, "patrocinado") })
+                using (var tela = new view_importar_xml())
+                {
+                    Ambiente.Campo<RadioButton>(tela, "radioButton" + radio).Checked = true;
+                    Ambiente.Campo<TextBox>(tela, "txtArquivo").Text = Directory.GetFiles(Path.Combine(d.Pasta, pasta)).Single();
+                    Mensagens.Captura(() => Ambiente.Invoca(tela, "btnImportar_Click", null, EventArgs.Empty));
+                }
+            Assert.Equal("US", Ambiente.Valor($"select paisres from declarante where cnpj='11,222,333/0001-{d.N}'"));
+            Assert.Equal("US", Ambiente.Valor("select paisres from patrocinado where cnpj='66,666,666/0001-66'"));
+        }
+
+        [Fact]
         public void MovimentoLote_CambiosEMedJudic_MarcaLinhas_SegundaVezNadaGera()
         {
             var d = new Decl();

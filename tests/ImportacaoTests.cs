@@ -88,7 +88,7 @@ namespace efinanceira.Tests
         [Fact]
         public void XmlRfb_CadaEventoNaSuaTabela()
         {
-            Xml(1, "evtCadDeclarante", "<infoCadastro><nome>EMPRESA XML</nome><enderecoLivre>RUA X</enderecoLivre><municipio>3550308</municipio><UF>SP</UF><Pais>BR</Pais></infoCadastro>");
+            Xml(1, "evtCadDeclarante", "<infoCadastro><nome>EMPRESA XML</nome><enderecoLivre>RUA X</enderecoLivre><municipio>3550308</municipio><UF>SP</UF><Pais>BR</Pais><paisResid><Pais>US</Pais></paisResid></infoCadastro>");
             var id = IdDeclarante("61.358.572/0003-01");
             Assert.NotEqual("", id);
             string tel = "<Telefone><DDD>11</DDD><Numero>99999999</Numero></Telefone>";
@@ -97,7 +97,7 @@ namespace efinanceira.Tests
                 "<RepresLegal><CPF>41739265963</CPF><Setor>JUR</Setor>" + tel + "</RepresLegal></AberturaMovOpFin>");
             Xml(3, "evtFechamentoeFinanceira", "<infoFechamento><dtInicio>2024-01-01</dtInicio><dtFim>2024-06-30</dtFim><sitEspecial>0</sitEspecial></infoFechamento><FechamentoMovOpFin>" +
                 string.Concat(Enumerable.Range(1, 6).Select(m => "<FechamentoMes><anoMesCaixa>20240" + m + "</anoMesCaixa><quantArqTrans>1</quantArqTrans></FechamentoMes>")) + "</FechamentoMovOpFin>");
-            Xml(4, "evtCadPatrocinado", "<infoPatrocinado><CNPJ>61358572000484</CNPJ><nomePatrocinado>FUNDO</nomePatrocinado><endereco><enderecoLivre>RUA B</enderecoLivre><municipio>3550308</municipio><pais>BR</pais></endereco><paisResidencia>BR</paisResidencia></infoPatrocinado>");
+            Xml(4, "evtCadPatrocinado", "<infoPatrocinado><CNPJ>61358572000484</CNPJ><nomePatrocinado>FUNDO</nomePatrocinado><endereco><enderecoLivre>RUA B</enderecoLivre><municipio>3550308</municipio><pais>BR</pais></endereco><paisResid><Pais>US</Pais></paisResid></infoPatrocinado>");
             Xml(5, "evtCadIntermediario", "<infoIntermediario><tpNI>1</tpNI><NIIntermediario>41739266188</NIIntermediario><nomeIntermediario>INTERM</nomeIntermediario><endereco><enderecoLivre>RUA C</enderecoLivre><municipio>3550308</municipio><pais>BR</pais></endereco><paisResidencia>BR</paisResidencia></infoIntermediario>");
             string declarado = "<ideDeclarado><tpNI>1</tpNI><NIDeclarado>41739266269</NIDeclarado><NomeDeclarado>FULANO XML</NomeDeclarado><EnderecoLivre>R</EnderecoLivre><PaisEndereco><Pais>BR</Pais></PaisEndereco></ideDeclarado>";
             Xml(6, "evtMovOpFin", declarado + "<mesCaixa><anoMesCaixa>202401</anoMesCaixa><movOpFin><Conta><infoConta><Reportavel><Pais>BR</Pais></Reportavel><tpConta>1</tpConta><subTpConta>199</subTpConta><tpNumConta>OECD605</tpNumConta><numConta>123</numConta><tpRelacaoDeclarado>1</tpRelacaoDeclarado><NoTitulares>1</NoTitulares>" +
@@ -116,6 +116,10 @@ namespace efinanceira.Tests
             var idPrev = Convert.ToString(Ambiente.Valor("select id from previdencia where id_declarante=" + id));
             Assert.Equal("aplicacao resgate beneficio portabilidade", string.Join(" ",
                 new[] { "aplicacao", "resgate", "beneficio", "portabilidade" }.Where(t => Conta("select count(*) from " + t + " where id_previdencia=" + idPrev) == 1)));
+            // the residence country is read where the generator writes it, and the declarado's NI is stored as the CSV import looks it up
+            Assert.Equal("BR US", Ambiente.Valor("select concat(pais,' ',paisres) from declarante where id=" + id));
+            Assert.Equal("US", Ambiente.Valor("select paisres from patrocinado where id_declarante=" + id));
+            Assert.Equal("", Csv(8, id, "1;417.392.662-69;2024/02;BR;1;199;OECD605;12345;1;1;;;;;1000,00;500,00;0;0;500,00;0"));
         }
 
         [Fact]
@@ -282,6 +286,7 @@ namespace efinanceira.Tests
             var layout = Layout("LAYOUT COMPLETO", LayoutCompleto);
             Assert.Equal(12L, Conta("select inddecpropcrs from layouts where id=" + layout));
 
+            Csv(4, id, "61.358.572/0006-46;61.358.572/0009-99;;FUNDO X;RUA B;3550308;SP;BR;BR");   // a patrocinado with no CEP, category or NIF
             var saida = DataLoad(id, "61.358.572/0006-46", layout, Arquivo("dataload.csv", Linha("41739265882")), "Declarado", "Movimento", "Cambio", "Previdencia");
             Assert.Contains("Processo finalizado", saida);
 

@@ -2186,12 +2186,12 @@ namespace efinanceira.classe
                             ddlp.Uf = dr.GetString(9);
                             ddlp.Pais = dr.GetString(10);
                             ddlp.Paisres = dr.GetString(11);
-                            ddlp.Cep = dr.GetString(12);
-                            ddlp.Categoria = dr.GetString(13);
-                            ddlp.Numnif = dr.GetString(14);
-                            ddlp.Paisnif = dr.GetString(15);
-                            ddlp.Tiponif = dr.GetString(16);
-                            // Columns 17 to 20 are the optional ones.
+                            ddlp.Cep = dr.IsDBNull(12) ? "" : dr.GetString(12);
+                            ddlp.Categoria = dr.IsDBNull(13) ? "" : dr.GetString(13);
+                            ddlp.Numnif = dr.IsDBNull(14) ? "" : dr.GetString(14);
+                            ddlp.Paisnif = dr.IsDBNull(15) ? "" : dr.GetString(15);
+                            ddlp.Tiponif = dr.IsDBNull(16) ? "" : dr.GetString(16);
+                            // Columns 12 to 20 are the optional ones.
                             ddlp.Reportarcrs = dr.IsDBNull(17) ? "" : dr.GetString(17);
                             ddlp.Reportarfatca = dr.IsDBNull(18) ? "" : dr.GetString(18);
                             ddlp.Tiponome = dr.IsDBNull(19) ? "" : dr.GetString(19);
@@ -2234,12 +2234,12 @@ namespace efinanceira.classe
                             ddlp.Uf = dr.GetString(9);
                             ddlp.Pais = dr.GetString(10);
                             ddlp.Paisres = dr.GetString(11);
-                            ddlp.Cep = dr.GetString(12);
-                            ddlp.Categoria = dr.GetString(13);
-                            ddlp.Numnif = dr.GetString(14);
-                            ddlp.Paisnif = dr.GetString(15);
-                            ddlp.Tiponif = dr.GetString(16);
-                            // The same four columns may be NULL on this engine.
+                            ddlp.Cep = dr.IsDBNull(12) ? "" : dr.GetString(12);
+                            ddlp.Categoria = dr.IsDBNull(13) ? "" : dr.GetString(13);
+                            ddlp.Numnif = dr.IsDBNull(14) ? "" : dr.GetString(14);
+                            ddlp.Paisnif = dr.IsDBNull(15) ? "" : dr.GetString(15);
+                            ddlp.Tiponif = dr.IsDBNull(16) ? "" : dr.GetString(16);
+                            // The same columns may be NULL on this engine.
                             ddlp.Reportarcrs = dr.IsDBNull(17) ? "" : dr.GetString(17);
                             ddlp.Reportarfatca = dr.IsDBNull(18) ? "" : dr.GetString(18);
                             ddlp.Tiponome = dr.IsDBNull(19) ? "" : dr.GetString(19);

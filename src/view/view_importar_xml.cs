@@ -130,7 +130,7 @@ namespace efinanceira.view
 				XmlNodeList lstmunicipio = doc.GetElementsByTagName("municipio");
 				XmlNodeList lstUF = doc.GetElementsByTagName("UF");
 				XmlNodeList lstPais = doc.GetElementsByTagName("Pais");
-				XmlNodeList lstPaisResidencia = doc.GetElementsByTagName("PaisResidencia");
+				XmlNodeList lstPaisResidencia = doc.GetElementsByTagName("paisResid");
 
 				//// atribui aos campos
 				string cnpjDeclarante = (lstcnpjDeclarante.Count < 1) ? "" : lstcnpjDeclarante[0].InnerText.ToString();
@@ -162,7 +162,7 @@ namespace efinanceira.view
 					command = command.Replace("p_muni", "'" + Esc(municipio) + "'");
 					command = command.Replace("p_uf", "'" + Esc(UF) + "'");
 					command = command.Replace("p_pais", "'" + Esc(Pais) + "'");
-					command = command.Replace("p_presiden", "'" + Esc(Pais) + "'");
+					command = command.Replace("p_presiden", "'" + Esc(PaisResidencia) + "'");
 					int retorno = conMD.executeCommand(command);
 					if (retorno > 0)
 					{
@@ -449,7 +449,7 @@ namespace efinanceira.view
 					string enderecoLivre = lstEvtCadPatrocinado[i]["infoPatrocinado"]["endereco"]["enderecoLivre"].InnerText;
 					string municipio = lstEvtCadPatrocinado[i]["infoPatrocinado"]["endereco"]["municipio"].InnerText;
 					string Pais = lstEvtCadPatrocinado[i]["infoPatrocinado"]["endereco"]["pais"].InnerText;
-					string PaisResidencia = lstEvtCadPatrocinado[i]["infoPatrocinado"]["paisResidencia"].InnerText;
+					string PaisResidencia = lstEvtCadPatrocinado[i]["infoPatrocinado"]["paisResid"]["Pais"].InnerText;
 
 					//formatação CNPJ
 					if (!cnpjDeclarante.Equals("") && cnpjDeclarante.Length == 14)
@@ -679,8 +679,8 @@ namespace efinanceira.view
 						command = command.Replace("p_iddec", "'" + Esc(IDdeclarante) + "'");
 						command = command.Replace("p_decnom", "'" + Esc(nomedecla) + "'");
 
-						command = command.Replace("p_tp", "'" + Esc(tpNI.Replace(".", ",")) + "'");
-						command = command.Replace("p_ni", "'" + Esc(NIDeclarado) + "'");
+						command = command.Replace("p_tp", "'" + Esc(tpNI) + "'");
+						command = command.Replace("p_ni", "'" + Esc(NIDeclarado.Replace(".", ",")) + "'");
 						command = command.Replace("p_fatc", "'" + Esc(fatca) + "'");
 						command = command.Replace("p_numnif", "'" + Esc(NumeroNIF) + "'");
 						command = command.Replace("p_paisnif", "'" + Esc(PaisEmissaoNIF) + "'");

@@ -492,6 +492,7 @@ namespace efinanceira.view
             try
             {
                 gridView.DataSource = tabela.Select(comandochave).CopyToDataTable();
+                ConfiguraGrid();
                 gridView.Visible = true;
             }
             catch (System.Exception)

@@ -199,6 +199,7 @@ namespace efinanceira.view
             try
             {
                 gridView.DataSource = (tabela.Select(consulta).CopyToDataTable());
+                ConfiguraGrid();
                 this.gridView.Visible = true;
             }
             catch (Exception)
