@@ -78,12 +78,7 @@ namespace efinanceira.Tests
             Ambiente.Campo<TextBox>(f, "txtIDPatroc").Text = pat;
             d.Gera(f, "2023/06", "chkDeclarante", "chkPatrocinado");
             foreach (var (radio, pasta) in new[] { (1, "declarante"), (4, "patrocinado") })
-                using (var tela = new view_importar_xml())
-                {
-                    Ambiente.Campo<RadioButton>(tela, "radioButton" + radio).Checked = true;
-                    Ambiente.Campo<TextBox>(tela, "txtArquivo").Text = Directory.GetFiles(Path.Combine(d.Pasta, pasta)).Single();
-                    Mensagens.Captura(() => Ambiente.Invoca(tela, "btnImportar_Click", null, EventArgs.Empty));
-                }
+                ImportacaoTests.ImportaXml(radio, Directory.GetFiles(Path.Combine(d.Pasta, pasta)).Single());
             Assert.Equal("US", Ambiente.Valor($"select paisres from declarante where cnpj='11,222,333/0001-{d.N}'"));
             Assert.Equal("US", Ambiente.Valor("select paisres from patrocinado where cnpj='66,666,666/0001-66'"));
         }

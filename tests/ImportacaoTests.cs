@@ -73,17 +73,20 @@ namespace efinanceira.Tests
         }
 
         // view_importar_xml: the event's radio, the file in txtArquivo, Importar; returns the message boxes shown.
-        static System.Collections.Generic.List<string> Xml(int tipo, string evento, string corpo)
+        internal static System.Collections.Generic.List<string> ImportaXml(int tipo, string arquivo)
         {
             using (var f = new view_importar_xml())
             {
                 Ambiente.Campo<RadioButton>(f, "radioButton" + tipo).Checked = true;
-                Ambiente.Campo<TextBox>(f, "txtArquivo").Text = Arquivo("rfb_" + tipo + ".xml",
-                    "<eFinanceira xmlns=\"http://www.eFinanceira.gov.br/schemas/" + evento + "/v1_2_0\"><" + evento + " id=\"ID1\">" +
-                    "<ideDeclarante><cnpjDeclarante>61358572000301</cnpjDeclarante></ideDeclarante>" + corpo + "</" + evento + "></eFinanceira>");
+                Ambiente.Campo<TextBox>(f, "txtArquivo").Text = arquivo;
                 return Mensagens.Captura(() => Ambiente.Invoca(f, "btnImportar_Click", null, EventArgs.Empty));
             }
         }
+
+        static System.Collections.Generic.List<string> Xml(int tipo, string evento, string corpo) =>
+            ImportaXml(tipo, Arquivo("rfb_" + tipo + ".xml",
+                "<eFinanceira xmlns=\"http://www.eFinanceira.gov.br/schemas/" + evento + "/v1_2_0\"><" + evento + " id=\"ID1\">" +
+                "<ideDeclarante><cnpjDeclarante>61358572000301</cnpjDeclarante></ideDeclarante>" + corpo + "</" + evento + "></eFinanceira>"));
 
         [Fact]
         public void XmlRfb_CadaEventoNaSuaTabela()
