@@ -123,6 +123,12 @@ namespace efinanceira.Tests
             Assert.Equal("BR US", Ambiente.Valor("select concat(pais,' ',paisres) from declarante where id=" + id));
             Assert.Equal("US", Ambiente.Valor("select paisres from patrocinado where id_declarante=" + id));
             Assert.Equal("", Csv(8, id, "1;417.392.662-69;2024/02;BR;1;199;OECD605;12345;1;1;;;;;1000,00;500,00;0;0;500,00;0"));
+            // a lot in Gerar XMLs' shape (Endereco, paisResid) imports beside the older shape (EnderecoLivre, PaisEndereco), with its proprietário
+            Xml(6, "evtMovOpFin", "<ideDeclarado><tpNI>2</tpNI><NIDeclarado>61358572000565</NIDeclarado><NomeDeclarado>EMPRESA LOTE</NomeDeclarado><Endereco><EnderecoLivre>RUA L</EnderecoLivre><Pais>BR</Pais></Endereco><paisResid><Pais>US</Pais></paisResid>" +
+                "<Proprietarios><tpNI>1</tpNI><NIProprietario>41739266340</NIProprietario><Nome>SOCIO</Nome><Endereco><EnderecoLivre>RUA P</EnderecoLivre><Pais>PT</Pais></Endereco><paisResid><Pais>PT</Pais></paisResid><PaisNacionalidade><Pais>BR</Pais></PaisNacionalidade><Reportavel><Pais>US</Pais></Reportavel></Proprietarios>" +
+                "</ideDeclarado><mesCaixa><anoMesCaixa>202402</anoMesCaixa></mesCaixa>");
+            Assert.Equal("R BR |RUA L BR US|RUA P PT PT", Ambiente.Valor("select concat_ws('|',(select group_concat(concat_ws(' ',endereco,paisend,paisres) order by id separator '|') from declarado where id_declarante=" + id +
+                "),(select concat_ws(' ',endereco,paisend,paisres) from proprietario where id_declarante=" + id + "))"));
         }
 
         [Fact]

@@ -650,9 +650,9 @@ namespace efinanceira.view
 					DataNasc = (!DataNasc.Equals("")) ? DataNasc.Substring(8, 2) + "/" + DataNasc.Substring(5, 2) + "/" + DataNasc.Substring(0, 4) : "";
 
 
-					string EnderecoLivre = (lstEvtCadMovOpFin[i]["ideDeclarado"]["EnderecoLivre"] != null) ? lstEvtCadMovOpFin[i]["ideDeclarado"]["EnderecoLivre"].InnerText : "";
-					string PaisEndereco = lstEvtCadMovOpFin[i]["ideDeclarado"]["PaisEndereco"]["Pais"].InnerText;
-					string Paisres = (lstEvtCadMovOpFin[i]["ideDeclarado"]["PaisResid"] != null) ? lstEvtCadMovOpFin[i]["ideDeclarado"]["PaisResid"]["Pais"].InnerText : "";
+					string EnderecoLivre = (lstEvtCadMovOpFin[i]["ideDeclarado"]["EnderecoLivre"] ?? lstEvtCadMovOpFin[i]["ideDeclarado"]["Endereco"]?["EnderecoLivre"])?.InnerText ?? "";
+					string PaisEndereco = (lstEvtCadMovOpFin[i]["ideDeclarado"]["PaisEndereco"] ?? lstEvtCadMovOpFin[i]["ideDeclarado"]["Endereco"])["Pais"].InnerText;
+					string Paisres = (lstEvtCadMovOpFin[i]["ideDeclarado"]["paisResid"] != null) ? lstEvtCadMovOpFin[i]["ideDeclarado"]["paisResid"]["Pais"].InnerText : "";
 					string paisnac = (lstEvtCadMovOpFin[i]["ideDeclarado"]["PaisNacionalidade"] != null) ? lstEvtCadMovOpFin[i]["ideDeclarado"]["PaisNacionalidade"]["Pais"].InnerText : "";
 
 					
@@ -712,9 +712,9 @@ namespace efinanceira.view
 						string numnif = (lstProprietario[k]["NIF"] != null) ? lstProprietario[k]["NIF"]["NumeroNIF"].InnerText : "";
 						string paisNIF = (lstProprietario[k]["NIF"] != null) ? lstProprietario[k]["NIF"]["PaisEmissaoNIF"].InnerText : "";
 						string nome = lstProprietario[k]["Nome"].InnerText;
-						string Endereco = lstProprietario[k]["EnderecoLivre"].InnerText;
-						string PaisEnderecoProp = lstProprietario[k]["PaisEndereco"]["Pais"].InnerText;
-						string paisres = (lstProprietario[k]["PaisResid"]["Pais"] != null) ? lstProprietario[k]["PaisResid"]["Pais"].InnerText : "";
+						string Endereco = (lstProprietario[k]["EnderecoLivre"] ?? lstProprietario[k]["Endereco"]["EnderecoLivre"]).InnerText;
+						string PaisEnderecoProp = (lstProprietario[k]["PaisEndereco"] ?? lstProprietario[k]["Endereco"])["Pais"].InnerText;
+						string paisres = ((lstProprietario[k]["paisResid"] ?? lstProprietario[k]["PaisResid"])["Pais"] != null) ? (lstProprietario[k]["paisResid"] ?? lstProprietario[k]["PaisResid"])["Pais"].InnerText : "";
 						string paisnacProp = (lstProprietario[k]["PaisNacionalidade"]["Pais"] != null) ? lstProprietario[k]["PaisNacionalidade"]["Pais"].InnerText : "";
 						string dtnasc = (lstProprietario[k]["DataNasc"] != null) ? lstProprietario[k]["DataNasc"].InnerText : "";
 						dtnasc = (!dtnasc.Equals("")) ? dtnasc.Substring(8, 2) + "/" + dtnasc.Substring(5, 2) + "/" + dtnasc.Substring(0, 4) : "";

@@ -265,6 +265,7 @@ namespace efinanceira.view
             gridView.Columns[2].Visible = false;
             gridView.Columns[3].Visible = false;
             gridView.Columns[4].Visible = false;
+            gridView.Columns[5].Visible = !LGPD.Equals("S");
             gridView.Columns[6].Visible = false;
             gridView.Columns[7].Visible = false;
             gridView.Columns[9].Visible = false;
