@@ -211,24 +211,21 @@ namespace efinanceira.Tests
             Ambiente.Valor("insert into permissao (id_usuario,node3,node6,lgpd) values (56,'S','S','S')");
             foreach (var nome in new[] { "FILTRADO", "OUTRO" })
                 GeracaoXmlTests.Insere("declarado", ("id_declarante", "31"), ("tpni", "1"), ("numni", "111,444,777-35"), ("nome", nome), ("dtnasc", "01/01/1980"), ("endereco", "RUA A"));
-            using (var f = Abre(new view_declarado { idUser = "56", nomeUser = "LGPD", id_declarante = "31", nome_declarante = "D31" }))
+            // filters by NOME through the screen's handler; one row is left
+            DataGridView Filtra(Form f)
             {
                 Escolhe(f, "cboFiltro", "NOME");
                 Poe(f, "txtInformacao", "FILTRADO");
                 var grid = Ambiente.Campo<DataGridView>(f, "gridView");
                 Assert.Equal(new[] { "FILTRADO" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["nome"].Value));
-                Assert.Equal(new[] { "CÓDIGO", "NOME" }, grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
+                return grid;
             }
+            using (var f = Abre(new view_declarado { idUser = "56", nomeUser = "LGPD", id_declarante = "31", nome_declarante = "D31" }))
+                Assert.Equal(new[] { "CÓDIGO", "NOME" }, Filtra(f).Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
             foreach (var nome in new[] { "FILTRADO", "OUTRO" })
                 GeracaoXmlTests.Insere("proprietario", ("id_declarante", "31"), ("id_declarado", "71"), ("tpni", "1"), ("numni", "222,333,444-05"), ("nome", nome));
             using (var f = Abre(new view_proprietario { idUser = "56", nomeUser = "LGPD", id_declarante = "31", id_declarado = "71", nome_declarado = "EMPRESA Y" }))
-            {
-                Escolhe(f, "cboFiltro", "NOME");
-                Poe(f, "txtInformacao", "FILTRADO");
-                var grid = Ambiente.Campo<DataGridView>(f, "gridView");
-                Assert.Equal(new[] { "FILTRADO" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["nome"].Value));
-                Assert.False(grid.Columns["numni"].Visible);
-            }
+                Assert.False(Filtra(f).Columns["numni"].Visible);
         }
 
         [Fact]

@@ -714,7 +714,7 @@ namespace efinanceira.view
 						string nome = lstProprietario[k]["Nome"].InnerText;
 						string Endereco = (lstProprietario[k]["EnderecoLivre"] ?? lstProprietario[k]["Endereco"]["EnderecoLivre"]).InnerText;
 						string PaisEnderecoProp = (lstProprietario[k]["PaisEndereco"] ?? lstProprietario[k]["Endereco"])["Pais"].InnerText;
-						string paisres = ((lstProprietario[k]["paisResid"] ?? lstProprietario[k]["PaisResid"])["Pais"] != null) ? (lstProprietario[k]["paisResid"] ?? lstProprietario[k]["PaisResid"])["Pais"].InnerText : "";
+						string paisres = (lstProprietario[k]["paisResid"] ?? lstProprietario[k]["PaisResid"])["Pais"]?.InnerText ?? "";
 						string paisnacProp = (lstProprietario[k]["PaisNacionalidade"]["Pais"] != null) ? lstProprietario[k]["PaisNacionalidade"]["Pais"].InnerText : "";
 						string dtnasc = (lstProprietario[k]["DataNasc"] != null) ? lstProprietario[k]["DataNasc"].InnerText : "";
 						dtnasc = (!dtnasc.Equals("")) ? dtnasc.Substring(8, 2) + "/" + dtnasc.Substring(5, 2) + "/" + dtnasc.Substring(0, 4) : "";
