@@ -32,7 +32,7 @@ namespace efinanceira.bll
                 Erro = true;
             }
 
-            if ((sCpfCnpj.Length == 14 && sCpfCnpj != "" && funn.VerificaCNPJ(sCpfCnpj) == false) || (sCpfCnpj != "" && Convert.ToDouble(sCpfCnpj) == 0))
+            if ((sCpfCnpj.Length == 14 && sCpfCnpj != "" && funn.VerificaCNPJ(sCpfCnpj) == false) || (sCpfCnpj != "" && Convert.ToDouble(sCpfCnpj) == 0) || (sCpfCnpj != "" && sCpfCnpj.Length != 11 && sCpfCnpj.Length != 14))
             {
                 Msg += " - CNPJ inválido" + Environment.NewLine;
                 Erro = true;
