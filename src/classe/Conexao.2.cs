@@ -193,17 +193,18 @@ namespace efinanceira.classe
         public DataTable executeQuery(string commandSql)
         {
             DataTable dt = new DataTable();
+            MySqlConnection connMySql = null;
+            SqlConnection connSqlServer = null;
             try
             {
                 if (banco.Equals("MYSQL"))
                 {
-                    MySqlConnection conn = AbriConexaoMySql();
+                    MySqlConnection conn = connMySql = AbriConexaoMySql();
                     Cursor.Current = Cursors.WaitCursor;
                     MySqlCommand cmd = new MySqlCommand(commandSql, conn);
                     Cursor.Current = Cursors.Default;
                     cmd.CommandTimeout = 0;
                     Cursor.Current = Cursors.WaitCursor;
-                    cmd.ExecuteNonQuery();
                     Cursor.Current = Cursors.Default;
                     Cursor.Current = Cursors.WaitCursor;
                     MySqlDataAdapter da = new MySqlDataAdapter(cmd);
@@ -213,13 +214,12 @@ namespace efinanceira.classe
                 }
                 if (banco.Equals("SQL SERVER"))
                 {
-                    SqlConnection conn = AbriConexaoSqlServer();
+                    SqlConnection conn = connSqlServer = AbriConexaoSqlServer();
                     Cursor.Current = Cursors.WaitCursor;
                     SqlCommand cmd = new SqlCommand(commandSql, conn);
                     Cursor.Current = Cursors.Default;
                     cmd.CommandTimeout = 0;
                     Cursor.Current = Cursors.WaitCursor;
-                    cmd.ExecuteNonQuery();
                     Cursor.Current = Cursors.Default;
                     Cursor.Current = Cursors.WaitCursor;
                     SqlDataAdapter da = new SqlDataAdapter(cmd);
@@ -233,6 +233,8 @@ namespace efinanceira.classe
             }
             catch (Exception ex)
             {
+                if (connMySql != null) FechaConexaoMysql(connMySql);
+                if (connSqlServer != null) FechaConexaoSqlServer(connSqlServer);
                 MessageBox.Show("Falha na execução do comando SQL." + Environment.NewLine + "Bloco - executeQuery." + Environment.NewLine + Environment.NewLine + ex.Message, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return dt;
             }
@@ -544,15 +546,15 @@ namespace efinanceira.classe
                             declarado.Nome_declrante = rd.GetString(3);
                             declarado.Tpni = rd.GetString(4);
                             declarado.Numni = rd.GetString(5);
-                            declarado.Tpdeclarado = rd.GetString(6);
-                            declarado.Numnif = rd.GetString(7);
-                            declarado.Paisnif = rd.GetString(8);
+                            declarado.Tpdeclarado = rd.IsDBNull(6) ? "" : rd.GetString(6);
+                            declarado.Numnif = rd.IsDBNull(7) ? "" : rd.GetString(7);
+                            declarado.Paisnif = rd.IsDBNull(8) ? "" : rd.GetString(8);
                             declarado.Nome = rd.GetString(9);
-                            declarado.Dtnasc = rd.GetString(10);
-                            declarado.Endereco = rd.GetString(11);
-                            declarado.Paisend = rd.GetString(12);
-                            declarado.Paisres = rd.GetString(13);
-                            declarado.Paisnac = rd.GetString(14);
+                            declarado.Dtnasc = rd.IsDBNull(10) ? "" : rd.GetString(10);
+                            declarado.Endereco = rd.IsDBNull(11) ? "" : rd.GetString(11);
+                            declarado.Paisend = rd.IsDBNull(12) ? "" : rd.GetString(12);
+                            declarado.Paisres = rd.IsDBNull(13) ? "" : rd.GetString(13);
+                            declarado.Paisnac = rd.IsDBNull(14) ? "" : rd.GetString(14);
 
                             retorno.Add(lista, declarado);
                         }
@@ -958,6 +960,8 @@ namespace efinanceira.classe
                 MySqlDataReader rd = cmd.ExecuteReader();
 
 
+                try
+                {
                 if (rd.HasRows)
                 {
                     while (rd.Read())
@@ -1010,7 +1014,12 @@ namespace efinanceira.classe
                         }
                     }
                 }
-                FechaConexaoMysql(conn);
+                }
+                finally
+                {
+                    rd.Close();
+                    FechaConexaoMysql(conn);
+                }
             }
             if (banco.Equals("SQL SERVER"))
             {
@@ -1945,6 +1954,7 @@ namespace efinanceira.classe
                     SqlDataAdapter da = new SqlDataAdapter(cmd);
                     da.Fill(dt);
                     Cursor.Current = Cursors.Default;
+                    FechaConexaoSqlServer(conn);
                 }
 
                 return dt;
@@ -2002,6 +2012,7 @@ namespace efinanceira.classe
             }
             catch (Exception ex)
             {
+                MessageBox.Show("Falha na execução do comando SQL." + Environment.NewLine + "Bloco - executeQuery." + Environment.NewLine + Environment.NewLine + ex.Message, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return dt;
             }
         }
@@ -2016,7 +2027,6 @@ namespace efinanceira.classe
                     MySqlConnection conn = AbriConexaoMySql();
                     Cursor.Current = Cursors.WaitCursor;
                     MySqlCommand cmd = new MySqlCommand(commandSql, conn);
-                    cmd.ExecuteNonQuery();
                     MySqlDataAdapter da = new MySqlDataAdapter(cmd);
                     DataTable dt = new DataTable();
                     da.Fill(dt);
@@ -2036,7 +2046,6 @@ namespace efinanceira.classe
                     SqlConnection conn = AbriConexaoSqlServer();
                     Cursor.Current = Cursors.WaitCursor;
                     SqlCommand cmd = new SqlCommand(commandSql, conn);
-                    cmd.ExecuteNonQuery();
                     SqlDataAdapter da = new SqlDataAdapter(cmd);
                     DataTable dt = new DataTable();
                     da.Fill(dt);
@@ -2178,6 +2187,7 @@ namespace efinanceira.classe
                     SqlCommand cmd = new SqlCommand(commandSql, conn);
                     retorno = cmd.ExecuteNonQuery();
                     Cursor.Current = Cursors.Default;
+                    FechaConexaoSqlServer(conn);
                 }
 
                 return retorno;
@@ -2240,10 +2250,8 @@ namespace efinanceira.classe
                     SqlConnection conn = AbriConexaoSqlServer();
                     Cursor.Current = Cursors.WaitCursor;
                     SqlCommand cmd = new SqlCommand(commandSql, conn);
-                    retorno = cmd.ExecuteNonQuery();
-
-                    commandSql = "Select Ident_Current('" + (tabela ?? "").Replace("'", "''") + "')";
-                    string ret = executeQueryComStringRetorno(commandSql);
+                    cmd.CommandText = commandSql + Environment.NewLine + "Select Scope_Identity()";
+                    string ret = Convert.ToString(cmd.ExecuteScalar());
                     retorno = Convert.ToInt32(ret);
 
                     Cursor.Current = Cursors.Default;
