@@ -304,6 +304,8 @@ namespace efinanceira.classe
         public DataTable executeQuery(string commandSql)
         {
             DataTable dt = new DataTable();
+            MySqlConnection mysqlConn = null;
+            SqlConnection sqlserverConn = null;
             try
             {
                 // The two engine checks are separate ifs, not else-if. Because banco can equal
@@ -312,16 +314,13 @@ namespace efinanceira.classe
                 {
                     // Any connection failure ends the process inside AbriConexaoMySql, so the code
                     // below only runs with an open connection.
-                    MySqlConnection mysqlConn = this.AbriConexaoMySql();
+                    mysqlConn = this.AbriConexaoMySql();
                     Cursor.Current = Cursors.WaitCursor;
                     MySqlCommand mysqlCommand = new MySqlCommand(commandSql, mysqlConn);
                     Cursor.Current = Cursors.Default;
                     // A CommandTimeout of 0 means no time limit in both drivers, so a long report
                     // query can keep the UI waiting indefinitely instead of timing out.
                     mysqlCommand.CommandTimeout = 0;
-                    Cursor.Current = Cursors.WaitCursor;
-                    mysqlCommand.ExecuteNonQuery();
-                    Cursor.Current = Cursors.Default;
                     Cursor.Current = Cursors.WaitCursor;
                     MySqlDataAdapter mysqlDataAdapter = new MySqlDataAdapter(mysqlCommand);
                     // Fill loads every row and column of the first result set into dt. Because the
@@ -337,15 +336,12 @@ namespace efinanceira.classe
                 {
                     // The SQL Server branch follows exactly the same sequence with SqlClient
                     // types.
-                    SqlConnection sqlserverConn = this.AbriConexaoSqlServer();
+                    sqlserverConn = this.AbriConexaoSqlServer();
                     Cursor.Current = Cursors.WaitCursor;
                     SqlCommand sqlserverCommand = new SqlCommand(commandSql, sqlserverConn);
                     Cursor.Current = Cursors.Default;
                     // Again, 0 disables the command timeout.
                     sqlserverCommand.CommandTimeout = 0;
-                    Cursor.Current = Cursors.WaitCursor;
-                    sqlserverCommand.ExecuteNonQuery();
-                    Cursor.Current = Cursors.Default;
                     Cursor.Current = Cursors.WaitCursor;
                     SqlDataAdapter sqlserverDataAdapter = new SqlDataAdapter(sqlserverCommand);
                     // Column types in dt follow the SqlClient mapping, so numeric columns arrive
@@ -359,6 +355,14 @@ namespace efinanceira.classe
             }
             catch (Exception ex)
             {
+                if (mysqlConn != null)
+                {
+                    FechaConexaoMysql(mysqlConn);
+                }
+                if (sqlserverConn != null)
+                {
+                    FechaConexaoSqlServer(sqlserverConn);
+                }
                 // The caller cannot tell an error from an empty result except by the dialog the
                 // user saw.
                 MessageBox.Show("Falha na execução do comando SQL." + Environment.NewLine + "Bloco - executeQuery." + Environment.NewLine + Environment.NewLine + ex.Message, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -376,12 +380,14 @@ namespace efinanceira.classe
         public Dictionary<string, string> executeReader(string commandSql, string opc)
         {
             Dictionary<string, string> dt = new Dictionary<string, string>();
+            MySqlConnection mysqlConn = null;
+            SqlConnection sqlserverConn = null;
             try
             {
                 if (banco.Equals("MYSQL"))
                 {
                     // Opens a new MySQL connection. If it cannot open, the process ends.
-                    MySqlConnection mysqlConn = this.AbriConexaoMySql();
+                    mysqlConn = this.AbriConexaoMySql();
                     Cursor.Current = Cursors.WaitCursor;
                     MySqlCommand mysqlCommand = new MySqlCommand(commandSql, mysqlConn);
                     Cursor.Current = Cursors.Default;
@@ -584,7 +590,7 @@ namespace efinanceira.classe
                 // id would make GetInt32 throw.
                 if (banco.Equals("SQL SERVER"))
                 {
-                    SqlConnection sqlserverConn = this.AbriConexaoSqlServer();
+                    sqlserverConn = this.AbriConexaoSqlServer();
                     Cursor.Current = Cursors.WaitCursor;
                     SqlCommand sqlserverCommand = new SqlCommand(commandSql, sqlserverConn);
                     Cursor.Current = Cursors.Default;
@@ -767,6 +773,14 @@ namespace efinanceira.classe
             }
             catch (Exception ex)
             {
+                if (mysqlConn != null)
+                {
+                    FechaConexaoMysql(mysqlConn);
+                }
+                if (sqlserverConn != null)
+                {
+                    FechaConexaoSqlServer(sqlserverConn);
+                }
                 // Errors from either engine end here. The user sees the driver's message, and the
                 // caller gets the rows gathered before the failure.
                 MessageBox.Show("Falha na execução do comando SQL." + Environment.NewLine + "Bloco - executeQuery." + Environment.NewLine + Environment.NewLine + ex.Message, "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -792,6 +806,8 @@ namespace efinanceira.classe
                 Cursor.Current = Cursors.Default;
                 mysqlCommand.CommandTimeout = 0;
                 Cursor.Current = Cursors.WaitCursor;
+                try
+                {
                 // The reader streams rows, and the DTOs are built one by one as it advances.
                 MySqlDataReader dr = mysqlCommand.ExecuteReader();                
                 if (dr.HasRows)
@@ -839,8 +855,12 @@ namespace efinanceira.classe
                         }
                     }
                 }
-                // Closing the connection here also releases the reader.
-                FechaConexaoMysql(mysqlConn);
+                }
+                finally
+                {
+                    // Closing the connection here also releases the reader.
+                    FechaConexaoMysql(mysqlConn);
+                }
             }
             // The SQL Server branch builds the same DTOs but reads the id with GetInt32 and allows
             // NULL in more columns.
@@ -2279,9 +2299,6 @@ namespace efinanceira.classe
                     // No time limit on the command.
                     mysqlCommand.CommandTimeout = 0;
                     Cursor.Current = Cursors.WaitCursor;
-                    mysqlCommand.ExecuteNonQuery();
-                    Cursor.Current = Cursors.Default;
-                    Cursor.Current = Cursors.WaitCursor;
                     MySqlDataAdapter mysqlDataAdapter = new MySqlDataAdapter(mysqlCommand);
                     // Fill leaves the already-open connection open, which is what lets the caller
                     // run more statements on it.
@@ -2293,22 +2310,26 @@ namespace efinanceira.classe
                 if (banco.Equals("SQL SERVER"))
                 {
                     SqlConnection sqlserverConn = this.AbriConexaoSqlServer();
-                    if (sqlserverConn.State == ConnectionState.Closed)
+                    try
                     {
-                        sqlserverConn.Open();
+                        if (sqlserverConn.State == ConnectionState.Closed)
+                        {
+                            sqlserverConn.Open();
+                        }
+                        Cursor.Current = Cursors.WaitCursor;
+                        SqlCommand sqlserverCommand = new SqlCommand(commandSql, sqlserverConn);
+                        Cursor.Current = Cursors.Default;
+                        sqlserverCommand.CommandTimeout = 0;
+                        Cursor.Current = Cursors.WaitCursor;
+                        SqlDataAdapter sqlserverDataAdapter = new SqlDataAdapter(sqlserverCommand);
+                        // The result table is filled with SqlClient types.
+                        sqlserverDataAdapter.Fill(dt);
+                        Cursor.Current = Cursors.Default;
                     }
-                    Cursor.Current = Cursors.WaitCursor;
-                    SqlCommand sqlserverCommand = new SqlCommand(commandSql, sqlserverConn);
-                    Cursor.Current = Cursors.Default;
-                    sqlserverCommand.CommandTimeout = 0;
-                    Cursor.Current = Cursors.WaitCursor;
-                    sqlserverCommand.ExecuteNonQuery();
-                    Cursor.Current = Cursors.Default;
-                    Cursor.Current = Cursors.WaitCursor;
-                    SqlDataAdapter sqlserverDataAdapter = new SqlDataAdapter(sqlserverCommand);
-                    // The result table is filled with SqlClient types.
-                    sqlserverDataAdapter.Fill(dt);
-                    Cursor.Current = Cursors.Default;
+                    finally
+                    {
+                        FechaConexaoSqlServer(sqlserverConn);
+                    }
                 }
                 return dt;
             }
@@ -2394,7 +2415,6 @@ namespace efinanceira.classe
                     MySqlCommand mysqlCommand = new MySqlCommand(commandSql, mysqlConn);
                     // The connection comes from AbriConexaoMySql, so an open failure ends the
                     // process before this point.
-                    mysqlCommand.ExecuteNonQuery();
                     MySqlDataAdapter mysqlDataAdapter = new MySqlDataAdapter(mysqlCommand);
                     DataTable dt = new DataTable();
                     mysqlDataAdapter.Fill(dt);
@@ -2418,7 +2438,6 @@ namespace efinanceira.classe
                     SqlConnection sqlserverConn = this.AbriConexaoSqlServer();
                     Cursor.Current = Cursors.WaitCursor;
                     SqlCommand sqlserverCommand = new SqlCommand(commandSql, sqlserverConn);
-                    sqlserverCommand.ExecuteNonQuery();
                     SqlDataAdapter sqlserverDataAdapter = new SqlDataAdapter(sqlserverCommand);
                     DataTable dt = new DataTable();
                     sqlserverDataAdapter.Fill(dt);
@@ -2463,7 +2482,6 @@ namespace efinanceira.classe
                     // The MySQL command may run for up to 86400 seconds, which is 24 hours. The
                     // SQL Server branch below sets no timeout and uses the driver default.
                     mysqlCommand.CommandTimeout = 86400;
-                    mysqlCommand.ExecuteNonQuery();
                     MySqlDataAdapter mysqlDataAdapter = new MySqlDataAdapter(mysqlCommand);
                     DataTable dt = new DataTable();
                     mysqlDataAdapter.Fill(dt);
@@ -2489,7 +2507,6 @@ namespace efinanceira.classe
                     SqlConnection sqlserverConn = this.AbriConexaoSqlServer();
                     Cursor.Current = Cursors.WaitCursor;
                     SqlCommand sqlserverCommand = new SqlCommand(commandSql, sqlserverConn);
-                    sqlserverCommand.ExecuteNonQuery();
                     SqlDataAdapter sqlserverDataAdapter = new SqlDataAdapter(sqlserverCommand);
                     DataTable dt = new DataTable();
                     sqlserverDataAdapter.Fill(dt);
@@ -2529,11 +2546,13 @@ namespace efinanceira.classe
         public int executeCommand(string commandSql)
         {
             int ret = -1;
+            MySqlConnection mysqlConn = null;
+            SqlConnection sqlserverConn = null;
             try
             {
                 if (banco.Equals("MYSQL"))
                 {
-                    MySqlConnection mysqlConn = this.AbriConexaoMySql();
+                    mysqlConn = this.AbriConexaoMySql();
                     Cursor.Current = Cursors.WaitCursor;
                     MySqlCommand mysqlCommand = new MySqlCommand(commandSql, mysqlConn);
                     // The driver's default timeout applies, because CommandTimeout is not set
@@ -2545,7 +2564,7 @@ namespace efinanceira.classe
                 }
                 if (banco.Equals("SQL SERVER"))
                 {
-                    SqlConnection sqlserverConn = this.AbriConexaoSqlServer();
+                    sqlserverConn = this.AbriConexaoSqlServer();
                     Cursor.Current = Cursors.WaitCursor;
                     SqlCommand sqlserverCommand = new SqlCommand(commandSql, sqlserverConn);
                     // Returns the row count SQL Server reports for the statement.
@@ -2557,6 +2576,14 @@ namespace efinanceira.classe
             }
             catch (Exception)
             {
+                if (mysqlConn != null)
+                {
+                    FechaConexaoMysql(mysqlConn);
+                }
+                if (sqlserverConn != null)
+                {
+                    FechaConexaoSqlServer(sqlserverConn);
+                }
                 // The exception is discarded, and callers see only -1.
                 return -1;
             }
@@ -2663,10 +2690,17 @@ namespace efinanceira.classe
                 if (banco.Equals("SQL SERVER"))
                 {
                     SqlConnection sqlserverConn = this.AbriConexaoSqlServer();
-                    Cursor.Current = Cursors.WaitCursor;
-                    SqlCommand sqlserverCommand = new SqlCommand(commandSql, sqlserverConn);
-                    ret = sqlserverCommand.ExecuteNonQuery();
-                    Cursor.Current = Cursors.Default;
+                    try
+                    {
+                        Cursor.Current = Cursors.WaitCursor;
+                        SqlCommand sqlserverCommand = new SqlCommand(commandSql, sqlserverConn);
+                        ret = sqlserverCommand.ExecuteNonQuery();
+                        Cursor.Current = Cursors.Default;
+                    }
+                    finally
+                    {
+                        FechaConexaoSqlServer(sqlserverConn);
+                    }
                 }
                 return ret;
             }
@@ -2717,8 +2751,8 @@ namespace efinanceira.classe
 
         /// <summary>
         /// Runs an insert and returns the generated identity instead of the row count. MySQL takes
-        /// it from the command itself. On SQL Server, a second query asks IDENT_CURRENT for the
-        /// table named in tabela. Any failure, including an empty or non-numeric identity result,
+        /// it from the command itself. On SQL Server, SCOPE_IDENTITY is read in the same batch as
+        /// the insert. Any failure, including an empty or non-numeric identity result,
         /// returns -1 silently.
         /// </summary>
         public long executeCommand_RETID(string commandSql, string tabela)
@@ -2742,17 +2776,11 @@ namespace efinanceira.classe
                 {
                     SqlConnection sqlserverConn = this.AbriConexaoSqlServer();
                     Cursor.Current = Cursors.WaitCursor;
-                    SqlCommand sqlserverCommand = new SqlCommand(commandSql, sqlserverConn);
-                    // The row count is overwritten two lines later. Only the identity is returned.
-                    ret = sqlserverCommand.ExecuteNonQuery();
-                    // Single quotes in the table name are doubled so the name stays inside the
-                    // string literal, and a null name becomes ''. For example, o'x becomes 'o''x'.
-                    commandSql = "Select Ident_Current('" + (tabela ?? "").Replace("'", "''") + "')";
-                    // executeQueryComStringRetorno opens and closes its own connection, so the
-                    // identity is read on a different connection from the insert. IDENT_CURRENT
-                    // returns the last identity value generated for the table in any session.
-                    var id = executeQueryComStringRetorno(commandSql);
-                    // An empty result, such as an unknown table or a NULL identity, makes
+                    SqlCommand sqlserverCommand = new SqlCommand(commandSql + Environment.NewLine + "SELECT SCOPE_IDENTITY()", sqlserverConn);
+                    // The insert and the identity query run in one batch on this connection, so
+                    // SCOPE_IDENTITY returns the value generated by this insert. NULL becomes "".
+                    var id = Convert.ToString(sqlserverCommand.ExecuteScalar());
+                    // An empty result, such as a NULL identity, makes
                     // Convert.ToInt32 throw FormatException. A value above the int range throws
                     // OverflowException. Both are caught and give -1.
                     ret = Convert.ToInt32(id);
