@@ -807,6 +807,7 @@ namespace efinanceira.classe
                         else
                         {
                             twLogs.Write(verificaMov + Environment.NewLine);                            
+                            mMovimento = "|";
                             mPagAcumulado = "|";
                         }
                     }
@@ -898,7 +899,28 @@ namespace efinanceira.classe
                         if (blocoMovimento)
                         {
                             //******* Apenas pesquisando para juntar xml ****                            
-                            mMovimento = mMovimento.Replace("<CAMBIO>", cambioXML);
+                            string valorMovPai = "";
+                            if (dicionarioMovimentoPaiXML.TryGetValue(id_declaradoAux + anomes_cambio, out valorMovPai))
+                            {
+                                valorMovPai = valorMovPai.Replace("<CAMBIO>", cambioXML);
+                                dicionarioMovimentoPaiXML[id_declaradoAux + anomes_cambio] = valorMovPai;
+                                dto.dto_movimento movPai = new dto.dto_movimento();
+                                if (dicionarioMov.TryGetValue(valorMovPai.Split(new char[] { '#' })[0], out movPai))
+                                {
+                                    movPai.Xml = valorMovPai.Split(new char[] { '#' })[1];
+                                }
+                            }
+                            dtoCambio.Anomes = anomes_cambio;
+                            dtoCambio.Codigo = lastCodigoCambio.ToString().PadLeft(9, '0');
+                            dtoCambio.Id = lastIDCambio.ToString();
+                            dtoCambio.IdEvento = lastContadorMovimentoXML.ToString().PadLeft(18, '0');
+                            dtoCambio.Id_declarado = id_declaradoAux;
+                            dtoCambio.Id_declarante = id_declarante;
+                            dtoCambio.Nome_declarado = nomeDeclarado;
+                            dtoCambio.Totalcompra = totcompra;
+                            dtoCambio.Totaltransf = tottransf;
+                            dtoCambio.Totalvenda = totvenda;
+                            dtoCambio.Xml = "";
                             if (tipoDB.Equals("MYSQL"))
                             {
                                 mCambio = lastIDCambio.ToString() + ";"
@@ -1615,7 +1637,11 @@ namespace efinanceira.classe
                     else
                     {
                         twLogs.WriteLine("LINHA DO ARQUIVO : " + posicaoLinha.ToString() + " | PREVIDENCIA PRIVADA ERRO : NÃO VERIFICADA, DECLARADO COM ERRO." + Environment.NewLine);                        
-                        mCambio = "|";
+                        mPrev = "|";
+                        mAplicacao = "|";
+                        mResgate = "|";
+                        mBeneficio = "|";
+                        mPortabilidade = "|";
                     }
                 }
                 catch (Exception ex)
@@ -1686,6 +1712,7 @@ namespace efinanceira.classe
                     }
                 }
             }
+            streamReader.Close();
         }
         public void lerArquivoBuffer()
         {
@@ -1704,6 +1731,8 @@ namespace efinanceira.classe
                 if (!c_caminhoProtocolo.Equals(""))
                 {
                     StreamReader d_arquivoProtReti = new StreamReader(c_caminhoProtocolo, Encoding.Default);
+                    try
+                    {
                     string line = "";
                     while (line != null)
                     {
@@ -1725,7 +1754,11 @@ namespace efinanceira.classe
                             }
                         }
                     }
-                    d_arquivoProtReti.Close();
+                    }
+                    finally
+                    {
+                        d_arquivoProtReti.Close();
+                    }
                 }
             }
             foreach (string x in arquivosLeitura)
@@ -2164,7 +2197,12 @@ namespace efinanceira.classe
             string retorno = "";
             if (linhas != null)
             {                
-                for (int i = 0; i < linhas.Count; i++)
+                Dictionary<string, dto.dto_previdencia> dicionarioPrev = new Dictionary<string, dto.dto_previdencia>();
+                Dictionary<string, dto.dto_declarado> dicionarioDecl = new Dictionary<string, dto.dto_declarado>();
+                Dictionary<string, dto.dto_movimento> dicionarioMov = new Dictionary<string, dto.dto_movimento>();
+                Dictionary<string, dto.dto_cambio> dicionarioMovCambio = new Dictionary<string, dto.dto_cambio>();
+                int total = linhas.Count;
+                for (int i = 0; i < total; i++)
                 {
                     string aux = "";
                     lock (this)
@@ -2173,6 +2211,7 @@ namespace efinanceira.classe
                     }
                     if (aux != null)
                     {
+                        retorno = validaRegistro(aux, i + 1, dicionarioPrev, dicionarioDecl, dicionarioDeclaradoCompleto, dicionarioMov, dicionarioMovCambio);
                         gravaRegistro(retorno);
                     }
                 }
@@ -2457,8 +2496,8 @@ namespace efinanceira.classe
                 string numProp = previdencia.Num_proposta.ToString();
                 string numProc = previdencia.Num_processo.ToString();
                 string tipProd = previdencia.Tipo_produto.ToString().Substring(0, 2);
-                string opTrib = previdencia.OpcTributacao.Length > 1 ? previdencia.OpcTributacao.ToString().Substring(0, 1) : "";
-                string tipPlano = previdencia.Tipo_plano.ToString().Substring(0, 2);
+                string opTrib = previdencia.OpcTributacao.Length > 0 ? previdencia.OpcTributacao.ToString().Substring(0, 1) : "";
+                string tipPlano = previdencia.Tipo_plano.Length > 1 ? previdencia.Tipo_plano.ToString().Substring(0, 2) : "";
                 string vlrSdIniPrincipal = previdencia.Sdiniprin.ToString("N2").Replace(".", "");
                 string vlrSdIniRend = previdencia.Sdiniren.ToString("N2").Replace(".", "");
                 string vlrSdFinalPrincipal = previdencia.Sdfimprin.ToString("N2").Replace(".", "");
