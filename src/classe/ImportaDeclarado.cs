@@ -52,7 +52,7 @@ namespace efinanceira.classe
             string a = array[Convert.ToInt16(dtLayout.Rows[0][3].ToString())]; //cnpjdec
             string adj = array[Convert.ToInt16(dtLayout.Rows[0][3].ToString())]; //cnpjdec
 
-            if (adj != "")
+            if (adj.Length >= 14)
                 adj = adj.Substring(0, 2) + "." + adj.Substring(2, 3) + "." + adj.Substring(5, 3) + "/" + adj.Substring(8, 4) + "-" + adj.Substring(12, 2);
 
             string b = array[Convert.ToInt16(dtLayout.Rows[0][4].ToString())]; //ident
@@ -96,9 +96,10 @@ namespace efinanceira.classe
         {
             string result = "";
 
-            FileStream fstream = System.IO.File.Open(this.arquivoLeitura, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
-            BufferedStream buff = new BufferedStream(fstream);
-            StreamReader tr = new StreamReader(buff);
+            using (FileStream fstream = System.IO.File.Open(this.arquivoLeitura, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+            using (BufferedStream buff = new BufferedStream(fstream))
+            using (StreamReader tr = new StreamReader(buff))
+            {
             while (result != null)
             {
                 result = tr.ReadLine();
@@ -110,6 +111,7 @@ namespace efinanceira.classe
                         this.countEntrada++;
                     }
                 }
+            }
             }
         }
 
