@@ -70,8 +70,14 @@ namespace efinanceira.classe
             this.request.ContentType = "application/json";
             this.request.ContentLength = byteArray.Length;
             this.dataStream = request.GetRequestStream();
-            this.dataStream.Write(byteArray, 0, byteArray.Length);
-            this.dataStream.Close();
+            try
+            {
+                this.dataStream.Write(byteArray, 0, byteArray.Length);
+            }
+            finally
+            {
+                this.dataStream.Close();
+            }
         }
 
 
@@ -83,20 +89,27 @@ namespace efinanceira.classe
         {
             // Get the response.
             WebResponse response = request.GetResponse();
-            // Display the status.
-            Status = ((HttpWebResponse)response).StatusDescription;
-            // Get the stream containing content returned by the server.
-            dataStream = response.GetResponseStream();
-            // Open the stream using a StreamReader for easy access.
-            StreamReader reader = new StreamReader(dataStream);
-            // Read the content.
-            String strReturnedJSON = reader.ReadToEnd();
-            // Clean up the streams.
-            reader.Close();
-            dataStream.Close();
-            response.Close();
+            StreamReader reader = null;
+            try
+            {
+                // Display the status.
+                Status = ((HttpWebResponse)response).StatusDescription;
+                // Get the stream containing content returned by the server.
+                dataStream = response.GetResponseStream();
+                // Open the stream using a StreamReader for easy access.
+                reader = new StreamReader(dataStream);
+                // Read the content.
+                String strReturnedJSON = reader.ReadToEnd();
 
-            return strReturnedJSON;
+                return strReturnedJSON;
+            }
+            finally
+            {
+                // Clean up the streams.
+                if (reader != null) reader.Close();
+                if (dataStream != null) dataStream.Close();
+                response.Close();
+            }
 
         }
 
