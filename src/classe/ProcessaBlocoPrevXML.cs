@@ -47,6 +47,10 @@ namespace efinanceira.classe
             int count = 0;
             int count_lote_name = 0;
             int contstats = 0;
+            if (connopen.State != ConnectionState.Open)
+                connopen = conn.AbriConexaoMySql();
+            try
+            {
 
             cnpjDeclarante = cnpjDeclarante.Trim().Replace(",", "").Replace(".", "").Replace("-", "").Replace("/", "").Replace(" ", "");
 
@@ -95,7 +99,7 @@ namespace efinanceira.classe
                         string numProcesso = dtPrevPriv.Rows[previd][6].ToString();
                         string tpProd = dtPrevPriv.Rows[previd][7].ToString().Substring(0, 2);
                         string opTrib = dtPrevPriv.Rows[previd][14].ToString().Substring(0, 1);
-                        string tpPlano = dtPrevPriv.Rows[previd][8].ToString().Substring(0, 2);
+                        string tpPlano = new string(dtPrevPriv.Rows[previd][8].ToString().Take(2).ToArray());
                         string vlrPSal = dtPrevPriv.Rows[previd][9].ToString();
                         string vlrRSal = dtPrevPriv.Rows[previd][10].ToString();
                         string vlrPFinal = dtPrevPriv.Rows[previd][11].ToString();
@@ -193,7 +197,7 @@ namespace efinanceira.classe
                         + transmissao.Substring(0, 1) + "</indRetificacao><tpAmb>" + ambiente.Substring(0, 1) + "</tpAmb><aplicEmi>" + aplicacao.Substring(0, 1) + "</aplicEmi>"
                         + versao + "</ideEvento><ideDeclarante><cnpjDeclarante>" + cnpjDeclarante + "</cnpjDeclarante></ideDeclarante><ideDeclarado><tpNI>"
                         + dtDeclarado.Rows[0][0].ToString() + "</tpNI><NIDeclarado>" + dtDeclarado.Rows[0][1].ToString().Replace(".", "").Replace(",", "").Replace("-", "").Replace("/", "") + "</NIDeclarado><NomeDeclarado>"
-                        + dtDeclarado.Rows[0][2].ToString() + "</NomeDeclarado></ideDeclarado><mesCaixa><anoMesCaixa>"
+                        + System.Security.SecurityElement.Escape(dtDeclarado.Rows[0][2].ToString()) + "</NomeDeclarado></ideDeclarado><mesCaixa><anoMesCaixa>"
                         + AnoMesCompleta + "</anoMesCaixa>" + Prev + "</mesCaixa></evtMovPP></eFinanceira></evento>";
 
 
@@ -239,6 +243,11 @@ namespace efinanceira.classe
                 }
 
 
+            }
+            }
+            finally
+            {
+                connopen.Close();
             }
 
         }
