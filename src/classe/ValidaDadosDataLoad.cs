@@ -549,18 +549,18 @@ namespace efinanceira.classe
                     && ((SubTipoConta.Equals("101") || SubTipoConta.Equals("102")) 
                     && (NumeroConta.Split('|')[0].Count() < 4 || NumeroConta.Split('|')[0].Count() > 5)))
                 {
-                    retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | MOVIMENTO FINANCEIRO ERRO : Agência (sem DV) deve conter entre 4 e 5 caracteres numéricos.";
+                    retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | MOVIMENTO FINANCEIRO ERRO : Agência (sem DV) deve conter entre 4 e 5 caracteres numéricos." + Environment.NewLine;
                 }
                 // The operation may be empty; when present it must have 3 or 4 characters.
                 if (TipoConta.Equals("1") && (SubTipoConta.Equals("101") || SubTipoConta.Equals("102")) && (!NumeroConta.Split('|')[1].Equals("") && (NumeroConta.Split('|')[1].Count() < 3 || NumeroConta.Split('|')[1].Count() > 4)))
                 {
-                    retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | MOVIMENTO FINANCEIRO ERRO : Operação deve conter entre 3 e 4 caracteres numéricos." ;
+                    retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | MOVIMENTO FINANCEIRO ERRO : Operação deve conter entre 3 e 4 caracteres numéricos." + Environment.NewLine;
                 }
                 // The account part has only an upper limit of 13 characters, so an empty account
                 // part passes this check.
                 if (TipoConta.Equals("1") && (SubTipoConta.Equals("101") || SubTipoConta.Equals("102")) && NumeroConta.Split('|')[2].Count() > 13)
                 {
-                    retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | MOVIMENTO FINANCEIRO ERRO : Conta (com DV) deve conter até 13 caracteres alfanuméricos.";
+                    retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | MOVIMENTO FINANCEIRO ERRO : Conta (com DV) deve conter até 13 caracteres alfanuméricos." + Environment.NewLine;
                 }
             }
 
@@ -801,7 +801,7 @@ namespace efinanceira.classe
             // The PF and PJ shares are summed and rounded to two places, then compared exactly
             // with the contribution: 100,50 + 49,50 = 150 matches a contribution of 150,00, but
             // any difference in the second decimal is reported.
-            if (!(Math.Round((Convert.ToDouble(VlrPFisica) + Convert.ToDouble(VlrPJuridica)),2) == Convert.ToDouble(VlrContribuicao)))
+            if (!(Math.Round((ValorOuZero(VlrPFisica) + ValorOuZero(VlrPJuridica)),2) == ValorOuZero(VlrContribuicao)))
             {
                 retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | PREVIDENCIA PRIVADA APLICACAO ERRO : O Valor Contribuição deve ser a soma do Vlr. Part. PF mais Vlr. Part. PJ." + Environment.NewLine;
             }
@@ -854,17 +854,17 @@ namespace efinanceira.classe
                     retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | PREVIDENCIA PRIVADA BENEFICIO ERRO : CPF inválido." + Environment.NewLine;
                 }
             }
-            if (!(Math.Round((Convert.ToDouble(VlrBruto.Replace(".", ",")) - Convert.ToDouble(VlrIRRF.Replace(".", ","))),2) == Convert.ToDouble(VlrLiquido.Replace(".", ","))))
+            if (!(Math.Round((ValorOuZero(VlrBruto.Replace(".", ",")) - ValorOuZero(VlrIRRF.Replace(".", ","))),2) == ValorOuZero(VlrLiquido.Replace(".", ","))))
             {
                 retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | PREVIDENCIA PRIVADA BENEFICIO ERRO : O Vlr. Liquido difere do resultado entre Vlr. Bruto x Imposto Renda." + Environment.NewLine;
             }
             // Tax and rate must agree: a zero tax with a positive rate is one error, and a
             // non-zero tax with a zero or negative rate is the other, so both zero passes.
-            if (Convert.ToDouble(VlrIRRF.Replace(".", ",")) == 0 && Convert.ToDouble(AliquotaIRRB.Replace(".", ",")) > 0)
+            if (ValorOuZero(VlrIRRF.Replace(".", ",")) == 0 && ValorOuZero(AliquotaIRRB.Replace(".", ",")) > 0)
             {
                 retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | PREVIDENCIA PRIVADA BENEFICIO ERRO : Valor do IRRF não informado." + Environment.NewLine;
             }
-            if (Convert.ToDouble(VlrIRRF.Replace(".", ",")) != 0 && Convert.ToDouble(AliquotaIRRB.Replace(".", ",")) <= 0)
+            if (ValorOuZero(VlrIRRF.Replace(".", ",")) != 0 && ValorOuZero(AliquotaIRRB.Replace(".", ",")) <= 0)
             {
                 retorno = retorno + "LINHA DO ARQUIVO : " + lineFile + " | PREVIDENCIA PRIVADA BENEFICIO ERRO : Aliquota do IRRF não informada." + Environment.NewLine;
             }
@@ -905,6 +905,11 @@ namespace efinanceira.classe
             // and month, a four-digit year, '/' separators and no leading or trailing spaces.
             Valida = DateTime.TryParseExact(data, format, CultureInfo.InvariantCulture, DateTimeStyles.None, out dateValue);
             return Valida;
+        }
+
+        private static double ValorOuZero(string valor)
+        {
+            return valor.Trim().Equals("") ? 0 : Convert.ToDouble(valor);
         }
     }
 
