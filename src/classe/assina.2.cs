@@ -59,7 +59,7 @@ namespace efinanceira.classe
                 {
                     // The signed batch is serialized without indentation and becomes the content
                     // of a new eFinanceira root in the asynchronous batch namespace.
-                    string xmlAString = GetXMLAsString(certidaoAssinada);
+                    string xmlAString = certidaoAssinada.DocumentElement.OuterXml;
                     //Begin XML Envelope
                     string xmlEnvioLoteAssincrono = string.Empty;
                     xmlEnvioLoteAssincrono += @"<?xml version=""1.0"" encoding=""utf-8""?> <eFinanceira xmlns:xsd=""http://www.w3.org/2001/XMLSchema"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns=""http://www.eFinanceira.gov.br/schemas/envioLoteEventosAssincrono/v1_0_0"">";
@@ -165,8 +165,7 @@ namespace efinanceira.classe
         /// <summary>
         /// Returns the loaded document with its events signed in place, or null when loading fails
         /// or no evento matches. The loop stops at the first event that cannot be signed or has no
-        /// recognized type; events before it keep their signatures, and the document is still
-        /// returned.
+        /// recognized type, and null is returned.
         /// </summary>
         private XmlDocument AssinarEventosDoArquivo(X509Certificate2 certificadoAssinatura, string caminhoXML)
         {
@@ -184,10 +183,10 @@ namespace efinanceira.classe
             //Verificando se existe eventos no XML a ser assinado
             XmlNamespaceManager xmlns = new XmlNamespaceManager(arquivo.NameTable);
             // The prefix is bound to whatever namespace the root uses, so the XPath follows the
-            // batch's own namespace. The eventos step has no prefix and matches only an element in
-            // no namespace.
+            // batch's own namespace. The eventos step uses the same prefix and matches an element
+            // in that namespace.
             xmlns.AddNamespace("eFinanceira", arquivo.DocumentElement.NamespaceURI);
-            XmlNodeList eventosAssinar = arquivo.SelectNodes("//eFinanceira:loteEventosAssincrono/eventos/eFinanceira:evento", xmlns);
+            XmlNodeList eventosAssinar = arquivo.SelectNodes("//eFinanceira:loteEventosAssincrono/eFinanceira:eventos/eFinanceira:evento", xmlns);
             if (eventosAssinar.Count > 0)
             {
                 foreach (XmlNode evento in eventosAssinar)
@@ -211,13 +210,13 @@ namespace efinanceira.classe
                         }
                         else
                         {
-                            break;
+                            return null;
                         }
                     }
                     else
                     {
                         MessageBox.Show("Processo de assinatura abortado. Existe eventos invalido para a eFinanciera");
-                        break;
+                        return null;
                     }
                 }
             }
@@ -243,6 +242,7 @@ namespace efinanceira.classe
             X509Certificate2Collection collection0 = collection.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
             X509Certificate2Collection collection1 = collection0.Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DigitalSignature, false);
             X509Certificate2Collection collection2 = X509Certificate2UI.SelectFromCollection(collection1, "Certificado(s) Digital(is) disponível(is)", "Selecione o certificado digital para uso no aplicativo", X509SelectionFlag.SingleSelection);
+            store.Close();
             if (collection2.Count == 0)
             {
                 string mensagem = "Nenhum certificado digital foi selecionado ou o certificado selecionado está com problemas.";
