@@ -75,7 +75,7 @@ namespace efinanceira.classe
 
             if (xmlAssinado != null)
             {
-                string xmlString = GetXMLAsString(xmlAssinado);
+                string xmlString = xmlAssinado.DocumentElement.OuterXml;
                 // The whole signed document is nested inside a new eFinanceira root in the
                 // asynchronous-batch namespace, and the combined text is parsed again before it
                 // overwrites the source file.
@@ -90,7 +90,7 @@ namespace efinanceira.classe
                 Crypt cryptHelper = new Crypt();
                 // The encrypted copy sits beside the source, named by replacing .xml with
                 // _crypt.xml.
-                string fileName = caminhoXML.Replace(".xml", "_crypt.xml");
+                string fileName = Path.Combine(Path.GetDirectoryName(caminhoXML), Path.GetFileNameWithoutExtension(caminhoXML) + "_crypt.xml");
                 XmlDocument docCrypt = new XmlDocument();
                 // A new key is generated on every run, and the serialized rewritten batch is
                 // encrypted with it.
@@ -197,7 +197,7 @@ namespace efinanceira.classe
 
             // Selects evento elements under eventos inside any loteEventosAssincrono in the
             // document.
-            XmlNodeList mylist = arquivoXML.SelectNodes("//eFinanceira:loteEventosAssincrono/eventos/eFinanceira:evento", xmlNsMan);
+            XmlNodeList mylist = arquivoXML.SelectNodes("//eFinanceira:loteEventosAssincrono/eFinanceira:eventos/eFinanceira:evento", xmlNsMan);
 
             if (mylist.Count <= 0)
             {
