@@ -63,13 +63,13 @@ namespace efinanceira.classe
                 return;
             }
 
-            // Null only when the file cannot be loaded or has no evento nodes. A failure on a
-            // single event still returns the document.
+            // Null when the file cannot be loaded, has no evento nodes, or any single event
+            // cannot be signed.
             XmlDocument arquivoAssinado = AssinarEventosDoArquivo(this.cert, caminhoXML);
 
             if (arquivoAssinado != null)
             {
-                var Xml = GetXMLAsString(arquivoAssinado);
+                var Xml = arquivoAssinado.DocumentElement.OuterXml;
 
                 string xmlMontado = "";
 
@@ -92,9 +92,9 @@ namespace efinanceira.classe
 
                 Crypt c = new Crypt();
 
-                // Replace is case-sensitive and changes every ".xml" in the path. For example
+                // The file's extension is replaced with _crypt.xml. For example
                 // C:\lotes\lote.xml becomes C:\lotes\lote_crypt.xml.
-                string path = caminhoXML.Replace(".xml", "_crypt.xml");
+                string path = Path.ChangeExtension(caminhoXML, null) + "_crypt.xml";
 
                 XmlDocument doc2 = new XmlDocument();
 
@@ -219,10 +219,10 @@ namespace efinanceira.classe
 
             XmlNamespaceManager mgr = new XmlNamespaceManager(doc.NameTable);
             // The prefix is bound to whatever namespace the root element declares. eventos is
-            // matched without a prefix.
+            // matched in that namespace as well.
             mgr.AddNamespace("eFinanceira", doc.DocumentElement.NamespaceURI);
 
-            XmlNodeList listaEventos = doc.SelectNodes("//eFinanceira:loteEventosAssincrono/eventos/eFinanceira:evento", mgr)
+            XmlNodeList listaEventos = doc.SelectNodes("//eFinanceira:loteEventosAssincrono/eFinanceira:eventos/eFinanceira:evento", mgr)
                 ;
 
             if (listaEventos.Count <= 0)
@@ -249,9 +249,9 @@ namespace efinanceira.classe
                         eventoAssinado = assinarXML(eventoAssinar, certificadoAssinatura, elementoAssinar, "id");
                         if (eventoAssinado == null)
                         {
-                            // A null result stops the loop. Earlier events keep their signatures,
-                            // later ones stay unsigned, and the document is still returned.
-                            break;
+                            // A null result abandons the whole batch and null is returned, so no
+                            // partly signed document reaches the caller.
+                            return null;
                         }
 
                         // Writing InnerXml replaces the evento node's children with the signed
@@ -260,10 +260,10 @@ namespace efinanceira.classe
                     }
                     else
                     {
-                        // An unrecognised event also stops the loop, leaving the remaining events
-                        // unsigned, and the document is still returned.
+                        // An unrecognised event also abandons the whole batch and null is
+                        // returned.
                         MessageBox.Show("Processo de assinatura abortado. Existe eventos invalido para a eFinanciera");
-                        break;
+                        return null;
                     }
                 }
 
@@ -290,7 +290,7 @@ namespace efinanceira.classe
 
             collection1 = collection.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
 
-            X509Certificate2Collection collection2 = collection.Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DigitalSignature, false);
+            X509Certificate2Collection collection2 = collection1.Find(X509FindType.FindByKeyUsage, X509KeyUsageFlags.DigitalSignature, false);
 
             X509Certificate2Collection collection3 = X509Certificate2UI.SelectFromCollection(collection2, "Certificado(s) Digital(is) disponível(is)", "Selecione o certificado digital para uso no aplicativo", X509SelectionFlag.SingleSelection);
 
