@@ -51,6 +51,8 @@ namespace efinanceira.classe
                }
            
                store.Open(OpenFlags.OpenExistingOnly);
+               try
+               {
            
                X509Certificate2Collection collection = (X509Certificate2Collection)store.Certificates;
            
@@ -99,12 +101,16 @@ namespace efinanceira.classe
                    catch (CryptographicException cr)
                    {
                        // Only CryptographicException is caught here. Other exceptions leave the
-                       // method and skip store.Close.
+                       // method.
                        Retorno = false;
                        MessageBox.Show("Erro : " + System.Environment.NewLine + System.Environment.NewLine + cr.Message, "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                    }
                }
-               store.Close();
+               }
+               finally
+               {
+                   store.Close();
+               }
            }
            else
            {
