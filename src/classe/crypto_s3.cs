@@ -203,12 +203,15 @@ namespace efinanceira.classe
                 File.WriteAllBytes(file, protectedBlob);
             }
 
-            _aesKey  = new byte[AES_KEY_LEN];
-            _hmacKey = new byte[HMAC_KEY_LEN];
+            byte[] aesKey  = new byte[AES_KEY_LEN];
+            byte[] hmacKey = new byte[HMAC_KEY_LEN];
             // Splits the blob: the first 32 bytes become the AES key and the next 32 become the
             // HMAC key.
-            Buffer.BlockCopy(material, 0,             _aesKey,  0, AES_KEY_LEN);
-            Buffer.BlockCopy(material, AES_KEY_LEN,   _hmacKey, 0, HMAC_KEY_LEN);
+            Buffer.BlockCopy(material, 0,             aesKey,  0, AES_KEY_LEN);
+            Buffer.BlockCopy(material, AES_KEY_LEN,   hmacKey, 0, HMAC_KEY_LEN);
+            // The AES key is published last, since EnsureKeys treats it as the ready signal.
+            _hmacKey = hmacKey;
+            _aesKey  = aesKey;
         }
     }
 }
