@@ -136,9 +136,9 @@ namespace efinanceira.classe
                   + tpdeclarado
                   + "<NIDeclarado>" + oDeclarado.Numni.Trim().Replace(",", "").Replace(".", "").Replace("-", "").Replace("/", "").Replace(" ", "") + "</NIDeclarado>"
                   + numnif
-                  + "<NomeDeclarado>" + oDeclarado.Nome.ToString() + "</NomeDeclarado>"
+                  + "<NomeDeclarado>" + System.Security.SecurityElement.Escape(oDeclarado.Nome.ToString()) + "</NomeDeclarado>"
                   + dtnasc
-                  + "<EnderecoLivre>" + oDeclarado.Endereco.ToString() + "</EnderecoLivre>"
+                  + "<EnderecoLivre>" + System.Security.SecurityElement.Escape(oDeclarado.Endereco.ToString()) + "</EnderecoLivre>"
                   + "<PaisEndereco><Pais>" + oDeclarado.Paisend.ToString() + "</Pais></PaisEndereco>"
                   + paisres
                   + paisnac;
@@ -154,7 +154,7 @@ namespace efinanceira.classe
                     string paisnif = pProprietarios.Value.Paisnif.ToString().Trim();
                     string nome = pProprietarios.Value.Nome.ToString().Trim();
                     string dtnasc2 = pProprietarios.Value.Dtnasc.ToString().Replace("/", "").Replace(" ", "");
-                    dtnasc2 = !dtnasc2.Equals("") ? "<DataNasc>" + dtnasc2.Substring(4, 4) + "-" + dtnasc2.Substring(2, 2) + "-" + dtnasc2.Substring(0, 2) + "</DataNasc>" : "";
+                    dtnasc2 = !dtnasc2.Equals("") && dtnasc2.Length >= 8 ? "<DataNasc>" + dtnasc2.Substring(4, 4) + "-" + dtnasc2.Substring(2, 2) + "-" + dtnasc2.Substring(0, 2) + "</DataNasc>" : "";
                     string endereco = pProprietarios.Value.Endereco.ToString().Trim();
                     string paisend = pProprietarios.Value.Paisend.ToString().Trim();
                     string paisres2 = pProprietarios.Value.Paisres.ToString().Trim();
@@ -211,7 +211,7 @@ namespace efinanceira.classe
                 string numtitular = oMovimento.Numtitular.ToString().Trim();
 
                 string dtencerramento = oMovimento.Dtencerramento.ToString().Trim().Replace("/", "").Replace(" ", "");
-                dtencerramento = dtencerramento.Equals("") ? "" : "<dtEncerramentoConta>" + dtencerramento.Substring(4, 4) + "-" + dtencerramento.Substring(2, 2) + "-" + dtencerramento.Substring(0, 2) + "</dtEncerramentoConta>";
+                dtencerramento = dtencerramento.Equals("") || dtencerramento.Length < 8 ? "" : "<dtEncerramentoConta>" + dtencerramento.Substring(4, 4) + "-" + dtencerramento.Substring(2, 2) + "-" + dtencerramento.Substring(0, 2) + "</dtEncerramentoConta>";
 
                 string fundo = "";
                 if (subtipoconta.Equals("301") || subtipoconta.Equals("302") || subtipoconta.Equals("303"))
@@ -314,7 +314,7 @@ namespace efinanceira.classe
             string numprocesso = previdencia.Num_processo.ToString();
             string tbprod = previdencia.Tipo_produto.ToString().Substring(0, 2);
             string optbl = previdencia.OpcTributacao.ToString().Substring(0, 1);
-            string tpplan = previdencia.Tipo_plano.ToString().Substring(0, 2);
+            string tpplan = previdencia.Tipo_plano.ToString().Equals("") ? "" : previdencia.Tipo_plano.ToString().Substring(0, 2);
             string sdipp = previdencia.Sdiniprin.ToString("N2").Replace(".", "");
             string sdipr = previdencia.Sdiniren.ToString("N2").Replace(".", "");
             string sdfpp = previdencia.Sdfimprin.ToString("N2").Replace(".", "");
