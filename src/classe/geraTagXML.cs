@@ -229,10 +229,10 @@ namespace efinanceira.classe {
 
     Tagnif +
     Taginddecpropcrs +
-    "<NomeDeclarado>" + declarado.Nome.ToString() + "</NomeDeclarado>" +
+    "<NomeDeclarado>" + System.Security.SecurityElement.Escape(declarado.Nome.ToString()) + "</NomeDeclarado>" +
 
     Tagdtnasc1 +
-    "<Endereco><EnderecoLivre>" + declarado.Endereco.ToString() + "</EnderecoLivre>" +
+    "<Endereco><EnderecoLivre>" + System.Security.SecurityElement.Escape(declarado.Endereco.ToString()) + "</EnderecoLivre>" +
     "<Pais>" + declarado.Paisend.ToString() + "</Pais></Endereco>" +
 
     Tagpaisres1 +
