@@ -157,13 +157,15 @@ namespace efinanceira.classe
 
         private string ConvertTo64(string filename)
         {
-            FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+            byte[] ImageData;
+            using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
+            {
+                // Create a byte array of file stream length
+                ImageData = new byte[fs.Length];
 
-            // Create a byte array of file stream length
-            byte[] ImageData = new byte[fs.Length];
-
-            //Read block of bytes from stream into the byte array
-            fs.Read(ImageData, 0, System.Convert.ToInt32(fs.Length));
+                //Read block of bytes from stream into the byte array
+                fs.Read(ImageData, 0, System.Convert.ToInt32(fs.Length));
+            }
 
             string content_Base64 = System.Convert.ToBase64String(ImageData, System.Base64FormattingOptions.InsertLineBreaks);
 
