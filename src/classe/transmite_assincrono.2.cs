@@ -61,8 +61,12 @@ namespace efinanceira.classe
                 }
                 catch (WebException e)
                 {
-                    string retorno = new System.IO.StreamReader(e.Response.GetResponseStream()).ReadToEnd();
-                    retorno_xml.LoadXml(retorno);
+                    using (WebResponse resposta = e.Response)
+                    using (System.IO.StreamReader leitor = new System.IO.StreamReader(resposta.GetResponseStream()))
+                    {
+                        string retorno = leitor.ReadToEnd();
+                        retorno_xml.LoadXml(retorno);
+                    }
                 }
                 return (XDocument.Parse(retorno_xml.InnerXml).ToString());
             }
@@ -351,7 +355,7 @@ namespace efinanceira.classe
                             retornoConsulta = await ConsultaXMLAsyncGet(numProtocolo, ws, tipo, _httpClient);
 
                             tentativa += 1;
-                            Thread.Sleep(30000); //Espera 30segundos pra dar tempo de ter consultas, consulta dados externos.
+                            if (retornoConsulta.Equals("1") && tentativa < 3) await Task.Delay(30000); //Espera 30segundos pra dar tempo de ter consultas, consulta dados externos.
                         }
                         if (retornoConsulta.Equals("1"))
                         {
@@ -442,9 +446,12 @@ namespace efinanceira.classe
 
         private String ConvertTo64(String filename)
         {
-           FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
-           byte[] arrayByte = new byte[fs.Length];
-           fs.Read(arrayByte, 0, Convert.ToInt32(fs.Length));
+           byte[] arrayByte;
+           using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read))
+           {
+               arrayByte = new byte[fs.Length];
+               fs.Read(arrayByte, 0, Convert.ToInt32(fs.Length));
+           }
            String base64String = Convert.ToBase64String(arrayByte, Base64FormattingOptions.InsertLineBreaks);
            return base64String;
         }
