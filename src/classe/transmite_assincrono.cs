@@ -80,7 +80,7 @@ namespace efinanceira.classe
                 {
                     // Disposal errors are ignored so a broken previous client cannot block
                     // building its replacement.
-                    try { _httpClient?.Dispose(); } catch { }
+                    DescartarDepois(_httpClient);
                     // The handler presents the given certificate itself and negotiates only TLS
                     // 1.2.
                     var handler = new HttpClientHandler
@@ -103,6 +103,16 @@ namespace efinanceira.classe
         }
 
         /// <summary>
+        /// Disposes a replaced client only after its own timeout, so requests already posting
+        /// through it can complete first.
+        /// </summary>
+        private static void DescartarDepois(HttpClient antigo)
+        {
+            if (antigo == null) return;
+            Task.Delay(antigo.Timeout).ContinueWith(_ => { try { antigo.Dispose(); } catch { } });
+        }
+
+        /// <summary>
         /// SPRINT1-2b: força reset do HttpClient singleton.
         /// </summary>
         public static void ResetHttpClient()
@@ -111,7 +121,7 @@ namespace efinanceira.classe
             // build a fresh client whatever certificate and environment it receives.
             lock (_httpClientLock)
             {
-                try { _httpClient?.Dispose(); } catch { }
+                DescartarDepois(_httpClient);
                 _httpClient = null;
                 _httpClientCert = null;
                 _httpClientAmbiente = null;
@@ -180,6 +190,7 @@ namespace efinanceira.classe
                 {
                     // An HTTP error status arrives as a WebException; its response body is read
                     // and parsed so the service's error XML is returned like a normal reply.
+                    if (webExcp.Response == null) throw;
                     var webResponse = new StreamReader(webExcp.Response.GetResponseStream()).ReadToEnd();
                     retWs.LoadXml(webResponse);
                 }
@@ -797,15 +808,15 @@ namespace efinanceira.classe
                         // node of the first dadosSolicitacaoConsulta element.
                         string numProtocolo = node[0].ChildNodes[2].InnerText.ToString();
 
-                        // Each pass queries, counts and then waits 30 s, even after the last
-                        // query, so a result that stays pending takes about two minutes before
-                        // giving up. Example: replies pending, pending, done stop after the third
-                        // call with the final XML.
+                        // Each pass queries and counts; while the result is pending and another
+                        // query follows, it waits 30 s without holding the caller's thread.
+                        // Example: replies pending, pending, done stop after the third call with
+                        // the final XML.
                         while (retornoConsulta.Equals("1") && tentativa <= 3)
                         {
                             retornoConsulta = await ConsultaXMLAsyncGet(numProtocolo, ws, tipo, client);
                             tentativa++;
-                            System.Threading.Thread.Sleep(30000);
+                            if (retornoConsulta.Equals("1") && tentativa <= 3) await Task.Delay(30000);
                         }
 
                         // Still "1" after four queries means the result never left the pending
