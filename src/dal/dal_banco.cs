@@ -22,26 +22,17 @@ namespace efinanceira.dal
 
             if (status_aux == "G") //INSERT
             {
-                string query = "INSERT into banco (codigo,nomeBanco,paisOrigem,bicBanco,id_declarante) VALUES (@codigo,@nomeBanco,@paisOrigem,@bicBanco,@id_declarante)";
+                string query = "INSERT into banco (codigo,nomeBanco,paisOrigem,bicBanco,id_declarante) VALUES ({0},{1},{2},{3},{4})";
 
-                query = query.Replace("@codigo", "'" + dto.Codigo + "'");
-                query = query.Replace("@nomeBanco", "'" + dto.NomeBanco + "'");
-                query = query.Replace("@paisOrigem", "'" + dto.PaisOrigem + "'");
-                query = query.Replace("@bicBanco", "'" + dto.BicBanco + "'");
-                query = query.Replace("@id_declarante", dto.Id_declarante);
+                query = string.Format(query, Texto(dto.Codigo), Texto(dto.NomeBanco), Texto(dto.PaisOrigem), Texto(dto.BicBanco), Numero(dto.Id_declarante));
 
                 resp = conn.executeCommand(query);
             }
             if (status_aux == "A")
             {
-                string query2 = "UPDATE banco set codigo = @codigo, nomeBanco = @nomeBanco, paisOrigem = @paisOrigem, bicBanco = @bicBanco,id_declarante = @id_declarante WHERE id = @p_id";
+                string query2 = "UPDATE banco set codigo = {1}, nomeBanco = {2}, paisOrigem = {3}, bicBanco = {4},id_declarante = {5} WHERE id = {0}";
 
-                query2 = query2.Replace("@p_id", dto.Id);
-                query2 = query2.Replace("@codigo", "'" + dto.Codigo + "'");
-                query2 = query2.Replace("@nomeBanco", "'" + dto.NomeBanco + "'");
-                query2 = query2.Replace("@paisOrigem", "'" + dto.PaisOrigem + "'");
-                query2 = query2.Replace("@bicBanco", "'" + dto.BicBanco + "'");
-                query2 = query2.Replace("@id_declarante", dto.Id_declarante);
+                query2 = string.Format(query2, Numero(dto.Id), Texto(dto.Codigo), Texto(dto.NomeBanco), Texto(dto.PaisOrigem), Texto(dto.BicBanco), Numero(dto.Id_declarante));
                 
                 resp = conn.executeCommand(query2);
             }
@@ -52,11 +43,21 @@ namespace efinanceira.dal
             int resp = -1;
             string query = "DELETE from banco WHERE id = p_id";
 
-            query = query.Replace("p_id", dto.Id);
+            query = query.Replace("p_id", Numero(dto.Id));
 
             resp = conn.executeCommand(query);
 
             return resp;
+        }
+
+        private static string Texto(object valor)
+        {
+            return "'" + Convert.ToString(valor).Replace("'", "''") + "'";
+        }
+
+        private static string Numero(string valor)
+        {
+            return long.Parse(valor).ToString();
         }
     }
 }
