@@ -23,11 +23,8 @@ namespace efinanceira.dal
             {
                 string query = "INSERT into beneficiario (codigo,nome,cpf,nif,id_declarante) VALUES (@codigo,@nome,@cpf,@nif,@id_declarante)";
 
-                query = query.Replace("@codigo", "'" + dto.Codigo + "'");
-                query = query.Replace("@nome", "'" + dto.Nome + "'");
-                query = query.Replace("@cpf", "'" + dto.Cpf + "'");
-                query = query.Replace("@nif", "'" + dto.Nif + "'");
-                query = query.Replace("@id_declarante", dto.Id_declarante);
+                query = string.Format("INSERT into beneficiario (codigo,nome,cpf,nif,id_declarante) VALUES ({0},{1},{2},{3},{4})",
+                    Texto(dto.Codigo), Texto(dto.Nome), Texto(dto.Cpf), Texto(dto.Nif), dto.Id_declarante);
 
                 resp = conn.executeCommand(query);
             }
@@ -35,12 +32,8 @@ namespace efinanceira.dal
             {
                 string query2 = "UPDATE beneficiario set codigo = @codigo, nome = @nome, cpf = @cpf, nif = @nif, id_declarante = @id_declarante WHERE id = @p_id";
 
-                query2 = query2.Replace("@p_id", dto.Id);
-                query2 = query2.Replace("@codigo", "'" + dto.Codigo + "'");
-                query2 = query2.Replace("@nome", "'" + dto.Nome + "'");
-                query2 = query2.Replace("@cpf", "'" + dto.Cpf + "'");
-                query2 = query2.Replace("@nif", "'" + dto.Nif + "'");
-                query2 = query2.Replace("@id_declarante", dto.Id_declarante);
+                query2 = string.Format("UPDATE beneficiario set codigo = {0}, nome = {1}, cpf = {2}, nif = {3}, id_declarante = {4} WHERE id = {5}",
+                    Texto(dto.Codigo), Texto(dto.Nome), Texto(dto.Cpf), Texto(dto.Nif), dto.Id_declarante, dto.Id);
 
                 resp = conn.executeCommand(query2);
             }
@@ -56,6 +49,11 @@ namespace efinanceira.dal
             resp = conn.executeCommand(query);
 
             return resp;
+        }
+
+        private static string Texto(object valor)
+        {
+            return "'" + Convert.ToString(valor).Replace("'", "''") + "'";
         }
     }
 }
