@@ -15,6 +15,11 @@ namespace efinanceira.dal
         Conexao conn = new Conexao();
         funcoes funn = new funcoes();
 
+        private static string TextoSql(object valor)
+        {
+            return Convert.ToString(valor).Replace("'", "''");
+        }
+
         public long InserirDados(dto.dto_conta_exterior dto, string status_aux)
         {
             int resp = -1;
@@ -27,15 +32,15 @@ namespace efinanceira.dal
 
 
                 query = query.Replace("@id_declarante", dto.Id_declarante);
-                query = query.Replace("@codigo", "'" + dto.Codigo + "'");
-                query = query.Replace("@id_declarado", "'" + dto.Id_declarado + "'");
-                query = query.Replace("@nome_declarado", "'" + dto.Nome_declarado + "'");
-                query = query.Replace("@id_banco", "'" + dto.Id_banco + "'");
-                query = query.Replace("@nome_banco", "'" + dto.Nome_banco + "'");
-                query = query.Replace("@tipoconta", "'" + dto.Tipoconta + "'");
-                query = query.Replace("@numeroconta", "'" + dto.Numeroconta + "'");
+                query = query.Replace("@codigo", "'" + TextoSql(dto.Codigo) + "'");
+                query = query.Replace("@id_declarado", "'" + TextoSql(dto.Id_declarado) + "'");
+                query = query.Replace("@nome_declarado", "'" + TextoSql(dto.Nome_declarado) + "'");
+                query = query.Replace("@id_banco", "'" + TextoSql(dto.Id_banco) + "'");
+                query = query.Replace("@nome_banco", "'" + TextoSql(dto.Nome_banco) + "'");
+                query = query.Replace("@tipoconta", "'" + TextoSql(dto.Tipoconta) + "'");
+                query = query.Replace("@numeroconta", "'" + TextoSql(dto.Numeroconta) + "'");
                 query = query.Replace("@valor", "'" + dto.Valor.ToString().Replace(".", "").Replace(",", ".") + "'");
-                query = query.Replace("@moeda", "'" + dto.Moeda + "'");
+                query = query.Replace("@moeda", "'" + TextoSql(dto.Moeda) + "'");
 
                 resp_ = conn.executeCommand_RETID(query, "contaexterior");
             }
@@ -45,15 +50,15 @@ namespace efinanceira.dal
 
                 query2 = query2.Replace("@p_id", dto.Id);
                 query2 = query2.Replace("@id_declarante", dto.Id_declarante);
-                query2 = query2.Replace("@codigo", "'" + dto.Codigo + "'");
-                query2 = query2.Replace("@id_declarado", "'" + dto.Id_declarado + "'");
-                query2 = query2.Replace("@nome_declarado", "'" + dto.Nome_declarado + "'");
-                query2 = query2.Replace("@id_banco", "'" + dto.Id_banco + "'");
-                query2 = query2.Replace("@nome_banco", "'" + dto.Nome_banco + "'");
-                query2 = query2.Replace("@tipoconta", "'" + dto.Tipoconta + "'");
-                query2 = query2.Replace("@numeroconta", "'" + dto.Numeroconta + "'");
+                query2 = query2.Replace("@codigo", "\'" + Escapar(dto.Codigo) + "\'");
+                query2 = query2.Replace("@id_declarado", "\'" + Escapar(dto.Id_declarado) + "\'");
+                query2 = query2.Replace("@nome_declarado", "\'" + Escapar(dto.Nome_declarado) + "\'");
+                query2 = query2.Replace("@id_banco", "\'" + Escapar(dto.Id_banco) + "\'");
+                query2 = query2.Replace("@nome_banco", "\'" + Escapar(dto.Nome_banco) + "\'");
+                query2 = query2.Replace("@tipoconta", "\'" + Escapar(dto.Tipoconta) + "\'");
+                query2 = query2.Replace("@numeroconta", "\'" + Escapar(dto.Numeroconta) + "\'");
                 query2 = query2.Replace("@valor", "'" + dto.Valor.ToString().Replace(".", "").Replace(",", ".") + "'");
-                query2 = query2.Replace("@moeda", "'" + dto.Moeda + "'");
+                query2 = query2.Replace("@moeda", "\'" + Escapar(dto.Moeda) + "\'");
                 
                 resp_ = conn.executeCommand(query2);
             }
@@ -66,7 +71,7 @@ namespace efinanceira.dal
             query_ = query_.Replace("@id_declarante", dto.Id_declarante);
             query_ = query_.Replace("@id_contaexterior", idconta);
             query_ = query_.Replace("@id_titular", dto.Id);
-            query_ = query_.Replace("@nome_titular", "'"+dto.Nome+"'");
+            query_ = query_.Replace("@nome_titular", "'"+TextoSql(dto.Nome)+"'");
 
             int resp = conn.executeCommand(query_);
 
@@ -89,7 +94,7 @@ namespace efinanceira.dal
             query_ = query_.Replace("@id_declarante", dto.Id_declarante);
             query_ = query_.Replace("@id_contaexterior", idconta);
             query_ = query_.Replace("@id_beneficiario", dto.Id);
-            query_ = query_.Replace("@nome_beneficiario", "'" + dto.Nome + "'");
+            query_ = query_.Replace("@nome_beneficiario", "'" + TextoSql(dto.Nome) + "'");
 
             int resp = conn.executeCommand(query_);
 
