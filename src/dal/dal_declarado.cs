@@ -187,32 +187,31 @@ namespace efinanceira.dal
                     //excluir APLICACAO
                     sql = "DELETE from aplicacao WHERE id_previdencia = p_id";
                     sql = sql.Replace("p_id", id_prev);
-                    // result is overwritten by each of these deletes and again by the previdencia
-                    // delete. After a successful holder delete, the method therefore returns the
-                    // previdencia count, which is 0 for a holder with no pension record.
-                    result = conn.executeCommand(sql);
+                    // result is not touched by these deletes or by the previdencia delete. After a
+                    // successful holder delete, the method therefore returns the declarado count.
+                    conn.executeCommand(sql);
                     
                     //excluir RESGATE
                     sql = "DELETE from resgate WHERE id_previdencia = p_id";
                     sql = sql.Replace("p_id", id_prev);
-                    result = conn.executeCommand(sql);
+                    conn.executeCommand(sql);
                     
                     //excluir BENEFICIO
                     sql = "DELETE from beneficio WHERE id_previdencia = p_id";
                     sql = sql.Replace("p_id", id_prev);
-                    result = conn.executeCommand(sql);
+                    conn.executeCommand(sql);
                     
                     //excluir PORTABILIDADE
                     sql = "DELETE from portabilidade WHERE id_previdencia = p_id";
                     sql = sql.Replace("p_id", id_prev);
-                    result = conn.executeCommand(sql);
+                    conn.executeCommand(sql);
                     
                 }
 
 
                 //excluir previdencia
                 sql = "DELETE from previdencia WHERE id_declarado = " + Aspas(dto.Id);
-                result = conn.executeCommand(sql);
+                conn.executeCommand(sql);
                 
 
 
