@@ -11,6 +11,11 @@ namespace efinanceira.dal
 
         private Conexao conn = new Conexao();
         private funcoes funn = new funcoes();
+
+        private static string Esc(object v)
+        {
+            return Convert.ToString(v).Replace("'", "''");
+        }
      
         public int InserirDados(dto_declarante dto, string status_aux)
         {
@@ -27,20 +32,20 @@ namespace efinanceira.dal
                 { MessageBox.Show("CNPJ já cadastrado no sistema.", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return -1; }
                 
                 sql = "INSERT into declarante (codigo,cnpj,giin,nome,endereco,municipio,uf,pais,paisres,cep,categoria,numnif,paisnif,tpnif) VALUES (p_codigo,p_cnpj,p_giin,p_nom,p_end,p_muni,p_uf,p_pais,p_presiden,p_cep,p_catego,p_nnif,p_panif,p_tnif)";
-                sql = sql.Replace("p_codigo", "'" + dto.Codigo + "'");
-                sql = sql.Replace("p_cnpj", "'" + dto.Cnpj + "'");
-                sql = sql.Replace("p_giin", "'" + dto.Giin + "'");
-                sql = sql.Replace("p_nom", "'" + dto.Nome + "'");
-                sql = sql.Replace("p_end", "'" + dto.Endereco + "'");
+                sql = sql.Replace("p_codigo", "'" + Esc(dto.Codigo) + "'");
+                sql = sql.Replace("p_cnpj", "'" + Esc(dto.Cnpj) + "'");
+                sql = sql.Replace("p_giin", "'" + Esc(dto.Giin) + "'");
+                sql = sql.Replace("p_nom", "'" + Esc(dto.Nome) + "'");
+                sql = sql.Replace("p_end", "'" + Esc(dto.Endereco) + "'");
                 sql = sql.Replace("p_muni", "'" + dto.Municipio.Replace("'", " ") + "'");
-                sql = sql.Replace("p_uf", "'" + dto.Uf + "'");
-                sql = sql.Replace("p_pais", "'" + dto.Pais + "'");
-                sql = sql.Replace("p_presiden", "'" + dto.Paisres + "'");
-                sql = sql.Replace("p_cep", "'" + dto.Cep + "'");
-                sql = sql.Replace("p_catego", "'" + dto.Categotia + "'");
-                sql = sql.Replace("p_nnif", "'" + dto.Numnif + "'");
-                sql = sql.Replace("p_panif", "'" + dto.Paisnif + "'");
-                sql = sql.Replace("p_tnif", "'" + dto.Tpnif + "'");
+                sql = sql.Replace("p_uf", "'" + Esc(dto.Uf) + "'");
+                sql = sql.Replace("p_pais", "'" + Esc(dto.Pais) + "'");
+                sql = sql.Replace("p_presiden", "'" + Esc(dto.Paisres) + "'");
+                sql = sql.Replace("p_cep", "'" + Esc(dto.Cep) + "'");
+                sql = sql.Replace("p_catego", "'" + Esc(dto.Categotia) + "'");
+                sql = sql.Replace("p_nnif", "'" + Esc(dto.Numnif) + "'");
+                sql = sql.Replace("p_panif", "'" + Esc(dto.Paisnif) + "'");
+                sql = sql.Replace("p_tnif", "'" + Esc(dto.Tpnif) + "'");
                 s1 = conn.executeCommand(sql);
             }
             if (status_aux == "A")
@@ -54,20 +59,20 @@ namespace efinanceira.dal
 
                 sql = "UPDATE declarante set codigo = p_codigo, cnpj = p_cnpj, giin = p_giin, nome = p_nom, endereco = p_end,municipio = p_muni, uf = p_uf, pais  = p_pais,  paisres = p_presiden, cep = p_cep, categoria = p_catego, numnif = p_nnif, paisnif= p_panif ,tpnif = p_tnif WHERE id = p_id";
                 sql = sql.Replace("p_id", dto.Id);
-                sql = sql.Replace("p_codigo", "'" + dto.Codigo + "'");
-                sql = sql.Replace("p_cnpj", "'" + dto.Cnpj + "'");
-                sql = sql.Replace("p_giin", "'" + dto.Giin + "'");
-                sql = sql.Replace("p_nom", "'" + dto.Nome + "'");
-                sql = sql.Replace("p_end", "'" + dto.Endereco + "'");
+                sql = sql.Replace("p_codigo", "'" + Esc(dto.Codigo) + "'");
+                sql = sql.Replace("p_cnpj", "'" + Esc(dto.Cnpj) + "'");
+                sql = sql.Replace("p_giin", "'" + Esc(dto.Giin) + "'");
+                sql = sql.Replace("p_nom", "'" + Esc(dto.Nome) + "'");
+                sql = sql.Replace("p_end", "'" + Esc(dto.Endereco) + "'");
                 sql = sql.Replace("p_muni", "'" + dto.Municipio.Replace("'", " ") + "'");
-                sql = sql.Replace("p_uf", "'" + dto.Uf + "'");
-                sql = sql.Replace("p_pais", "'" + dto.Pais + "'");
-                sql = sql.Replace("p_presiden", "'" + dto.Paisres + "'");
-                sql = sql.Replace("p_cep", "'" + dto.Cep + "'");
-                sql = sql.Replace("p_catego", "'" + dto.Categotia + "'");
-                sql = sql.Replace("p_nnif", "'" + dto.Numnif + "'");
-                sql = sql.Replace("p_panif", "'" + dto.Paisnif + "'");
-                sql = sql.Replace("p_tnif", "'" + dto.Tpnif + "'");
+                sql = sql.Replace("p_uf", "'" + Esc(dto.Uf) + "'");
+                sql = sql.Replace("p_pais", "'" + Esc(dto.Pais) + "'");
+                sql = sql.Replace("p_presiden", "'" + Esc(dto.Paisres) + "'");
+                sql = sql.Replace("p_cep", "'" + Esc(dto.Cep) + "'");
+                sql = sql.Replace("p_catego", "'" + Esc(dto.Categotia) + "'");
+                sql = sql.Replace("p_nnif", "'" + Esc(dto.Numnif) + "'");
+                sql = sql.Replace("p_panif", "'" + Esc(dto.Paisnif) + "'");
+                sql = sql.Replace("p_tnif", "'" + Esc(dto.Tpnif) + "'");
                 s1 = conn.executeCommand(sql);
             }
             return (s1);
