@@ -85,19 +85,19 @@ namespace efinanceira.dal
             {
                 string sql2 = "DELETE from aplicacao WHERE id_previdencia = p_id";
                 sql2 = sql2.Replace("p_id", "'" + Escapar(dto.Id) + "'");
-                recordid = conn.executeCommand(sql2);
+                conn.executeCommand(sql2);
 
                 string sql3 = "DELETE from resgate WHERE id_previdencia = p_id";
                 sql3 = sql3.Replace("p_id", "'" + Escapar(dto.Id) + "'");
-                recordid = conn.executeCommand(sql3);
+                conn.executeCommand(sql3);
 
                 string sql4 = "DELETE from beneficio WHERE id_previdencia = p_id";
                 sql4 = sql4.Replace("p_id", "'" + Escapar(dto.Id) + "'");
-                recordid = conn.executeCommand(sql4);
+                conn.executeCommand(sql4);
 
                 string sql5 = "DELETE from portabilidade WHERE id_previdencia = p_id";
                 sql5 = sql5.Replace("p_id", "'" + Escapar(dto.Id) + "'");
-                recordid = conn.executeCommand(sql5);
+                conn.executeCommand(sql5);
             }
 
 
