@@ -20,13 +20,13 @@ namespace efinanceira.dal
             {
                 sql = @"INSERT INTO rastro (id_user,nome_user,data_hora,modulo,operacao,registro,id_declarante) VALUES (@id_user,@nome_user,@data_hora,@modulo,@operacao,@registro,@id_declarante)";
 
-                sql = sql.Replace("@id_user", dto.Id_user);
-                sql = sql.Replace("@nome_user", "'" + dto.Nome_user + "'");
+                sql = sql.Replace("@id_user", "'" + Esc(dto.Id_user) + "'");
+                sql = sql.Replace("@nome_user", "'" + Esc(dto.Nome_user) + "'");
                 sql = sql.Replace("@data_hora", "'" + dto.Data_hora.ToString("yyyy-MM-dd HH:mm:ss") + "'");
-                sql = sql.Replace("@modulo", "'" + dto.Modulo + "'");
-                sql = sql.Replace("@operacao", "'" + dto.Operacao + "'");
-                sql = sql.Replace("@registro", "'" + dto.Registro + "'");
-                sql = sql.Replace("@id_declarante", dto.Id_declarante);
+                sql = sql.Replace("@modulo", "'" + Esc(dto.Modulo) + "'");
+                sql = sql.Replace("@operacao", "'" + Esc(dto.Operacao) + "'");
+                sql = sql.Replace("@registro", "'" + Esc(dto.Registro) + "'");
+                sql = sql.Replace("@id_declarante", "'" + Esc(dto.Id_declarante) + "'");
 
             }
 
@@ -36,8 +36,13 @@ namespace efinanceira.dal
 
         public string GetLastReg(dto_rastro dto)
         {
-            string sql = "Select registro from rastro where modulo = '" + dto.Modulo + "' and operacao = '" + dto.Operacao + "' and id_declarante = " + dto.Id_declarante + " order by data_hora desc limit 1";
+            string sql = "Select registro from rastro where modulo = '" + Esc(dto.Modulo) + "' and operacao = '" + Esc(dto.Operacao) + "' and id_declarante = '" + Esc(Convert.ToString(dto.Id_declarante)) + "' order by data_hora desc limit 1";
             return conn.executeQueryComStringRetorno(sql);
+        }
+
+        private static string Esc(string valor)
+        {
+            return valor == null ? null : valor.Replace("'", "''");
         }
     }
 }
