@@ -24,15 +24,15 @@ namespace efinanceira.dal
                 string texto = "INSERT into resgate (codigo,id_previdencia,valaliqirrf,anoscaren,valprincipal,valrendimento,valirrf,anomes,id_declarante)" +
         " VALUES (@codigo,@id_previdencia,@valaliqirrf,@anoscaren,@valprincipal,@valrendimento,@valirrf,@anomes,@id_declarante)";
 
-                texto = texto.Replace("@codigo", "'" + dto.Codigo + "'");
-                texto = texto.Replace("@id_previdencia", "'" + dto.Id_previdencia + "'");
+                texto = texto.Replace("@codigo", "'" + MySqlHelper.EscapeString(Convert.ToString(dto.Codigo)) + "'");
+                texto = texto.Replace("@id_previdencia", "'" + MySqlHelper.EscapeString(Convert.ToString(dto.Id_previdencia)) + "'");
                 texto = texto.Replace("@valaliqirrf", dto.Valaliqirrf.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@anoscaren", dto.Anoscaren.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@valprincipal", dto.Valprincipal.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@valrendimento", dto.Valredimento.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@valirrf", dto.Valirrf.ToString().Replace(".", "").Replace(",", "."));
-                texto = texto.Replace("@anomes", "'" + dto.Anomes + "'");
-                texto = texto.Replace("@id_declarante", "'" + dto.Id_declarante + "'");
+                texto = texto.Replace("@anomes", "'" + MySqlHelper.EscapeString(Convert.ToString(dto.Anomes)) + "'");
+                texto = texto.Replace("@id_declarante", "'" + MySqlHelper.EscapeString(Convert.ToString(dto.Id_declarante)) + "'");
 
 
 
@@ -47,16 +47,16 @@ namespace efinanceira.dal
                     "anoscaren = @anoscaren,valprincipal = @valprincipal,valrendimento = @valrendimento,valirrf = @valirrf, anomes = @anomes, id_declarante = @id_declarante " +
                     " WHERE id = @p_id";
 
-                texto = texto.Replace("@p_id", "'" + dto.Id + "'");
-                texto = texto.Replace("@codigo", "'" + dto.Codigo + "'");
-                texto = texto.Replace("@id_previdencia", "'" + dto.Id_previdencia + "'");
+                texto = texto.Replace("@p_id", "'" + MySqlHelper.EscapeString(Convert.ToString(dto.Id)) + "'");
+                texto = texto.Replace("@codigo", "'" + MySqlHelper.EscapeString(Convert.ToString(dto.Codigo)) + "'");
+                texto = texto.Replace("@id_previdencia", "'" + MySqlHelper.EscapeString(Convert.ToString(dto.Id_previdencia)) + "'");
                 texto = texto.Replace("@valaliqirrf", dto.Valaliqirrf.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@anoscaren", dto.Anoscaren.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@valprincipal", dto.Valprincipal.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@valrendimento", dto.Valredimento.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@valirrf", dto.Valirrf.ToString().Replace(".", "").Replace(",", "."));
-                texto = texto.Replace("@anomes", "'" + dto.Anomes + "'");
-                texto = texto.Replace("@id_declarante", "'" + dto.Id_declarante + "'");
+                texto = texto.Replace("@anomes", "'" + MySqlHelper.EscapeString(Convert.ToString(dto.Anomes)) + "'");
+                texto = texto.Replace("@id_declarante", "'" + MySqlHelper.EscapeString(Convert.ToString(dto.Id_declarante)) + "'");
 
                 retorno = conn.executeCommand(texto);
             }
@@ -69,7 +69,7 @@ namespace efinanceira.dal
             int retorno = -1;
 
             string texto = "DELETE from resgate WHERE id_previdencia = p_id";
-            texto = texto.Replace("p_id", dto.Id_previdencia);
+            texto = texto.Replace("p_id", "'" + MySqlHelper.EscapeString(Convert.ToString(dto.Id_previdencia)) + "'");
 
             retorno = conn.executeCommand(texto);
 
