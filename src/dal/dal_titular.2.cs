@@ -6,6 +6,7 @@ using MySql.Data.MySqlClient;
 using MySqlX.XDevAPI.Relational;
 using System.Windows.Forms;
 using efinanceira.dto;
+using System.Globalization;
 
 namespace efinanceira.dal
 {
@@ -21,14 +22,10 @@ namespace efinanceira.dal
             if (status_aux == "G") //se gravar
             {
 
-                string texto = "INSERT into titular (codigo,nome,cpfcnpj,nif,id_declarante) VALUES (@codigo,@nome,@cpfcnpj,@nif,@id_declarante)";
+                string texto = "INSERT into titular (codigo,nome,cpfcnpj,nif,id_declarante) VALUES ({0},{1},{2},{3},{4})";
 
 
-                texto = texto.Replace("@codigo", "'" + dto.Codigo + "'");
-                texto = texto.Replace("@nome", "'" + dto.Nome + "'");
-                texto = texto.Replace("@cpfcnpj", "'" + dto.CpfCnpj + "'");
-                texto = texto.Replace("@nif", "'" + dto.Nif + "'");
-                texto = texto.Replace("@id_declarante", dto.Id_declarante);
+                texto = string.Format(CultureInfo.InvariantCulture, texto, Valor(dto.Codigo), Valor(dto.Nome), Valor(dto.CpfCnpj), Valor(dto.Nif), Valor(dto.Id_declarante));
 
                 retorno = conn.executeCommand(texto);
 
@@ -37,14 +34,9 @@ namespace efinanceira.dal
             if (status_aux == "A") //se alterar
             {
 
-                string texto = "UPDATE titular set codigo = @codigo, nome = @nome, cpfcnpj = @cpfcnpj, nif = @nif, id_declarante = @id_declarante WHERE id = @p_id";
+                string texto = "UPDATE titular set codigo = {1}, nome = {2}, cpfcnpj = {3}, nif = {4}, id_declarante = {5} WHERE id = {0}";
 
-                texto = texto.Replace("@p_id", dto.Id);
-                texto = texto.Replace("@codigo", "'" + dto.Codigo + "'");
-                texto = texto.Replace("@nome", "'" + dto.Nome + "'");
-                texto = texto.Replace("@cpfcnpj", "'" + dto.CpfCnpj + "'");
-                texto = texto.Replace("@nif", "'" + dto.Nif + "'");
-                texto = texto.Replace("@id_declarante", dto.Id_declarante);
+                texto = string.Format(CultureInfo.InvariantCulture, texto, Valor(dto.Id), Valor(dto.Codigo), Valor(dto.Nome), Valor(dto.CpfCnpj), Valor(dto.Nif), Valor(dto.Id_declarante));
 
                 retorno = conn.executeCommand(texto);
             }
@@ -57,11 +49,16 @@ namespace efinanceira.dal
             int retorno = -1;
 
             string texto = "DELETE from titular WHERE id = p_id";
-            texto = texto.Replace("p_id", dto.Id);
+            texto = texto.Replace("p_id", Valor(dto.Id));
 
             retorno = conn.executeCommand(texto);
 
             return retorno;
         } 
+
+        private static string Valor(string valor)
+        {
+            return "'" + MySqlHelper.EscapeString(valor ?? string.Empty) + "'";
+        }
     }
 }
