@@ -53,21 +53,8 @@ namespace efinanceira.dal
                 string passAES = crypt.Encrypt(dto.Senha);
                 query = "INSERT into usuario (codigo,nome_usuario,senha,dtini,dtfim,admin,renova,troca,dtvenc,ad) VALUES (@codigo,@nome_usuario,@senha,@dtini,@dtfim,@admin,@renova,@troca,@dtvenc,@ad)";
 
-                // Placeholders are filled by plain text replacement, so their order matters.
-                // @admin is replaced before @ad; replacing @ad first would also hit the start of
-                // @admin and leave 'value'min in the SQL.
-                query = query.Replace("@codigo", "" + "'" + Esc(dto.Codigo) + "'" + "");
-                query = query.Replace("@nome_usuario", "" + "'" + Esc(dto.Nome_usuario) + "'" + "");
-                query = query.Replace("@senha", "" + "'" + Esc(passAES) + "'" + "");
-                query = query.Replace("@dtini", "" + "'" + Esc(dto.Dtini) + "'" + "");
-                query = query.Replace("@dtfim", "" + "'" + Esc(dto.Dtfim) + "'" + "");
-                query = query.Replace("@admin", "" + "'" + Esc(dto.Admin) + "'" + "");
-                query = query.Replace("@renova", "" + "'" + Esc(dto.Renova) + "'" + "");
-                query = query.Replace("@troca", "" + "'" + Esc(dto.Troca) + "'" + "");
-                query = query.Replace("@dtvenc", "" + "'" + Esc(dto.Dtvenc) + "'" + "");
-                query = query.Replace("@ad", "" + "'" + Esc(dto.Ad) + "'" + "");
-
-                retorno_db = conn.executeCommand(query);
+                // The values go to the statement as parameters, so no value can be taken for a placeholder.
+                retorno_db = conn.executeCommandParametros(query, "@codigo", dto.Codigo, "@nome_usuario", dto.Nome_usuario, "@senha", passAES, "@dtini", dto.Dtini, "@dtfim", dto.Dtfim, "@admin", dto.Admin, "@renova", dto.Renova, "@troca", dto.Troca, "@dtvenc", dto.Dtvenc, "@ad", dto.Ad);
             }
             // A separate if rather than else-if; status_aux cannot equal both codes, so at most
             // one branch runs.
@@ -78,21 +65,8 @@ namespace efinanceira.dal
                 // dto overwrite stored data with empty strings.
                 query = "UPDATE usuario set codigo = @codigo, nome_usuario = @nome_usuario, senha = @senha, dtini = @dtini, dtfim = @dtfim,admin = @admin, renova = @renova, troca = @troca, dtvenc = @dtvenc, ad = @ad WHERE id = @p_id";
 
-                // @p_id is filled first; the row is matched on dto.Id, while codigo is only
-                // another column being set.
-                query = query.Replace("@p_id", "" + "'" + Esc(dto.Id) + "'" + "");
-                query = query.Replace("@codigo", "" + "'" + Esc(dto.Codigo) + "'" + "");
-                query = query.Replace("@nome_usuario", "" + "'" + Esc(dto.Nome_usuario) + "'" + "");
-                query = query.Replace("@senha", "" + "'" + Esc(passAES) + "'" + "");
-                query = query.Replace("@dtini", "" + "'" + Esc(dto.Dtini) + "'" + "");
-                query = query.Replace("@dtfim", "" + "'" + Esc(dto.Dtfim) + "'" + "");
-                query = query.Replace("@admin", "" + "'" + Esc(dto.Admin) + "'" + "");
-                query = query.Replace("@renova", "" + "'" + Esc(dto.Renova) + "'" + "");
-                query = query.Replace("@troca", "" + "'" + Esc(dto.Troca) + "'" + "");
-                query = query.Replace("@dtvenc", "" + "'" + Esc(dto.Dtvenc) + "'" + "");
-                query = query.Replace("@ad", "" + "'" + Esc(dto.Ad) + "'" + "");
-
-                retorno_db = conn.executeCommand(query);
+                // The row is matched on dto.Id, while codigo is only another column being set.
+                retorno_db = conn.executeCommandParametros(query, "@p_id", dto.Id, "@codigo", dto.Codigo, "@nome_usuario", dto.Nome_usuario, "@senha", passAES, "@dtini", dto.Dtini, "@dtfim", dto.Dtfim, "@admin", dto.Admin, "@renova", dto.Renova, "@troca", dto.Troca, "@dtvenc", dto.Dtvenc, "@ad", dto.Ad);
             }
             return retorno_db;
         }
