@@ -394,6 +394,7 @@ namespace efinanceira.view
             if (!Directory.Exists(caminhoDosLotes))
             {
                 relatorio.AppendLine("A pasta especificada não existe.");
+                MessageBox.Show("A pasta especificada não existe.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
@@ -402,6 +403,7 @@ namespace efinanceira.view
             if (arquivos.Length == 0)
             {
                 relatorio.AppendLine("Nenhum arquivo XML encontrado na pasta.");
+                MessageBox.Show("Nenhum arquivo XML encontrado na pasta.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
