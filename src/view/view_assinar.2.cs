@@ -27,6 +27,9 @@ namespace efinanceira.view
 
         public X509Certificate2 cert;
 
+        private static readonly Bitmap bmpSim = Properties.Resources.sim;
+        private static readonly Bitmap bmpNao = Properties.Resources.nao;
+
         /// <summary>
         /// Explorador de arquivo
         /// </summary>
@@ -121,7 +124,7 @@ namespace efinanceira.view
                 if (VerificaElementoAssinatura(path))
                 {
                     //Add image no arquivo
-                    Bitmap bitmap = new Bitmap(Properties.Resources.sim);
+                    Bitmap bitmap = bmpSim;
                     Image img = (Image)bitmap;
                     gridView.Rows[i].Cells[4].Value = img;
                     gridView.Rows[i].Cells[5].Value = "SIM";
@@ -129,7 +132,7 @@ namespace efinanceira.view
                 else
                 {
                     //Add image no arquivo
-                    Bitmap bitmap = new Bitmap(Properties.Resources.nao);
+                    Bitmap bitmap = bmpNao;
                     Image img = (Image)bitmap;
                     gridView.Rows[i].Cells[4].Value = img;
                     gridView.Rows[i].Cells[5].Value = "NÃO";
@@ -263,9 +266,9 @@ namespace efinanceira.view
 
                             if (idGrid.Equals("NÃO") && !arquivo.Contains("_crypt"))
                             {
-                                listaAssina[i].caminhoXML = arquivo;
-                                listaAssina[i].cert = cert;
-                                Thread thread1 = new Thread(new ThreadStart(listaAssina[i].Assina));
+                                listaAssina[listaAssina.Count - 1].caminhoXML = arquivo;
+                                listaAssina[listaAssina.Count - 1].cert = cert;
+                                Thread thread1 = new Thread(new ThreadStart(listaAssina[listaAssina.Count - 1].Assina));
                                 thread1.Name = "ID_SIGN_" + i;
                                 thread1.IsBackground = true;
                                 thread1.Priority = (prioridade.Equals("1") ? System.Threading.ThreadPriority.Normal :
@@ -652,7 +655,7 @@ namespace efinanceira.view
             if (index > 0)
             {
                 var retorno = e.Node.FullPath.Substring(0, index);
-                txtLocal.Text = pathXMLS.Replace(retorno, "") + e.Node.FullPath;
+                txtLocal.Text = pathXMLS.Substring(0, pathXMLS.LastIndexOf(retorno, StringComparison.Ordinal)) + e.Node.FullPath;
             }
         }
 
