@@ -734,7 +734,7 @@ namespace efinanceira.view
 								string cnpjEvento = cnpj;
 								string tpeve = ((!cboTpMov.Text.Substring(0, 1).Equals("1")) ? (cboTpMov.Text.Substring(0, 1).Equals("2") ? "003" : (cboTpMov.Text.Substring(0, 1).Equals("3") ? "011" : "")) : "004");
 								string numrec = movimentos[i]["numeroRecibo"].InnerText.Trim();
-								string ambiente = "PRODUÇÃO";
+								string ambiente = (rbHomo5.Checked ? "HOMOLOGAÇÃO" : "PRODUÇÃO");
 								dto_protocolo value;
 								bool existe = dicProtocolos.TryGetValue(idEvento, out value);
 								if (!existe)
@@ -791,6 +791,9 @@ namespace efinanceira.view
 				MessageBox.Show("Campos obrigatórios : " + Environment.NewLine + Environment.NewLine + " - CNPJ da Empresa" + Environment.NewLine + " - Situação" + Environment.NewLine + " - Ano/Mês Início" + Environment.NewLine + " - Ano/Mês Fim" + Environment.NewLine + " - Tipo Movimento" + Environment.NewLine, "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
+			arrIDSAtivo.Clear();
+			arrIDSEmAndamento.Clear();
+			arrIDSDemaisSitucao.Clear();
 			StreamReader streamReader = new StreamReader(txtArquivo.Text, Encoding.Default);
 			string linha = "";
 			ArrayList linhas = new ArrayList();
@@ -871,7 +874,7 @@ namespace efinanceira.view
 									resultado = resultado + identificacaoRet + " | " + anoMes + " | " + numeroRecibo + " | " + idEventoLinha + "|" + situacao.Trim() + Environment.NewLine;
 									arrIDSEmAndamento.Add(numeroRecibo);
 								}
-								if (!situacao.Trim().Equals("Em Andamento") && situacao.Trim().Equals("Ativo"))
+								if (!situacao.Trim().Equals("Em Andamento") && !situacao.Trim().Equals("Ativo") && !situacao.Trim().Equals("Ativa"))
 								{
 									resultado = resultado + identificacaoRet + " | " + anoMes + " | " + numeroRecibo + " | " + idEventoLinha + "|" + situacao.Trim() + Environment.NewLine;
 									arrIDSDemaisSitucao.Add(numeroRecibo);
@@ -950,6 +953,7 @@ namespace efinanceira.view
 			{
 				MessageBox.Show("Serão gerados " + arrIDSEmAndamento.Count.ToString().Trim() + " protocolos para exclusão", "Atenção !!!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
+			Directory.CreateDirectory(pasta + "\\exclusao");
 			if (cboSitRet.SelectedIndex == 0)
 			{
 				int qtdLote = 0;
@@ -1301,7 +1305,7 @@ namespace efinanceira.view
 			while (linha != null)
 			{
 				linha = streamReader.ReadLine();
-				if (linha != null)
+				if (linha != null && !linha.Equals(""))
 				{
 					linhas.Add(linha);
 				}
@@ -1750,7 +1754,8 @@ namespace efinanceira.view
 			transmite_assincrono transmissorLista = new transmite_assincrono();
 			txtRetPat.Text = "Aguarde processando consulta...";
 			txtRetPat.Refresh();
-			await transmissorLista.ConsultaXMLAsyncPost("INFORMACOES_PATROCINADO", cert, ambienteLista, listaPatrocinados);
+			string retornoLista = await transmissorLista.ConsultaXMLAsyncPost("INFORMACOES_PATROCINADO", cert, ambienteLista, listaPatrocinados);
+			txtRetPat.Text = retornoLista;
 		}
 
 		protected override void Dispose(bool disposing)
