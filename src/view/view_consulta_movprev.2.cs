@@ -134,20 +134,22 @@ namespace efinanceira.view
                 //caso o ano se altere, atualiza as iterações.
                 if (anosDiferentes && i == 12)
                 {
-                    anoaux = anoFim;
+                    anoaux = (Convert.ToInt32(anoaux) + 1).ToString();
                     i = 0;
-                    mesTemp = Convert.ToInt16(mesFim);
-                    anosDiferentes = false;
+                    mesTemp = anoaux.Equals(anoFim) ? Convert.ToInt16(mesFim) : 12;
+                    anosDiferentes = !anoaux.Equals(anoFim);
                 }
 
 
             }
 
             //exibe o resultado da consulta.
-            view_visualizador_relatorio frm = new view_visualizador_relatorio();
-            frm.tipo_rel = "PROTOCOLOLIVRE";
-            frm.dados = ds.DataTable;
-            frm.ShowDialog();
+            using (view_visualizador_relatorio frm = new view_visualizador_relatorio())
+            {
+                frm.tipo_rel = "PROTOCOLOLIVRE";
+                frm.dados = ds.DataTable;
+                frm.ShowDialog();
+            }
         }
 
         private void view_consulta_movprev_Load(object sender, EventArgs e)
