@@ -455,7 +455,7 @@ namespace efinanceira.view
         {
             string cnpj = SoNumeros(cnpjBruto);
             if (string.IsNullOrEmpty(cnpj) || cboSit.SelectedIndex < 0 ||
-                string.IsNullOrEmpty(anoMesIni) || string.IsNullOrEmpty(anoMesFim) ||
+                string.IsNullOrEmpty(anoMesIni.Replace("/", "").Trim()) || string.IsNullOrEmpty(anoMesFim.Replace("/", "").Trim()) ||
                 cboTpNI.SelectedIndex < 0 || string.IsNullOrEmpty(identificacaoBruta))
             {
                 MessageBox.Show("Preencha todos os campos obrigatorios: CNPJ, Situacao, Ano/Mes Inicio, Ano/Mes Fim, Tipo Identificacao, Identificacao.",
