@@ -38,6 +38,11 @@ namespace efinanceira.view
         private void btnExecutar_Click(object sender, EventArgs e)
         {
             string CaminhoEntrada = txtCSV.Text;
+            if (string.IsNullOrWhiteSpace(CaminhoEntrada) || !Directory.Exists(CaminhoEntrada))
+            {
+                MessageBox.Show("Selecione uma pasta válida.", "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             string[] arquivosEntrada = Directory.GetFiles(CaminhoEntrada);
 
             Dictionary<string, dto_previdencia> lstPrevidencia = new Dictionary<string, dto_previdencia>();
@@ -461,7 +466,7 @@ namespace efinanceira.view
 
                 foreach (string vPortabil in qPortabil)
                 {
-                    sb.AppendLine(_rigSDoPrev + "A;;;;;;;;;;;;;;;;;R;;;;;;;;;;;;;;;;;;B;;;;;;;;;;;;;;;;;;;;;;P;" + vPortabil.Substring(19, vPortabil.Length - 19));
+                    sb.AppendLine(_rigSDoPrev + "A;;;;;;;;;;;;;;;;;R;;;;;;;;;;;;;;;;;;B;;;;;;;;;;;;;;;;;;;;;;P;" + vPortabil.Substring(vPortabil.IndexOf('|') + 1));
                     qtdPortab++;
 
                     somaPortValDest = somaPortValDest + Convert.ToDouble(vPortabil.Split(';')[14].ToString().Replace(".", ""));
