@@ -62,7 +62,10 @@ namespace efinanceira.view {
         private void btnExecutar_Click(object sender, EventArgs e) {
             string CaminhoOrigemCSV = this.txtCSV.Text;
             // Only the top-level files of the folder are listed; a blank path, as after a
-            // cancelled folder dialog, makes GetFiles throw here, before any try block is entered.
+            // cancelled folder dialog, ends the run before GetFiles is called.
+            if (string.IsNullOrWhiteSpace(CaminhoOrigemCSV)) {
+                return;
+            }
             string[] arquivosCsv = Directory.GetFiles(CaminhoOrigemCSV);
             // Balances keyed by columns 0, 3, 4, 10, 11, 12, 13 and 14 of saldos.csv joined
             // together; this key only rejects repeated rows, while matching with movements uses a
@@ -582,7 +585,7 @@ namespace efinanceira.view {
                 IEnumerable<string> Movportabilidade = Prportabilidadecompleto.Cast<string>().Where(portabil => portabil.Split('|')[0].ToString().Equals(chave));
                 foreach (var portabil in Movportabilidade) {
                     ArquivoPrevi.AppendLine(txtsaldo + "A;;;;;;;;;;;;;;;;;R;;;;;;;;;;;;;;;;;;B;;;;;;;;;;;;;;;;;;;;;;P;" +
-                                           portabil.Substring(19, portabil.Length - 19) +
+                                           portabil.Split('|')[1].ToString() +
                                            ";CRS901;");
                     cntCSVPortabilidade++;
                     // Index 14 is row field 14, the amount totalled while reading.
@@ -711,10 +714,10 @@ namespace efinanceira.view {
                         "Direferença Valor IRRF : " + diffresgTotalrquivoResg2.ToString("N2") + Environment.NewLine +
                         "Linhas sem registro pai : " + listaSemPaiResg.ToString() + Environment.NewLine + Environment.NewLine +
                         "Linhas de Beneficio : " + cntCSVBeneficio.ToString() + Environment.NewLine +
-                        "Direferença Valor Mensal Ini : " + diffBenefTotalrquivoBenef.ToString("N2") + Environment.NewLine +
-                        "Direferença Valor Bruto : " + diffBenefTotalrquivoBenef1.ToString("N2") + Environment.NewLine +
-                        "Direferença Valor Liquido : " + diffBenefTotalrquivoBenef2.ToString("N2") + Environment.NewLine +
-                        "Direferença Valor IRRF : " + diffBenefTotalrquivoBenef3.ToString("N2") + Environment.NewLine +
+                        "Direferença Valor Bruto : " + diffBenefTotalrquivoBenef.ToString("N2") + Environment.NewLine +
+                        "Direferença Valor Liquido : " + diffBenefTotalrquivoBenef1.ToString("N2") + Environment.NewLine +
+                        "Direferença Valor IRRF : " + diffBenefTotalrquivoBenef2.ToString("N2") + Environment.NewLine +
+                        "Direferença Valor Mensal Ini : " + diffBenefTotalrquivoBenef3.ToString("N2") + Environment.NewLine +
                         "Linhas sem registro pai : " + listaSemPaiBenef.ToString() + Environment.NewLine + Environment.NewLine +
                         "Linhas de Portabilidade : " + cntCSVPortabilidade.ToString() + Environment.NewLine +
                         "Direferença Valor : " + diffPortTotalrquivoPort.ToString("N2") + Environment.NewLine +
