@@ -55,7 +55,7 @@ namespace efinanceira.view
             } else
             {
                 var countLine = File.ReadLines(Dados).Count(l => !l.Equals(""));
-                var getLines = File.ReadLines(Dados);
+                var getLines = File.ReadLines(Dados).Select(l => l.Equals("") ? l : l.PadRight(384));
                 foreach (var line in getLines)
                 {
                     String[] Arrayline = Regex.Split(line, "\r\n");
@@ -95,7 +95,7 @@ namespace efinanceira.view
                         }
                         if (line.Substring(0, 9).Equals("INFOCONTA"))
                         {
-                            registrador = registrador + line.Substring(42, 1).Trim() + ";" + line.Substring(43, 3).Trim() + ";" + line.Substring(46, 10).Trim() + ";"+  line.Substring(56, 50).Trim() + ";" + line.Substring(106,2).Replace("0","").Trim() + ";" + line.Substring(108, 2).Trim() + ";" + line.Substring(110, 8).Trim() + ";";
+                            registrador = registrador + line.Substring(42, 1).Trim() + ";" + line.Substring(43, 3).Trim() + ";" + line.Substring(46, 10).Trim() + ";"+  line.Substring(56, 50).Trim() + ";" + line.Substring(106,2).Trim().TrimStart('0') + ";" + line.Substring(108, 2).Trim() + ";" + line.Substring(110, 8).Trim() + ";";
                         }
                         if (line.Substring(0, 10).Equals("REPORTAVEL"))
                         {
@@ -116,7 +116,7 @@ namespace efinanceira.view
                         }
                     }
                 }
-                var PATH = txtCSV.Text.Replace(".txt", "") + "_convert.csv";
+                var PATH = Regex.Replace(txtCSV.Text, @"\.txt$", "", RegexOptions.IgnoreCase) + "_convert.csv";
                 StreamWriter arquivo = new StreamWriter(PATH, false, Encoding.UTF8);
                 arquivo.WriteLine(txt);
                 arquivo.Close();
