@@ -29,6 +29,7 @@ namespace efinanceira.view
         private void btnExecutar_Click(object sender, EventArgs e)
         {
             string[] arquivos;
+            if (String.IsNullOrEmpty(txtArquivo.Text)) return;
             arquivos = System.IO.Directory.GetFiles(txtArquivo.Text);
             DataTable myDataTable = new DataTable();
             DataRow myDataRow;
@@ -76,7 +77,12 @@ namespace efinanceira.view
 
                     string[] dados = File.ReadAllLines(arquivo).ToArray();
 
-                    if (dados.Count() == 0) return;
+                    if (dados.Count() == 0)
+                    {
+                        tabelaCopia.Close();
+                        conexao.FechaConexaoSqlServer(trans);
+                        return;
+                    }
 
                     int Total = dados[0].Split(';').Count();
 
@@ -236,6 +242,11 @@ namespace efinanceira.view
                     saidaTela = saidaTela + "FAIL BULK INSERT " + tabela + "... : "+ ex.ToString() + DateTime.Now.ToString() + Environment.NewLine;
                     txtSaida.Text = saidaTela;
                     txtSaida.Refresh();
+                }
+                catch (Exception ex)
+                {
+                    tabelaCopia.Close();
+                    saidaTela = saidaTela + ex.ToString() + " : " + DateTime.Now.ToString() + Environment.NewLine;
                 }
                 txtSaida.Text = saidaTela;
                 txtSaida.Refresh();
