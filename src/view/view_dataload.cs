@@ -34,7 +34,7 @@ namespace efinanceira.view
         private string appPath = Application.StartupPath;
         private string folder = "";
         
-        public static FileInfo fileInfo = new FileInfo(arquivoEscrita);
+        public static FileInfo fileInfo = null;
         public static string saidaTela = "";
 
         [DllImport("user32.dll", EntryPoint = "ShowWindow")]
@@ -116,6 +116,7 @@ namespace efinanceira.view
                 {
                     arquivoEscrita = @"\dataload_" + DateTime.Now.ToString().Replace("/", "").Replace(":", "") + ".csv";
                     TW = new StreamWriter(folder + arquivoEscrita); 
+                    fileInfo = new FileInfo(folder + arquivoEscrita);
                     DataLoadExecute(arquivoLeitura);
                 }
         }
@@ -138,7 +139,6 @@ namespace efinanceira.view
             linhas = new Queue<string>();
             Process currentProcess = Process.GetCurrentProcess();
             ShowWindow(currentProcess.MainWindowHandle, 3);            
-            Thread.Sleep(100000);
             TW.Close();
 
             saidaTela = saidaTela + "FINISH CREATE DATALOAD.....: " + DateTime.Now.ToString() + Environment.NewLine;
@@ -151,6 +151,9 @@ namespace efinanceira.view
 
             saidaTela = saidaTela + "FINISH DATALOAD IN MYSQL.....: " + DateTime.Now.ToString() + Environment.NewLine;
             saidaTela = saidaTela + "FINISH ALL PROCESS.....: " + DateTime.Now.ToString() + Environment.NewLine;
+
+            txtSaida.Text = saidaTela;
+            txtSaida.Refresh();
         }
 
         public void DataLoadMySql(string arquivo)
