@@ -305,7 +305,7 @@ namespace efinanceira.view
             if (lastSlashIndex > 0)
             {
                 string firstName = e.Node.FullPath.Substring(0, lastSlashIndex);
-                txtLocalErros.Text = pathXMLS.Replace(firstName, "") + e.Node.FullPath;
+                txtLocalErros.Text = pathXMLS.Substring(0, pathXMLS.LastIndexOf(firstName)) + e.Node.FullPath;
             }
         }
 
