@@ -95,9 +95,9 @@ namespace efinanceira.view
                             "6  - QTD ARQ. MÊS1 : 0" + Environment.NewLine +
                             "7  - QTD ARQ. MÊS2 : 0" + Environment.NewLine +
                             "8  - QTD ARQ. MÊS3 : 0" + Environment.NewLine +
-                            "8  - QTD ARQ. MÊS4 : 0" + Environment.NewLine +
-                            "9  - QTD ARQ. MÊS5 : 0" + Environment.NewLine +
-                            "10 - QTD ARQ. MÊS6 : 0" + Environment.NewLine + Environment.NewLine +
+                            "9  - QTD ARQ. MÊS4 : 0" + Environment.NewLine +
+                            "10 - QTD ARQ. MÊS5 : 0" + Environment.NewLine +
+                            "11 - QTD ARQ. MÊS6 : 0" + Environment.NewLine + Environment.NewLine +
                             "TIPO DE ARQUIVO : CSV, separado por ';'" + Environment.NewLine +
                             "EX : 99.999.999/9999-999;1;2015;0;US;0;0;0;0;0;0", "Layout Fechamento",
                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
