@@ -110,6 +110,13 @@ namespace efinanceira.view
                     {
                         string[] tokens = EscapeTokens(sOutput.Split(';')); //quebra linha
 
+                        if (tokens.Count() < 8)
+                        {
+                            linhaatual = linhaatual + 1;
+                            erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 8 CAMPOS, QUANTIDADE ENCONTRADA : " + tokens.Count().ToString() + Environment.NewLine;
+                            continue;
+                        }
+
                         string cnpj = tokens[0];
                         string cnpjBuscar = tokens[0];
                         string giin = tokens[1];
@@ -266,6 +273,13 @@ namespace efinanceira.view
                     if (!sOutput.Equals(""))
                     {
                         string[] tokens = EscapeTokens(sOutput.Split(';')); //quebra linha
+
+                        if (tokens.Count() < 21)
+                        {
+                            linhaatual = linhaatual + 1;
+                            erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 21 CAMPOS, QUANTIDADE ENCONTRADA : " + tokens.Count().ToString() + Environment.NewLine;
+                            continue;
+                        }
 
                         string cnpjBuscar = tokens[0];
                         string cnpjDeclarante = tokens[0];
@@ -546,6 +560,13 @@ namespace efinanceira.view
                     {
                         string[] tokens = EscapeTokens(sOutput.Split(';')); //quebra linha
 
+                        if (tokens.Count() < 11)
+                        {
+                            linhaatual = linhaatual + 1;
+                            erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 11 CAMPOS, QUANTIDADE ENCONTRADA : " + tokens.Count().ToString() + Environment.NewLine;
+                            continue;
+                        }
+
                         string cnpjBuscar = tokens[0];
                         string cnpjDeclarante = tokens[0];
                         string semestre = tokens[1];
@@ -706,6 +727,13 @@ namespace efinanceira.view
                     if (!sOutput.Equals(""))
                     {
                         string[] tokens = EscapeTokens(sOutput.Split(';')); //quebra linha
+
+                        if (tokens.Count() < 9)
+                        {
+                            linhaatual = linhaatual + 1;
+                            erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 9 CAMPOS, QUANTIDADE ENCONTRADA : " + tokens.Count().ToString() + Environment.NewLine;
+                            continue;
+                        }
 
                         string cnpjDeclarante = tokens[0];
                         string cnpjDeclBuscar = tokens[0];
@@ -889,6 +917,13 @@ namespace efinanceira.view
                     if (!sOutput.Equals(""))
                     {
                         string[] tokens = EscapeTokens(sOutput.Split(';')); //quebra linha
+
+                        if (tokens.Count() < 10)
+                        {
+                            linhaatual = linhaatual + 1;
+                            erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 10 CAMPOS, QUANTIDADE ENCONTRADA : " + tokens.Count().ToString() + Environment.NewLine;
+                            continue;
+                        }
 
                         string cnpjBuscar = tokens[0];
                         string cnpjDeclarante = tokens[0];
@@ -1112,6 +1147,13 @@ namespace efinanceira.view
                         linha = sOutput.Replace("'"," "); //remove '
                         contaLinha = contaLinha + 1;
                         string[] tokens = EscapeTokens(linha.Split(';')); //quebra linha
+
+                        if (tokens.Count() < 12)
+                        {
+                            linhaatual = linhaatual + 1;
+                            erros = erros + "LINHA : " + contaLinha.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 12 CAMPOS, QUANTIDADE ENCONTRADA : " + tokens.Count().ToString() + Environment.NewLine;
+                            continue;
+                        }
 
 
                         string cnpjBuscar = tokens[0];
@@ -1398,6 +1440,13 @@ namespace efinanceira.view
                     {
                         string[] tokens = EscapeTokens(sOutput.Split(';')); //quebra 
 
+                        if (tokens.Count() < 13)
+                        {
+                            linhaatual = linhaatual + 1;
+                            erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 13 CAMPOS, QUANTIDADE ENCONTRADA : " + tokens.Count().ToString() + Environment.NewLine;
+                            continue;
+                        }
+
                         string tipoNiDeclarado = tokens[0];
                         string niDeclarado = tokens[1];
 
@@ -1587,7 +1636,7 @@ namespace efinanceira.view
                                      "VALUES (p_codigo,p_pk,p_yiddecla,p_ynomdecla,p_tp,p_ni,p_numnif,p_paisnif,p_nom,p_nasc,p_end,p_paend,p_pare,p_panac,p_report)";
 
                             queryProprietario = queryProprietario.Replace("p_codigo", "'" + funn.NewCod("proprietario") + "'");
-                            queryProprietario = queryProprietario.Replace("p_pk", "'" + id_declaranteAUX + "'");
+                            queryProprietario = queryProprietario.Replace("p_pk", "'" + idDeclara + "'");
                             queryProprietario = queryProprietario.Replace("p_yiddecla", "'" + retornoBuscaDeclara + "'");
                             queryProprietario = queryProprietario.Replace("p_ynomdecla", "'" + nomeDecl + "'");
                             queryProprietario = queryProprietario.Replace("p_tp", "'" + tipoNi + "'");
@@ -1640,6 +1689,13 @@ namespace efinanceira.view
                     if (!sOutput.Equals(""))
                     {
                         string[] tokens = EscapeTokens(sOutput.Split(';')); //quebra linha
+
+                        if (tokens.Count() < 20)
+                        {
+                            linhaatual = linhaatual + 1;
+                            erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 20 CAMPOS, QUANTIDADE ENCONTRADA : " + tokens.Count().ToString() + Environment.NewLine;
+                            continue;
+                        }
 
                         string tipoNiDeclarado = tokens[0];
                         string niDeclarado = tokens[1];
@@ -1947,6 +2003,13 @@ namespace efinanceira.view
                     {
                         string[] tokens = EscapeTokens(sOutput.Split(';')); //quebra linha
 
+                        if (tokens.Count() < 6)
+                        {
+                            linhaatual = linhaatual + 1;
+                            erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 6 CAMPOS, QUANTIDADE ENCONTRADA : " + tokens.Count().ToString() + Environment.NewLine;
+                            continue;
+                        }
+
                         string tipoNiDeclarado = tokens[0];
                         string niDeclarado = tokens[1];
                         string anoMes = tokens[2];
@@ -2241,6 +2304,12 @@ namespace efinanceira.view
                                     temerro = true;
                                 }
 
+                                if (!tokens[6].Equals("") && !tokens[6].Equals("1") && !tokens[6].Equals("2"))
+                                {
+                                    erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | CAMPO 7 - OPÇÃO TRIBUTAÇÃO INVÁLIDA. INFORME 1 OU 2" + Environment.NewLine;
+                                    temerro = true;
+                                }
+
                                 //BUSCA SE PREVIDENCIA JÁ FOI CADASTRADA
                                 string qryBusca = "select id from previdencia where id_declarante = '" + id_declaranteAUX + "' and id_declarado = '" + idDecl + "' and anomes = '" + anoMes + "' and num_proposta = '" + numProposta + "' and num_processo = '" + numProcesso + "' and tp_produto = '" + tpProduto + "'" +
                                                     " and tp_plano = '" + tpPlano + "'  and opc_tributacao = '" + OpcTributacao + "'";
@@ -2304,7 +2373,13 @@ namespace efinanceira.view
                                         string valPartpj = tokens[4];
                                         string cnpjpt = tokens[5];
 
-                                        if (Math.Round((Convert.ToDouble(valPartpf) + Convert.ToDouble(valPartpj)), 2) != Convert.ToDouble(totContrib))
+                                        double vPartpf, vPartpj, vTotContrib;
+                                        if (!double.TryParse(valPartpf, out vPartpf) || !double.TryParse(valPartpj, out vPartpj) || !double.TryParse(totContrib, out vTotContrib))
+                                        {
+                                            erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | VALOR INVÁLIDO" + Environment.NewLine;
+                                            temerro = true;
+                                        }
+                                        else if (Math.Round((vPartpf + vPartpj), 2) != vTotContrib)
                                         {
                                             erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | O VLR. CONTRIBUICAO DEVE SER A SOMA DA VLR. PARTPF MAIS VLR. PARTPJ : " + tokens.Count().ToString() + Environment.NewLine;
                                             temerro = true;
@@ -2384,13 +2459,21 @@ namespace efinanceira.view
                                         string aliqIrrf = tokens[8];
                                         string mesPatc = tokens[9];
 
-                                        if (Math.Round((Convert.ToDouble(valBruto) - Convert.ToDouble(valIrrf)), 2) != Convert.ToDouble(valLiqui))
+                                        double vBruto, vLiqui, vIrrf, vAliqIrrf;
+                                        bool valoresOk = double.TryParse(valBruto, out vBruto) & double.TryParse(valLiqui, out vLiqui) & double.TryParse(valIrrf, out vIrrf) & double.TryParse(aliqIrrf, out vAliqIrrf);
+                                        if (!valoresOk)
+                                        {
+                                            erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | VALOR INVÁLIDO" + Environment.NewLine;
+                                            temerro = true;
+                                        }
+
+                                        if (valoresOk && Math.Round((vBruto - vIrrf), 2) != vLiqui)
                                         {
                                             erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | O VALOR LIQUIDO DIFERE DO RESULTADO ENTRE VALOR BRUTO x IMPOSTO RENDA  : " + tokens.Count().ToString() + Environment.NewLine;
                                             temerro = true;
                                         }
 
-                                        if (Convert.ToDouble(valIrrf) != 0 && Convert.ToDouble(aliqIrrf) <= 0)
+                                        if (valoresOk && vIrrf != 0 && vAliqIrrf <= 0)
                                         {
                                             erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | ALIQUOTA DO IRRF NÃO INFORMADA  : " + tokens.Count().ToString() + Environment.NewLine;
                                             temerro = true;
@@ -2480,7 +2563,8 @@ namespace efinanceira.view
                                         }
 
                                         //VALOR
-                                        if (Convert.ToDouble(val) == 0)
+                                        double vVal;
+                                        if (!double.TryParse(val, out vVal) || vVal == 0)
                                         {
                                             erros = erros + "LINHA : " + linhaatual.ToString().Trim() + " | VALOR INVÁLIDO" + Environment.NewLine;
                                             temerro = true;
@@ -2508,7 +2592,7 @@ namespace efinanceira.view
                                             string queryPortaB = "INSERT into portabilidade (codigo,id_previdencia,indicativo,cnpj,cnpb,valor,anomes,id_declarante)" +
                                                                  "VALUES (@codigo,@id_previdencia,@indicativo,@cnpj,@cnpb,@valor,@anomes,@id_declarante)";
 
-                                            queryPortaB = queryPortaB.Replace("@codigo", "'" + funn.NewCod("aplicacao") + "'");
+                                            queryPortaB = queryPortaB.Replace("@codigo", "'" + funn.NewCod("portabilidade") + "'");
                                             queryPortaB = queryPortaB.Replace("@id_previdencia", "'" + Convert.ToString(idPrev) + "'");
                                             queryPortaB = queryPortaB.Replace("@indicativo", "'" + indica + "'");
                                             queryPortaB = queryPortaB.Replace("@cnpj", "'" + cnpjportab + "'");
@@ -2611,9 +2695,9 @@ namespace efinanceira.view
                               "6  - QTD ARQ. MÊS1 : 0" + Environment.NewLine +
                               "7  - QTD ARQ. MÊS2 : 0" + Environment.NewLine +
                               "8  - QTD ARQ. MÊS3 : 0" + Environment.NewLine +
-                              "8  - QTD ARQ. MÊS4 : 0" + Environment.NewLine +
-                              "9  - QTD ARQ. MÊS5 : 0" + Environment.NewLine +
-                              "10 - QTD ARQ. MÊS6 : 0" + Environment.NewLine +
+                              "9  - QTD ARQ. MÊS4 : 0" + Environment.NewLine +
+                              "10 - QTD ARQ. MÊS5 : 0" + Environment.NewLine +
+                              "11 - QTD ARQ. MÊS6 : 0" + Environment.NewLine +
                             Environment.NewLine +
                               "TIPO DE ARQUIVO : CSV, separado por ';'" + Environment.NewLine +
                               "EX : 99.999.999/9999-999;1;2015;0;US;0;0;0;0;0;0",
