@@ -71,6 +71,12 @@ namespace efinanceira.view
                     if (!sOutput.Equals(""))
                     {
                         var split = sOutput.Split(';');
+                        if (split.Length < 8)
+                        {
+                            linha += 1;
+                            error += "LINHA : " + linha.ToString().Trim() + " | QUANTIDADE DE CAMPOS INVÁLIDA" + Environment.NewLine;
+                            continue;
+                        }
                         string cnpj = split[0];
                         string cnpjAUX = split[0];
                         string giin = split[1];
@@ -153,14 +159,14 @@ namespace efinanceira.view
                         {
                             string commandSQL = @"INSERT into declarante (codigo,cnpj,giin,nome,endereco,municipio,uf,pais,paisres) VALUES (p_codigo,p_cnpj,p_giin,p_nom,p_end,p_muni,p_uf,p_pais,p_presiden)";
                             commandSQL = commandSQL.Replace("p_codigo", "'" + funn.NewCod("declarante") + "'");
-                            commandSQL = commandSQL.Replace("p_cnpj", "'" + cnpjAUX.Replace(".", ",") + "'");
-                            commandSQL = commandSQL.Replace("p_giin", "'" + giin + "'");
-                            commandSQL = commandSQL.Replace("p_nom", "'" + nome + "'");
-                            commandSQL = commandSQL.Replace("p_end", "'" + endereco + "'");
-                            commandSQL = commandSQL.Replace("p_muni", "'" + codmunicipio + "'");
-                            commandSQL = commandSQL.Replace("p_uf", "'" + uf + "'");
-                            commandSQL = commandSQL.Replace("p_pais", "'" + pais + "'");
-                            commandSQL = commandSQL.Replace("p_presiden", "'" + paisresid + "'");
+                            commandSQL = commandSQL.Replace("p_cnpj", "'" + cnpjAUX.Replace(".", ",").Replace("'", "''") + "'");
+                            commandSQL = commandSQL.Replace("p_giin", "'" + giin.Replace("'", "''") + "'");
+                            commandSQL = commandSQL.Replace("p_nom", "'" + nome.Replace("'", "''") + "'");
+                            commandSQL = commandSQL.Replace("p_end", "'" + endereco.Replace("'", "''") + "'");
+                            commandSQL = commandSQL.Replace("p_muni", "'" + codmunicipio.Replace("'", "''") + "'");
+                            commandSQL = commandSQL.Replace("p_uf", "'" + uf.Replace("'", "''") + "'");
+                            commandSQL = commandSQL.Replace("p_pais", "'" + pais.Replace("'", "''") + "'");
+                            commandSQL = commandSQL.Replace("p_presiden", "'" + paisresid.Replace("'", "''") + "'");
 
                             int retorno = conn.executeCommand(commandSQL);
 
@@ -273,7 +279,7 @@ namespace efinanceira.view
                             error += "LINHA : " + linha.ToString().Trim() + " | CAMPO 3 - ANO EM BRANCO" + Environment.NewLine;
                             erro = true;
                         }
-                        if (!conn.executeQueryComStringRetorno("SELECT id from abertura WHERE id_declarante = '" + id_declarante + "' and semestre = " + semestre + " and ano = " + ano).Equals(""))
+                        if (!conn.executeQueryComStringRetorno("SELECT id from abertura WHERE id_declarante = '" + id_declarante + "' and semestre = '" + semestre.Replace("'", "''") + "' and ano = '" + ano.Replace("'", "''") + "'").Equals(""))
                         {
                             error += "LINHA : " + linha.ToString().Trim() + " | PERÍODO DE ABERTURA JÁ CADASTRADO PARA ESTE DECLARANTE" + Environment.NewLine;
                             erro = true;
