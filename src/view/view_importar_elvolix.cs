@@ -58,6 +58,8 @@ public class view_importar_elvolix : Form
 
   private string SqlNumber(string value)
   {
+    if (value == "")
+      return "NULL";
     if (value == null || Regex.IsMatch(value, "^-?[0-9]*\\.?[0-9]*$"))
       return value;
     return "'" + value + "'";
@@ -137,9 +139,21 @@ public class view_importar_elvolix : Form
             string line = rawLine.Replace("'", " ");
             ++processed;
             string[] fields = line.Split(';').Select(field => this.EscapeSql(field)).ToArray();
+            ++lineNumber;
+            if (fields.Length > 111 || fields.Length < 100)
+            {
+              log = log + "LINHA : " + lineNumber.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 111 CAMPOS, QUANTIDADE ENCONTRADA : " + fields.Length.ToString() + Environment.NewLine;
+              hasError = true;
+            }
+            if (fields.Length < 100)
+            {
+              this.txtSaida.Text = log;
+              this.txtSaida.Refresh();
+              hasError = false;
+              continue;
+            }
             string cnpjDeclarante = fields[6];
             string cnpjFormatado = fields[6];
-            cnpjFormatado = cnpjFormatado.Substring(0, 2) + "." + cnpjFormatado.Substring(2, 3) + "." + cnpjFormatado.Substring(5, 3) + "/" + cnpjFormatado.Substring(8, 4) + "-" + cnpjFormatado.Substring(12, 2);
             string tipoNi = fields[8];
             string numeroNi = fields[12];
             string tipoDeclarado = fields[10];
@@ -153,13 +167,9 @@ public class view_importar_elvolix : Form
             string paisNacionalidade = fields[27];
             string idDeclarante = "";
             string nomeDeclarante = "";
-            ++lineNumber;
-            if (fields.Length > 111)
-            {
-              log = log + "LINHA : " + lineNumber.ToString().Trim() + " | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 111 CAMPOS, QUANTIDADE ENCONTRADA : " + fields.Length.ToString() + Environment.NewLine;
-              hasError = true;
-            }
             cnpjDeclarante = cnpjDeclarante.Replace(".", "").Replace("-", "").Replace("/", "").Replace(",", "").Trim();
+            if (cnpjDeclarante.Length == 14)
+              cnpjFormatado = cnpjDeclarante.Substring(0, 2) + "." + cnpjDeclarante.Substring(2, 3) + "." + cnpjDeclarante.Substring(5, 3) + "/" + cnpjDeclarante.Substring(8, 4) + "-" + cnpjDeclarante.Substring(12, 2);
             if (cnpjDeclarante.Equals(""))
             {
               log = log + "LINHA : " + lineNumber.ToString().Trim() + " | CAMPO 1 - CNPJ DECLARANTE EM BRANCO" + Environment.NewLine;
@@ -412,7 +422,6 @@ public class view_importar_elvolix : Form
               string totalPagamentosAcumulados = fields[99];
               string idDeclarado = "";
               string nomeDeclarado = "";
-              ++lineNumber;
               string idIntermediario = "-1";
               string nomeIntermediario = "";
               string giinIntermediario = "";
@@ -673,6 +682,7 @@ public class view_importar_elvolix : Form
         foreach (string rawLine in lines)
         {
           ++lineNumber;
+          hasError = false;
           if (!rawLine.Equals(""))
           {
             string[] fields = rawLine.Split(';').Select(field => this.EscapeSql(field)).ToArray();
@@ -817,7 +827,7 @@ public class view_importar_elvolix : Form
               }
               if (!hasError)
               {
-                string declarado = this.conn.executeQueryComStringRetorno("select id,nome,id_declarante from declarado where tpni = '" + tipoNi + "' and numni = '" + numeroNi.Replace(".", ",") + "' and id_declarante = '" + this.id_declaranteAUX + "'", 3);
+                string declarado = this.conn.executeQueryComStringRetorno("select id,nome,id_declarante from declarado where tpni = '" + tipoNi + "' and replace(replace(replace(replace(replace(numni,'.',''),'-',''),',',''),'/',''),' ','') = '" + numeroNi.Replace(".", "").Replace(",", "").Replace("/", "").Replace("-", "").Replace(" ", "") + "' and id_declarante = '" + this.id_declaranteAUX + "'", 3);
                 if (declarado.Equals(""))
                 {
                   try
