@@ -311,7 +311,9 @@ namespace efinanceira.view {
                     MessageBox.Show("Informe o caminho onde será salvo os dados.", "Atenção!!!",
                                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     FolderBrowserDialog salvar = new FolderBrowserDialog();
-                    salvar.ShowDialog();
+                    if (salvar.ShowDialog() != DialogResult.OK) {
+                        return;
+                    }
                     string getPath = salvar.SelectedPath;
                     txtSalvar.Text = getPath;
                 }
