@@ -230,7 +230,15 @@ namespace efinanceira.view
             if (!ValidarCampos())
                 return;
 
-            dto_config_s3 dto = MontarDto(int.Parse(id_declarante));
+            int idDecl;
+            if (!int.TryParse(id_declarante, out idDecl))
+            {
+                MessageBox.Show("Nenhum declarante selecionado.", "Atenção",
+                                MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            dto_config_s3 dto = MontarDto(idDecl);
             // Makes later downloads and uploads use exactly these values, even though they were
             // not saved.
             _config = dto;
@@ -250,7 +258,15 @@ namespace efinanceira.view
 
             // The refresh does not touch _config. A changed box is listed here, but a later
             // download still uses the configuration from the last Conectar or Salvar.
-            await ListarOutboundAsync(MontarDto(int.Parse(id_declarante)));
+            int idDecl;
+            if (!int.TryParse(id_declarante, out idDecl))
+            {
+                MessageBox.Show("Nenhum declarante selecionado.", "Atenção",
+                                MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            await ListarOutboundAsync(MontarDto(idDecl));
         }
 
         // Atualizar (inbound): recarrega a lista do inbound/.
@@ -259,7 +275,15 @@ namespace efinanceira.view
             if (!ValidarCampos())
                 return;
 
-            await ListarInboundAsync(MontarDto(int.Parse(id_declarante)));
+            int idDecl;
+            if (!int.TryParse(id_declarante, out idDecl))
+            {
+                MessageBox.Show("Nenhum declarante selecionado.", "Atenção",
+                                MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            await ListarInboundAsync(MontarDto(idDecl));
         }
 
         // Baixar o que está marcado só no grid do outbound, na PASTA_LOCAL.
