@@ -335,13 +335,13 @@ namespace efinanceira.view
                             }
                             catch (Exception ex)
                             {
-
+                                MessageBox.Show("Não foi possível remover o arquivo " + arq + " da pasta de origem." + System.Environment.NewLine + ex.Message, "Atenção!!!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
 
                             gridViewTransmissao.Rows[i].Cells[5].Value = arquivoRetorno;
                             gridViewTransmissao.Refresh();
 
-                            lblStatusTransmissao.Text = "Transmitindo " + gridViewTransmissao.RowCount.ToString().Trim() + "/" + i.ToString().Trim();
+                            lblStatusTransmissao.Text = "Transmitindo " + (i + 1).ToString().Trim() + "/" + gridViewTransmissao.RowCount.ToString().Trim();
                             lblStatusTransmissao.Refresh();
                         }
 
@@ -1092,8 +1092,8 @@ namespace efinanceira.view
             String caminhoErro = caminho.Replace("/", "\\") + "\\retorno_xmls_transmitidos\\erro\\";
             try
             {
-                String[] arquivosSucesso = System.IO.Directory.GetFiles(caminhoSucesso);
-                String[] arquivosErro = System.IO.Directory.GetFiles(caminhoErro);
+                String[] arquivosSucesso = System.IO.Directory.Exists(caminhoSucesso) ? System.IO.Directory.GetFiles(caminhoSucesso) : new String[0];
+                String[] arquivosErro = System.IO.Directory.Exists(caminhoErro) ? System.IO.Directory.GetFiles(caminhoErro) : new String[0];
 
                 for (int i=0; i< gridViewTransmissao.Rows.Count; i++)
                 {
@@ -1214,8 +1214,6 @@ namespace efinanceira.view
 
             for (int i = 0; i < ListaRet.Count; i++)
             {
-                lastIDProtocolo++;
-
                 arqRetorno = new XmlDocument();
                 try
                 {
@@ -1264,6 +1262,8 @@ namespace efinanceira.view
                     {
                         numeroRecibo = nodelist[xNod].ChildNodes[0]["retornoEvento"]["dadosReciboEntrega"]["numeroRecibo"].InnerText.Replace(";", "");
                     }
+
+                    lastIDProtocolo++;
 
                     //Ele somará +1
                     if (tipoDB.Equals("MYSQL"))
@@ -1447,6 +1447,11 @@ namespace efinanceira.view
                     sqlBulk.Close();
                 }
                 catch (System.Data.SqlClient.SqlException ex)
+                {
+                    MessageBox.Show("FAIL BULK INSERT SQLSERVER" + tabela + "... : " + ex.ToString() + System.DateTime.Now.ToString(), "Atenção!!!"
+                                     , MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                catch (Exception ex)
                 {
                     MessageBox.Show("FAIL BULK INSERT SQLSERVER" + tabela + "... : " + ex.ToString() + System.DateTime.Now.ToString(), "Atenção!!!"
                                      , MessageBoxButtons.OK, MessageBoxIcon.Error);
