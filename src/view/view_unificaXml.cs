@@ -170,12 +170,13 @@ namespace efinanceira.view
             // on every exit, including the early return when no blocks are found.
             btnUnificar.Enabled = false;
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
+            string arquivoSaida = txtArquivoSaida.Text;
 
             try
             {
                 Log("INÍCIO: " + System.DateTime.Now.ToString());
                 Log("Pasta:  " + txtPastaEntrada.Text);
-                Log("Saída:  " + txtArquivoSaida.Text);
+                Log("Saída:  " + arquivoSaida);
                 Log("Arquivos encontrados: " + arquivos.Length);
                 Log(new string('-', 70));
 
@@ -283,7 +284,7 @@ namespace efinanceira.view
                 }
 
                 // grava o arquivo unificado
-                string dirSaida = System.IO.Path.GetDirectoryName(txtArquivoSaida.Text);
+                string dirSaida = System.IO.Path.GetDirectoryName(arquivoSaida);
                 // GetDirectoryName returns an empty string for a bare file name. In that case no
                 // folder is created and the file is written relative to the current directory.
                 if (!string.IsNullOrEmpty(dirSaida) && !System.IO.Directory.Exists(dirSaida))
@@ -292,7 +293,7 @@ namespace efinanceira.view
                 // Passing false for append truncates any existing file. The encoding writes UTF-8
                 // without a byte-order mark, which matches the declaration written on the next
                 // line.
-                using (var sw = new System.IO.StreamWriter(txtArquivoSaida.Text, false, new System.Text.UTF8Encoding(false)))
+                using (var sw = new System.IO.StreamWriter(arquivoSaida, false, new System.Text.UTF8Encoding(false)))
                 {
                     sw.WriteLine("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
                     // raiz única com o namespace padrão — os filhos herdam o namespace
@@ -314,7 +315,7 @@ namespace efinanceira.view
                 Log("Arquivos sem <evtMovOpFin>: " + vaziosCount);
                 Log("Arquivos com falha:       " + errCount);
                 Log("Total de blocos gravados: " + blocosUnificados.Count);
-                Log("Arquivo gerado: " + txtArquivoSaida.Text);
+                Log("Arquivo gerado: " + arquivoSaida);
 
                 // The icon switches to a warning whenever at least one file failed, even though
                 // the merge itself succeeded.
@@ -323,7 +324,7 @@ namespace efinanceira.view
                     + "" + blocosUnificados.Count + " bloco(s) <evtMovOpFin> de " + okCount + " arquivo(s)."
                     + (errCount > 0 ? System.Environment.NewLine + "Arquivos com falha: " + errCount : "")
                     + System.Environment.NewLine + System.Environment.NewLine
-                    + "Arquivo: " + txtArquivoSaida.Text,
+                    + "Arquivo: " + arquivoSaida,
                     "Unificar XMLs", System.Windows.Forms.MessageBoxButtons.OK,
                     errCount > 0 ? System.Windows.Forms.MessageBoxIcon.Warning : System.Windows.Forms.MessageBoxIcon.Information);
             }
