@@ -63,10 +63,12 @@ namespace efinanceira.view
                             row["File_Size"] = InfoArquivo.Length.ToString();
                             row["Create_Date"] = Info.CreationTime.Date.ToString("dd/MM/yyyy");
 
-                            Bitmap imgIcon = new Bitmap(Properties.Resources.exclamacao);
-                            Image img = imgIcon;
+                            using (Bitmap imgIcon = new Bitmap(Properties.Resources.exclamacao))
+                            {
+                                Image img = imgIcon;
 
-                            row["img"] = imageToByteArray(img);
+                                row["img"] = imageToByteArray(img);
+                            }
                             row["state"] = " ";
                             dt.Rows.Add(row);
 
@@ -148,7 +150,7 @@ namespace efinanceira.view
             {
                 Bitmap imgIcon = new Bitmap(Properties.Resources.exclamacao);
                 Image img = imgIcon;
-                gridViewValidacao.Rows[i].Cells[4].Value = img;
+                gridViewValidacao.Rows[i].Cells[4].Value = imageToByteArray(img);
             }
 
             for (int itemRow = 0; itemRow < gridViewValidacao.RowCount; itemRow++)
@@ -158,7 +160,15 @@ namespace efinanceira.view
                 string message = "";
 
                 XmlDocument doc = new XmlDocument();
-                doc.Load(vPath);
+                try
+                {
+                    doc.Load(vPath);
+                }
+                catch (XmlException ex)
+                {
+                    doc = new XmlDocument();
+                    message = ex.Message;
+                }
                 bool criptografa = false;
 
                 XmlNodeList listaAbertura = doc.GetElementsByTagName("evtAberturaeFinanceira");
@@ -299,14 +309,15 @@ namespace efinanceira.view
                 docLoteAssincrono.Load(this.appPath + @"\schemas\envioLoteEventosAssincrono-v1_0_0.xsd");
                 targetNamespace = "http://www.eFinanceira.gov.br/schemas/envioLoteEventosAssincrono/v1_0_0";
 
-                message = tVal.ValidaXML(vPath, this.appPath + @"\schemas\envioLoteEventosAssincrono-v1_0_0.xsd", targetNamespace);
+                if (message.Equals(""))
+                    message = tVal.ValidaXML(vPath, this.appPath + @"\schemas\envioLoteEventosAssincrono-v1_0_0.xsd", targetNamespace);
 
 
                 if (!message.Equals(""))
                 {
                     Bitmap imgIconNao = new Bitmap(Properties.Resources.nao);
                     Image imgNao = imgIconNao;
-                    gridViewValidacao.Rows[itemRow].Cells[4].Value = imgNao;
+                    gridViewValidacao.Rows[itemRow].Cells[4].Value = imageToByteArray(imgNao);
                     gridViewValidacao.Rows[itemRow].Cells[5].Value = message;
                     gridViewValidacao.Rows[itemRow].DefaultCellStyle.ForeColor = Color.Red;
                     gridViewValidacao.Refresh();
@@ -316,13 +327,13 @@ namespace efinanceira.view
                 {
                     Bitmap imgIconSim = new Bitmap(Properties.Resources.sim);
                     Image imgSim = imgIconSim;
-                    gridViewValidacao.Rows[itemRow].Cells[4].Value = imgSim;
+                    gridViewValidacao.Rows[itemRow].Cells[4].Value = imageToByteArray(imgSim);
                     gridViewValidacao.Rows[itemRow].Cells[5].Value = "";
                     gridViewValidacao.Rows[itemRow].DefaultCellStyle.ForeColor = Color.Black;
                     gridViewValidacao.Refresh();
                 }
 
-                lblStatusValidacao.Text = "Validando " + gridViewValidacao.RowCount.ToString().Trim() + "/" + itemRow.ToString().Trim();
+                lblStatusValidacao.Text = "Validando " + (itemRow + 1).ToString().Trim() + "/" + gridViewValidacao.RowCount.ToString().Trim();
                 lblStatusValidacao.Refresh();
             }
 
@@ -343,7 +354,7 @@ namespace efinanceira.view
 
         private void gridViewValidacao_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            string codMsg = gridViewValidacao.Rows[gridViewValidacao.CurrentCell.RowIndex].Cells[5].Value.ToString();
+            string codMsg = gridViewValidacao.Rows[gridViewValidacao.CurrentCell.RowIndex].Cells[5].Value.ToString().Trim();
 
             if (!codMsg.Equals(""))
             {
