@@ -203,6 +203,7 @@ namespace efinanceira.view
 
                             if (chkNadaDeclararAbertura.Checked)
                             {
+                                sqlIdAbertura = BuscaControle("abertura");
                                 string dataInicio = radioButton1.Checked ? txtAno.Text.Substring(0, 4) + "-01-01" : txtAno.Text.Substring(0, 4) + "-07-01";
                                 string dataFim    = radioButton1.Checked ? txtAno.Text.Substring(0, 4) + "-06-30" : txtAno.Text.Substring(0, 4) + "-12-31";
 
@@ -529,14 +530,15 @@ namespace efinanceira.view
 
                                 entrecon = dataFechamento.Rows[i][23].ToString();
                                 entrecon = entrecon.Equals("0 - Não") ? "<EntDecExterior><ContasAReportar>0</ContasAReportar></EntDecExterior>" : "";
+                                string idFechamentoPatLinha = "";
                                 if (!entrecon.Equals(""))
                                 {
                                     string AddEntDecExterior = entrecon + textoEntPat;
-                                    idFechamentoPat = idFechamentoPat.Replace("PATROCINADO", AddEntDecExterior);
+                                    idFechamentoPatLinha = idFechamentoPat.Replace("PATROCINADO", AddEntDecExterior);
                                 }
                                 else
                                 {
-                                    idFechamentoPat = idFechamentoPat.Replace("PATROCINADO", "");
+                                    idFechamentoPatLinha = idFechamentoPat.Replace("PATROCINADO", "");
                                 }
 
                                 conteudoXML = "<loteEventosAssincrono>" +
@@ -563,7 +565,7 @@ namespace efinanceira.view
                                               "<sitEspecial>" + dataFechamento.Rows[i][6].ToString().Trim() + "</sitEspecial>" +
                                               idNadaDeclarar +
                                               "</infoFechamento>" +
-                                              idFechamentoPat +
+                                              idFechamentoPatLinha +
                                               "</evtFechamentoeFinanceira>" +
                                               "</eFinanceira>" +
                                               "</evento>" +
@@ -1300,7 +1302,7 @@ namespace efinanceira.view
                                         string Tottransf    = dataCambio.Rows[xx][13].ToString().Trim();
 
 
-                                        textoCambio = textoCambio = "<Cambio>" + MedJudic + "<totCompras>" + Totcompra + "</totCompras>" +
+                                        textoCambio = textoCambio + "<Cambio>" + MedJudic + "<totCompras>" + Totcompra + "</totCompras>" +
                                                                     "<totVendas>" + Totvenda + "</totVendas>" +
                                                                     "<totTransferencias>" + Tottransf +
                                                                     "</totTransferencias></Cambio>";
@@ -1812,7 +1814,7 @@ namespace efinanceira.view
                                                 string Totvenda     = row4.Value.Totalvenda.ToString("N2").Trim().Replace(".", "");
                                                 string Tottransf    = row4.Value.Totaltransf.ToString("N2").Trim().Replace(".", "");
 
-                                                textoCambio = textoCambio = "<Cambio>" + MedJudic + "<totCompras>" + Totcompra + "</totCompras>" +
+                                                textoCambio = textoCambio + "<Cambio>" + MedJudic + "<totCompras>" + Totcompra + "</totCompras>" +
                                                                                  "<totVendas>" + Totvenda + "</totVendas>" +
                                                                                  "<totTransferencias>" + Tottransf + "</totTransferencias></Cambio>";
                                             }
@@ -2378,7 +2380,7 @@ namespace efinanceira.view
                                                 string moeda2       = !moeda.Equals("") ? "<moeda>" + moeda + "</moeda>" : "";
                                                 moeda2 = "";
 
-                                                textoMov = "<Conta>" + MedJudic + "<infoConta>" +
+                                                textoMov = textoMov + "<Conta>" + MedJudic + "<infoConta>" +
                                                                       "<Reportavel><Pais>" + ReporMovi + "</Pais></Reportavel>" +
                                                                       "<tpConta>" + Tpconta + "</tpConta>" +
                                                                       "<subTpConta>" + Subtpconta + "</subTpConta>" +
@@ -3211,7 +3213,8 @@ namespace efinanceira.view
                             Dictionary<string, string> dictionary = new Dictionary<string, string>();
                             if (!leProtocolos.Equals(""))
                             {
-                                StreamReader objReader = new StreamReader(leProtocolos, Encoding.Default);
+                                using (StreamReader objReader = new StreamReader(leProtocolos, Encoding.Default))
+                                {
                                 string arquivo = "";
                                 while (arquivo != null)
                                 {
@@ -3233,6 +3236,7 @@ namespace efinanceira.view
                                     }
                                 }
                                 objReader.Close();
+                                }
                             }
 
                             ArrayList cpfsAdd   = new ArrayList();
@@ -3614,7 +3618,7 @@ namespace efinanceira.view
 
                                             if (controInc == dataPrevidencia.Rows.Count)
                                             {
-                                                controle++;
+                                                controle = (int)motorFechar;
                                                 XmlDocument nodo = new XmlDocument();
                                                 nodo.LoadXml("<loteEventosAssincrono><cnpjDeclarante>" + countnumber + "</cnpjDeclarante>" +
                                                                 "<eventos>" + lote + "</eventos></loteEventosAssincrono>");
@@ -4164,7 +4168,7 @@ namespace efinanceira.view
                                             doc.LoadXml(conteudoXML);
 
                                             doc.Save(caminhoM + "\\movimento_" + txtDeclarado.Text + "_" +
-                                                     txtAno.Text.Replace("/", "") + "_" +
+                                                     txtAno.Text.Replace("/", "") + "_" + motorFechar.ToString() + "_" +
                                                      System.DateTime.Now.ToString().Replace("/", "").Replace(":", "") + ".xml");
 
                                             SqlDataMovimento = "Update controle set movimento = " + id_evento + " where id_declarante = " + id_declarante;
