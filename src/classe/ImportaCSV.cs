@@ -3114,7 +3114,8 @@ namespace efinanceira.classe
                 {
 
                     // Lê o conteúdo do arquivo
-                    StreamReader reader = new StreamReader(caminho, Encoding.Default);
+                    using (StreamReader reader = new StreamReader(caminho, Encoding.Default))
+                    {
                     string line = "";
                     while (line != null)
                     {
@@ -3152,6 +3153,7 @@ namespace efinanceira.classe
                         }
                     }
                     reader.Close();
+                    }
                 }
             }
 
@@ -4546,7 +4548,7 @@ namespace efinanceira.classe
                 // Product and plan types are cut to two characters; validaRegistro pads
                 // one-character values so that two always exist.
                 var previdenciaTipoProduto = previdencia.Tipo_produto.ToString().Substring(0, 2);
-                var previdenciaOptTributacao = previdencia.OpcTributacao.Length > 1 ? previdencia.OpcTributacao.ToString().Substring(0, 1) : "";
+                var previdenciaOptTributacao = previdencia.OpcTributacao.Length > 0 ? previdencia.OpcTributacao.ToString().Substring(0, 1) : "";
                 var previdenciaTipoPlano = previdencia.Tipo_plano.ToString().Substring(0, 2);
                 var previdenciaSdiniprin = previdencia.Sdiniprin.ToString("N2").Replace(".", "");
                 var previdenciaSdiniren = previdencia.Sdiniren.ToString("N2").Replace(".", "");
