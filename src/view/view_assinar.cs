@@ -29,6 +29,8 @@ namespace efinanceira.view
         public string id_declarante = "";
         public List<assina> listaAssina = new List<assina>();
         public List<Thread> listaThread = new List<Thread>();
+        private static readonly Bitmap bmpSim16 = Resources.sim16;
+        private static readonly Bitmap bmpNao16 = Resources.nao16;
         public string idUser = "";
         public string pathXMLS = "";
         public bool contra_chave;
@@ -134,14 +136,14 @@ namespace efinanceira.view
                 string caminhoXML = txtLocal.Text + "\\" + gridView.Rows[i].Cells[0].Value.ToString();
                 if (VerificaElementoAssinatura(caminhoXML))
                 {
-                    Bitmap jpg = new Bitmap(Resources.sim16);
+                    Bitmap jpg = bmpSim16;
                     Image img = jpg;
                     gridView.Rows[i].Cells[4].Value = img;
                     gridView.Rows[i].Cells[5].Value = "SIM";
                 }
                 else
                 {
-                    Bitmap jpg = new Bitmap(Resources.nao16);
+                    Bitmap jpg = bmpNao16;
                     Image img = jpg;
                     gridView.Rows[i].Cells[4].Value = img;
                     gridView.Rows[i].Cells[5].Value = "NÃO";
@@ -624,7 +626,7 @@ namespace efinanceira.view
             {
 
                 string ano = e.Node.FullPath.Substring(0, n);
-                txtLocal.Text = pathXMLS.Replace(ano, "") + e.Node.FullPath;
+                txtLocal.Text = pathXMLS.Substring(0, pathXMLS.LastIndexOf(ano, StringComparison.Ordinal)) + e.Node.FullPath;
 
             }
         }
