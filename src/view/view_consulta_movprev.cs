@@ -172,18 +172,20 @@ namespace efinanceira.view
 
                     if (proxAno && i == 12)
                     {
-                        anoAUX = ateAno;
+                        anoAUX = (Convert.ToInt32(anoAUX) + 1).ToString();
                         i = 0;
-                        mesFinal = Convert.ToInt16(ateMes);
-                        proxAno = false;
+                        mesFinal = anoAUX.Equals(ateAno) ? Convert.ToInt16(ateMes) : 12;
+                        proxAno = !anoAUX.Equals(ateAno);
                     }
 
                 }
 
-                view.view_visualizador_relatorio rel = new view.view_visualizador_relatorio();
+                using (view.view_visualizador_relatorio rel = new view.view_visualizador_relatorio())
+                {
                 rel.tipo_rel = "PROTOCOLOLIVRE";
                 rel.dados = this.ds.DataTable;
                 rel.ShowDialog();
+                }
         }
 
         private void view_consulta_movprev_Load(object sender, EventArgs e)
