@@ -58,6 +58,7 @@ namespace efinanceira.view
         /// non-null before either button is clicked.
         /// </summary>
         public string versao_sistema;
+        private static readonly Bitmap bmpExclamacao = Properties.Resources.exclamacao;
 
         public view_valida()
         {
@@ -122,7 +123,7 @@ namespace efinanceira.view
 
                         // Every new row starts with the exclamation icon, meaning not yet
                         // validated.
-                        Bitmap newImage = new Bitmap(Properties.Resources.exclamacao);
+                        Bitmap newImage = bmpExclamacao;
                         Image img = newImage;
 
                         linha["img"] = img;
@@ -497,7 +498,7 @@ namespace efinanceira.view
         /// </summary>
         private void gridViewValidacao_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            string msgErro = gridViewValidacao.Rows[gridViewValidacao.CurrentCell.RowIndex].Cells[5].Value.ToString();
+            string msgErro = gridViewValidacao.Rows[gridViewValidacao.CurrentCell.RowIndex].Cells[5].Value.ToString().Trim();
             if (!msgErro.Equals(""))
             {
                 //mostar detalhes 
