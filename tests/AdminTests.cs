@@ -32,7 +32,7 @@ namespace efinanceira.Tests
         [Fact]
         public void Usuario_GravaAlteraExclui()
         {
-            string nome = "usu" + DateTime.Now.Ticks % 100000;
+            string nome = "usu" + DateTime.Now.Ticks % 100000 + "@admin.com";   // holds the text of a later placeholder
             using (var form = new view.view_usuario())
             {
                 form.Show();

@@ -22,6 +22,9 @@ namespace efinanceira.Tests
             dto.NomeBanco = "Banco Alterado";
             Assert.Equal(1, dal.InserirDados(dto, "A"));
             Assert.Equal("Banco Alterado", Ambiente.Valor("select nomeBanco from banco where id=" + dto.Id));
+            dto.NomeBanco = "Banco D'Oeste";   // a quote in a name is stored as typed
+            Assert.Equal(1, dal.InserirDados(dto, "A"));
+            Assert.Equal("Banco D'Oeste", Ambiente.Valor("select nomeBanco from banco where id=" + dto.Id));
             Assert.Equal(1, dal.ExcluirDados(dto));
             Assert.Equal(0L, Convert.ToInt64(Ambiente.Valor("select count(*) from banco where id=" + dto.Id)));
         }

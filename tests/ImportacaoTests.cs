@@ -70,6 +70,8 @@ namespace efinanceira.Tests
             // a bad line is reported in the output box, and nothing is written
             Assert.Contains("LINHA : 1 | CAMPO 1 - TIPO NI DECLARADO INVÁLIDO", Csv(9, id, "9;" + Cpf + ";2024/02;1,00;0;0"));
             Assert.Equal(1, Conta("select count(*) from cambio where id_declarado=" + idDeclarado));
+            // a short line is reported too, instead of stopping the import
+            Assert.Contains("LINHA : 1 | LINHA DE REGISTRO INVÁLIDO, NECESSÁRIO TER 12 CAMPOS", Csv(6, id, Cnpj + ";1;" + Cpf));
         }
 
         // view_importar_xml: the event's radio, the file in txtArquivo, Importar; returns the message boxes shown.
@@ -308,6 +310,7 @@ namespace efinanceira.Tests
             Assert.Equal("100,00", evento.GetElementsByTagName("totCompras")[0].InnerText);
             Assert.Equal(100m, Ambiente.Valor("select totalcompra from cambio where id_declarado=" + idDeclarado));
             Assert.Contains("<evtMovPP id=\"ID000000000000000201\">", Convert.ToString(Ambiente.Valor("select xml from previdencia where id_declarado=" + idDeclarado)));
+            Assert.Contains("<opcaoTributacao>1</opcaoTributacao>", Convert.ToString(Ambiente.Valor("select xml from previdencia where id_declarado=" + idDeclarado)));
             Assert.Equal(60m, Ambiente.Valor("select valpartpf from aplicacao where id_declarante=" + id));
             Assert.Equal("101|201", Ambiente.Valor("select concat(movimento,'|',previdencia) from controle where id_declarante=" + id));
         }

@@ -328,6 +328,16 @@ namespace efinanceira.Tests
                 Assert.Contains(dez, linhas[0]["situacao"].ToString());
                 Assert.Contains(jan, linhas[1]["situacao"].ToString());
                 Assert.Equal(ni, linhas[1]["ni"]);
+
+                // a range over three years asks for the months of the middle one too
+                Ambiente.Campo<MaskedTextBox>(tela, "txtAte").Text = "2026/01";
+                relatorio = (view_visualizador_relatorio)Ambiente.Fecha(f =>
+                {
+                    Ambiente.Invoca(tela, "button1_Click", null, EventArgs.Empty);
+                    Ambiente.Espera(() => f.Count > 0);
+                }, "view_visualizador_relatorio").Single();
+                Assert.Equal(2, relatorio.dados.Rows.Count);
+                Assert.Contains(jan, relatorio.dados.Rows[1]["situacao"].ToString());
             }
         }
 
