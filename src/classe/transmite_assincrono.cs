@@ -43,7 +43,7 @@ namespace efinanceira.classe
         /// </summary>
         public int timeoutAUX = 5000;
 
-        // SPRINT1-2b: HttpClient singleton thread-safe para o fluxo assíncrono V2
+        // HttpClient singleton thread-safe para o fluxo assíncrono V2
         private static HttpClient _httpClient;
         /// <summary>
         /// Certificate the cached client was built with; its thumbprint is compared on each request
@@ -113,7 +113,7 @@ namespace efinanceira.classe
         }
 
         /// <summary>
-        /// SPRINT1-2b: força reset do HttpClient singleton.
+        /// Força reset do HttpClient singleton.
         /// </summary>
         public static void ResetHttpClient()
         {
@@ -216,7 +216,7 @@ namespace efinanceira.classe
         /// </summary>
         public async Task<TransmissaoResultado> EnviarXMLAsyncV2(X509Certificate2 cert, String ambiente, String locXML, System.Threading.CancellationToken ct = default)
         {
-            // SPRINT1-2b: recebe cert pronto, usa HttpClient singleton,
+            // Recebe cert pronto, usa HttpClient singleton,
             // retry com backoff (2s, 8s, 30s), retorna TransmissaoResultado tipado (Protocolo separado do cdResposta).
             TransmissaoResultado result = new TransmissaoResultado();
 
@@ -428,7 +428,7 @@ namespace efinanceira.classe
             return result;
         }
 
-        // SPRINT1-2 ~~ chamada assíncrona com HttpClient direto.
+        // Chamada assíncrona com HttpClient direto.
         public async Task<String> EnviarXMLAsync(XmlDocument xml, X509Certificate2 cert, String ambiente, String locXML)
         {
             // These three are declared outside the try so the HttpRequestException handler can
@@ -528,7 +528,7 @@ namespace efinanceira.classe
             }
         }
 
-        // SPRINT1-2 ~~ chamada assíncrona com HttpClient direto para consulta de protocolo.
+        // Chamada assíncrona com HttpClient direto para consulta de protocolo.
         public async Task<string> ConsultaXMLAsyncPost(
             string tipo,
             X509Certificate2 cert,
@@ -940,7 +940,7 @@ namespace efinanceira.classe
     }
 
     /// <summary>
-    /// SPRINT1-2: resultado tipado de consulta de protocolo/limpeza.
+    /// Resultado tipado de consulta de protocolo/limpeza.
     /// </summary>
     public class ConsultaResultado
     {
