@@ -67,8 +67,8 @@ namespace efinanceira.view
 
                 string ateMes = this.txtAte.Text.Substring(5, 2);
                 string ateAno = this.txtAte.Text.Substring(0, 4);
-                int mesFinal = (int)(deAno.Equals(ateAno) ? (int)Convert.ToInt16(ateMes) : (int)12);
-                bool proxAno = (deAno.Equals(ateAno) ? 0 : 1) != 0;
+                int mesFinal = deAno.Equals(ateAno) ? Convert.ToInt16(ateMes) : 12;
+                bool proxAno = !deAno.Equals(ateAno);
                 string anoAUX = deAno;
 
                 string dadosPrevidencia = "";
@@ -79,7 +79,7 @@ namespace efinanceira.view
                 tipo = radioButton1.Checked ? "2" : radioButton2.Checked ? "1" : "0";
 
 
-                for (int i = (int)Convert.ToInt16(deMes); i <= mesFinal; i++)
+                for (int i = Convert.ToInt16(deMes); i <= mesFinal; i++)
                 {
 
                     string anomesAUX = anoAUX + i.ToString().PadLeft(2, '0');
