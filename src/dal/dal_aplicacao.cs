@@ -15,7 +15,7 @@ namespace efinanceira.dal
         Conexao conn = new Conexao();
         funcoes funn = new funcoes();
 
-        private static string Literal(object valor)
+        private static string Aspas(object valor)
         {
             return "'" + Convert.ToString(valor).Replace("'", "''") + "'";
         }
@@ -28,15 +28,15 @@ namespace efinanceira.dal
             {
                 string query = "INSERT into aplicacao (codigo,id_previdencia,valtotcontri,valtotmanu,valpartpf,valpartpj,cnpjpart,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@valtotcontri,@valtotmanu,@valpartpf,@valpartpj,@cnpjpart,@anomes,@id_declarante)";
 
-                query = query.Replace("@codigo", Literal(dto.Codigo));
-                query = query.Replace("@id_previdencia", Literal(dto.Id_previdencia));
+                query = query.Replace("@codigo", Aspas(dto.Codigo));
+                query = query.Replace("@id_previdencia", Aspas(dto.Id_previdencia));
                 query = query.Replace("@valtotcontri", dto.Valtotcontri.ToString().Replace(".", "").Replace(",", "."));
                 query = query.Replace("@valtotmanu", dto.Valtotmanu.ToString().Replace(".", "").Replace(",", "."));
                 query = query.Replace("@valpartpf", dto.Valpartpf.ToString().Replace(".", "").Replace(",", "."));
                 query = query.Replace("@valpartpj", dto.Valpartpj.ToString().Replace(".", "").Replace(",", "."));
-                query = query.Replace("@cnpjpart", Literal(dto.Cnpjpart));
-                query = query.Replace("@anomes", Literal(dto.Anomes));
-                query = query.Replace("@id_declarante", Literal(dto.Id_declarante));
+                query = query.Replace("@cnpjpart", Aspas(dto.Cnpjpart));
+                query = query.Replace("@anomes", Aspas(dto.Anomes));
+                query = query.Replace("@id_declarante", Aspas(dto.Id_declarante));
                 
                 resp = conn.executeCommand(query);
             }
@@ -44,16 +44,16 @@ namespace efinanceira.dal
             {
                 string query2 = "UPDATE aplicacao set codigo = @codigo,id_previdencia = @id_previdencia,valtotcontri = @valtotcontri,valtotmanu = @valtotmanu,valpartpf = @valpartpf,valpartpj = @valpartpj,cnpjpart = @cnpjpart, anomes = @anomes, id_declarante = @id_declarante WHERE id = @p_id";
 
-                query2 = query2.Replace("@p_id", Literal(dto.Id));
-                query2 = query2.Replace("@codigo", Literal(dto.Codigo));
-                query2 = query2.Replace("@id_previdencia", Literal(dto.Id_previdencia));
+                query2 = query2.Replace("@p_id", Aspas(dto.Id));
+                query2 = query2.Replace("@codigo", Aspas(dto.Codigo));
+                query2 = query2.Replace("@id_previdencia", Aspas(dto.Id_previdencia));
                 query2 = query2.Replace("@valtotcontri", dto.Valtotcontri.ToString().Replace(".", "").Replace(",", "."));
                 query2 = query2.Replace("@valtotmanu", dto.Valtotmanu.ToString().Replace(".", "").Replace(",", "."));
                 query2 = query2.Replace("@valpartpf", dto.Valpartpf.ToString().Replace(".", "").Replace(",", "."));
                 query2 = query2.Replace("@valpartpj", dto.Valpartpj.ToString().Replace(".", "").Replace(",", "."));
-                query2 = query2.Replace("@cnpjpart", Literal(dto.Cnpjpart));
-                query2 = query2.Replace("@anomes", Literal(dto.Anomes));
-                query2 = query2.Replace("@id_declarante", Literal(dto.Id_declarante));
+                query2 = query2.Replace("@cnpjpart", Aspas(dto.Cnpjpart));
+                query2 = query2.Replace("@anomes", Aspas(dto.Anomes));
+                query2 = query2.Replace("@id_declarante", Aspas(dto.Id_declarante));
                 
                 resp = conn.executeCommand(query2);
             }
@@ -64,7 +64,7 @@ namespace efinanceira.dal
             int resp = -1;
             string query = "DELETE from aplicacao WHERE id_previdencia = p_id";
 
-            query = query.Replace("p_id", Literal(dto.Id_previdencia));
+            query = query.Replace("p_id", Aspas(dto.Id_previdencia));
 
             resp = conn.executeCommand(query);
 

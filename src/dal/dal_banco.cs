@@ -24,7 +24,7 @@ namespace efinanceira.dal
             {
                 string query = "INSERT into banco (codigo,nomeBanco,paisOrigem,bicBanco,id_declarante) VALUES ({0},{1},{2},{3},{4})";
 
-                query = string.Format(query, Texto(dto.Codigo), Texto(dto.NomeBanco), Texto(dto.PaisOrigem), Texto(dto.BicBanco), Numero(dto.Id_declarante));
+                query = string.Format(query, Aspas(dto.Codigo), Aspas(dto.NomeBanco), Aspas(dto.PaisOrigem), Aspas(dto.BicBanco), Numero(dto.Id_declarante));
 
                 resp = conn.executeCommand(query);
             }
@@ -32,7 +32,7 @@ namespace efinanceira.dal
             {
                 string query2 = "UPDATE banco set codigo = {1}, nomeBanco = {2}, paisOrigem = {3}, bicBanco = {4},id_declarante = {5} WHERE id = {0}";
 
-                query2 = string.Format(query2, Numero(dto.Id), Texto(dto.Codigo), Texto(dto.NomeBanco), Texto(dto.PaisOrigem), Texto(dto.BicBanco), Numero(dto.Id_declarante));
+                query2 = string.Format(query2, Numero(dto.Id), Aspas(dto.Codigo), Aspas(dto.NomeBanco), Aspas(dto.PaisOrigem), Aspas(dto.BicBanco), Numero(dto.Id_declarante));
                 
                 resp = conn.executeCommand(query2);
             }
@@ -50,7 +50,7 @@ namespace efinanceira.dal
             return resp;
         }
 
-        private static string Texto(object valor)
+        private static string Aspas(object valor)
         {
             return "'" + Convert.ToString(valor).Replace("'", "''") + "'";
         }

@@ -24,7 +24,7 @@ namespace efinanceira.dal
                 string query = "INSERT into beneficiario (codigo,nome,cpf,nif,id_declarante) VALUES (@codigo,@nome,@cpf,@nif,@id_declarante)";
 
                 query = string.Format("INSERT into beneficiario (codigo,nome,cpf,nif,id_declarante) VALUES ({0},{1},{2},{3},{4})",
-                    Texto(dto.Codigo), Texto(dto.Nome), Texto(dto.Cpf), Texto(dto.Nif), dto.Id_declarante);
+                    Aspas(dto.Codigo), Aspas(dto.Nome), Aspas(dto.Cpf), Aspas(dto.Nif), dto.Id_declarante);
 
                 resp = conn.executeCommand(query);
             }
@@ -33,7 +33,7 @@ namespace efinanceira.dal
                 string query2 = "UPDATE beneficiario set codigo = @codigo, nome = @nome, cpf = @cpf, nif = @nif, id_declarante = @id_declarante WHERE id = @p_id";
 
                 query2 = string.Format("UPDATE beneficiario set codigo = {0}, nome = {1}, cpf = {2}, nif = {3}, id_declarante = {4} WHERE id = {5}",
-                    Texto(dto.Codigo), Texto(dto.Nome), Texto(dto.Cpf), Texto(dto.Nif), dto.Id_declarante, dto.Id);
+                    Aspas(dto.Codigo), Aspas(dto.Nome), Aspas(dto.Cpf), Aspas(dto.Nif), dto.Id_declarante, dto.Id);
 
                 resp = conn.executeCommand(query2);
             }
@@ -51,7 +51,7 @@ namespace efinanceira.dal
             return resp;
         }
 
-        private static string Texto(object valor)
+        private static string Aspas(object valor)
         {
             return "'" + Convert.ToString(valor).Replace("'", "''") + "'";
         }

@@ -15,7 +15,7 @@ namespace efinanceira.dal
         Conexao conn = new Conexao();
         funcoes funn = new funcoes();
 
-        private static string TextoSql(object valor)
+        private static string Escapar(object valor)
         {
             return Convert.ToString(valor).Replace("'", "''");
         }
@@ -32,15 +32,15 @@ namespace efinanceira.dal
 
 
                 query = query.Replace("@id_declarante", dto.Id_declarante);
-                query = query.Replace("@codigo", "'" + TextoSql(dto.Codigo) + "'");
-                query = query.Replace("@id_declarado", "'" + TextoSql(dto.Id_declarado) + "'");
-                query = query.Replace("@nome_declarado", "'" + TextoSql(dto.Nome_declarado) + "'");
-                query = query.Replace("@id_banco", "'" + TextoSql(dto.Id_banco) + "'");
-                query = query.Replace("@nome_banco", "'" + TextoSql(dto.Nome_banco) + "'");
-                query = query.Replace("@tipoconta", "'" + TextoSql(dto.Tipoconta) + "'");
-                query = query.Replace("@numeroconta", "'" + TextoSql(dto.Numeroconta) + "'");
+                query = query.Replace("@codigo", "'" + Escapar(dto.Codigo) + "'");
+                query = query.Replace("@id_declarado", "'" + Escapar(dto.Id_declarado) + "'");
+                query = query.Replace("@nome_declarado", "'" + Escapar(dto.Nome_declarado) + "'");
+                query = query.Replace("@id_banco", "'" + Escapar(dto.Id_banco) + "'");
+                query = query.Replace("@nome_banco", "'" + Escapar(dto.Nome_banco) + "'");
+                query = query.Replace("@tipoconta", "'" + Escapar(dto.Tipoconta) + "'");
+                query = query.Replace("@numeroconta", "'" + Escapar(dto.Numeroconta) + "'");
                 query = query.Replace("@valor", "'" + dto.Valor.ToString().Replace(".", "").Replace(",", ".") + "'");
-                query = query.Replace("@moeda", "'" + TextoSql(dto.Moeda) + "'");
+                query = query.Replace("@moeda", "'" + Escapar(dto.Moeda) + "'");
 
                 resp_ = conn.executeCommand_RETID(query, "contaexterior");
             }
@@ -71,7 +71,7 @@ namespace efinanceira.dal
             query_ = query_.Replace("@id_declarante", dto.Id_declarante);
             query_ = query_.Replace("@id_contaexterior", idconta);
             query_ = query_.Replace("@id_titular", dto.Id);
-            query_ = query_.Replace("@nome_titular", "'"+TextoSql(dto.Nome)+"'");
+            query_ = query_.Replace("@nome_titular", "'"+Escapar(dto.Nome)+"'");
 
             int resp = conn.executeCommand(query_);
 
@@ -94,7 +94,7 @@ namespace efinanceira.dal
             query_ = query_.Replace("@id_declarante", dto.Id_declarante);
             query_ = query_.Replace("@id_contaexterior", idconta);
             query_ = query_.Replace("@id_beneficiario", dto.Id);
-            query_ = query_.Replace("@nome_beneficiario", "'" + TextoSql(dto.Nome) + "'");
+            query_ = query_.Replace("@nome_beneficiario", "'" + Escapar(dto.Nome) + "'");
 
             int resp = conn.executeCommand(query_);
 
