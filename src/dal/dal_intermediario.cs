@@ -1,8 +1,8 @@
 /*
  * Saves and deletes intermediaries (intermediario rows) linked to a reporting institution.
  * InserirDados inserts on G and rewrites all columns by id on A. Both first reject an NI already
- * used by another intermediary of the same institution, with a message box and -1. Values are
- * escaped and quoted by Aspas, then placed into a placeholder template by string replacement.
+ * used by another intermediary of the same institution, with a message box and -1. Values go
+ * to the statements as parameters; ExcluirDados escapes and quotes its id with Aspas.
  * ExcluirDados removes one row by id and touches no dependent table.
  */
 using System;
@@ -40,44 +40,27 @@ namespace efinanceira.dal
             {
                 // The NI must be unique only within one institution: the same NI under a different
                 // id_declarante is accepted, and id <> lets an update keep its own NI.
-                sql = "SELECT id from intermediario WHERE numni = p_ni AND id <> p_id and id_declarante = p_decla";
-                sql = sql.Replace("p_ni", Aspas(dto.Numni));
-                sql = sql.Replace("p_id", Aspas(dto.Id));
-                sql = sql.Replace("p_decla", Aspas(dto.Id_declarante));
-                result_consulta = conn.executeQueryComStringRetorno(sql);
+                sql = "SELECT id from intermediario WHERE numni = @p_ni AND id <> @p_id and id_declarante = @p_decla";
+                result_consulta = conn.executeQueryComStringRetornoParametros(sql, 1, "@p_ni", dto.Numni ?? "", "@p_id", dto.Id ?? "", "@p_decla", dto.Id_declarante ?? "");
                 if (result_consulta != "")
                 {
                     MessageBox.Show("Número do NI já cadastrado no sistema.", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return -1;
                 }
-                // Placeholder tokens are filled one by one with plain string replacement, and none
-                // of them occurs inside another in this template.
+                // The values go as parameters, so a value that holds the text of another
+                // placeholder is stored as typed.
                 sql = "INSERT into intermediario (codigo,id_declarante,nome_declarante,giin,tpni,numni,nome,endereco,municipio,uf,pais,paisres)" +
-                       " VALUES (p_codigo,p_iddec,p_decnom,p_giin,p_tp,p_ni,p_nom,p_end,p_muni,p_uf,p_pais,p_presiden)";
-                sql = sql.Replace("p_codigo", Aspas(dto.Codigo));
-                sql = sql.Replace("p_iddec", Aspas(dto.Id_declarante));
-                sql = sql.Replace("p_decnom", Aspas(dto.Nome_declrante));
-                sql = sql.Replace("p_giin", Aspas(dto.Giin));
-                sql = sql.Replace("p_tp", Aspas(dto.Tpni));
-                sql = sql.Replace("p_ni", Aspas(dto.Numni));
-                sql = sql.Replace("p_nom", Aspas(dto.Nome));
-                sql = sql.Replace("p_end", Aspas(dto.Endereco));
+                       " VALUES (@p_codigo,@p_iddec,@p_decnom,@p_giin,@p_tp,@p_ni,@p_nom,@p_end,@p_muni,@p_uf,@p_pais,@p_presiden)";
                 // Name and address are stored as given, and only apostrophes in the municipality
-                // become spaces. Municipio must not be null, because Replace runs on it before
-                // Aspas handles nulls.
-                sql = sql.Replace("p_muni", Aspas(dto.Municipio.Replace("'", " ")));
-                sql = sql.Replace("p_uf", Aspas(dto.Uf));
-                sql = sql.Replace("p_pais", Aspas(dto.Pais));
-                sql = sql.Replace("p_presiden", Aspas(dto.Paisres));
-                result = conn.executeCommand(sql);
+                // become spaces. Municipio must not be null, because Replace runs on it.
+                result = conn.executeCommandParametros(sql, "@p_codigo", dto.Codigo ?? "", "@p_iddec", dto.Id_declarante ?? "", "@p_decnom", dto.Nome_declrante ?? "",
+                    "@p_giin", dto.Giin ?? "", "@p_tp", dto.Tpni ?? "", "@p_ni", dto.Numni ?? "", "@p_nom", dto.Nome ?? "", "@p_end", dto.Endereco ?? "",
+                    "@p_muni", dto.Municipio.Replace("'", " "), "@p_uf", dto.Uf ?? "", "@p_pais", dto.Pais ?? "", "@p_presiden", dto.Paisres ?? "");
             }
             if (status_aux == "A")
             {
-                sql = "SELECT id from intermediario WHERE numni = p_ni AND id <> p_id and id_declarante = p_decla";
-                sql = sql.Replace("p_ni", Aspas(dto.Numni));
-                sql = sql.Replace("p_id", Aspas(dto.Id));
-                sql = sql.Replace("p_decla", Aspas(dto.Id_declarante));
-                result_consulta = conn.executeQueryComStringRetorno(sql);
+                sql = "SELECT id from intermediario WHERE numni = @p_ni AND id <> @p_id and id_declarante = @p_decla";
+                result_consulta = conn.executeQueryComStringRetornoParametros(sql, 1, "@p_ni", dto.Numni ?? "", "@p_id", dto.Id ?? "", "@p_decla", dto.Id_declarante ?? "");
                 if (result_consulta != "")
                 {
                     MessageBox.Show("Número do NI já cadastrado no sistema.", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -85,24 +68,11 @@ namespace efinanceira.dal
                 }
                 // Every column of the row with this id is rewritten, including the institution id
                 // and name, so a dto field left null becomes an empty string in the row.
-                sql = "UPDATE Intermediario set codigo = p_codigo, id_declarante = p_decid, nome_declarante = p_decnom, giin = p_giin,tpni = p_tp, numni = p_ni, nome = p_nom,"+
-                    " endereco = p_end,municipio = p_muni, uf = p_uf, pais  = p_pais,  paisres = p_presiden WHERE id = p_id";
-                // p_id is replaced first; the institution id uses p_decid here, so no other token
-                // in this template starts with p_id.
-                sql = sql.Replace("p_id", Aspas(dto.Id));
-                sql = sql.Replace("p_codigo", Aspas(dto.Codigo));
-                sql = sql.Replace("p_decid", Aspas(dto.Id_declarante));
-                sql = sql.Replace("p_decnom", Aspas(dto.Nome_declrante));
-                sql = sql.Replace("p_giin", Aspas(dto.Giin));
-                sql = sql.Replace("p_tp", Aspas(dto.Tpni));
-                sql = sql.Replace("p_ni", Aspas(dto.Numni));
-                sql = sql.Replace("p_nom", Aspas(dto.Nome));
-                sql = sql.Replace("p_end", Aspas(dto.Endereco));
-                sql = sql.Replace("p_muni", Aspas(dto.Municipio.Replace("'", " ")));
-                sql = sql.Replace("p_uf", Aspas(dto.Uf));
-                sql = sql.Replace("p_pais", Aspas(dto.Pais));
-                sql = sql.Replace("p_presiden", Aspas(dto.Paisres));
-                result = conn.executeCommand(sql);
+                sql = "UPDATE Intermediario set codigo = @p_codigo, id_declarante = @p_decid, nome_declarante = @p_decnom, giin = @p_giin,tpni = @p_tp, numni = @p_ni, nome = @p_nom,"+
+                    " endereco = @p_end,municipio = @p_muni, uf = @p_uf, pais  = @p_pais,  paisres = @p_presiden WHERE id = @p_id";
+                result = conn.executeCommandParametros(sql, "@p_id", dto.Id ?? "", "@p_codigo", dto.Codigo ?? "", "@p_decid", dto.Id_declarante ?? "", "@p_decnom", dto.Nome_declrante ?? "",
+                    "@p_giin", dto.Giin ?? "", "@p_tp", dto.Tpni ?? "", "@p_ni", dto.Numni ?? "", "@p_nom", dto.Nome ?? "", "@p_end", dto.Endereco ?? "",
+                    "@p_muni", dto.Municipio.Replace("'", " "), "@p_uf", dto.Uf ?? "", "@p_pais", dto.Pais ?? "", "@p_presiden", dto.Paisres ?? "");
             }
             return result;
         }
