@@ -30,8 +30,8 @@ namespace efinanceira.dal
 
                 string query = "SELECT id from abertura WHERE id_declarante = p_iddecla and semestre = p_sem and ano = p_ano";
                 query = query.Replace("p_iddecla", "\'" + Escapar(dto.Id_declarante) + "\'");
-                query = query.Replace("p_sem", dto.Semestre);
-                query = query.Replace("p_ano", dto.Ano);
+                query = query.Replace("p_sem", "\'" + Escapar(dto.Semestre) + "\'");
+                query = query.Replace("p_ano", "\'" + Escapar(dto.Ano) + "\'");
 
                 string idDeclaracao = conn.executeQueryComStringRetorno(query);
 
