@@ -202,7 +202,7 @@ namespace efinanceira.dal
         {
             int mRetorno = -1;
             string varSQL = "DELETE FROM layouts WHERE id = p_id";
-            varSQL = varSQL.Replace("p_id", dto.Id);
+            varSQL = varSQL.Replace("p_id", "'" + Esc(dto.Id) + "'");
             mRetorno = conn.executeCommand(varSQL);
             return mRetorno;
         }
