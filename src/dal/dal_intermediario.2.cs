@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using efinanceira.classe;
 using efinanceira.dto;
+using MySql.Data.MySqlClient;
 
 
 namespace efinanceira.dal
@@ -11,6 +12,11 @@ namespace efinanceira.dal
 
         private Conexao conn = new Conexao();
         private funcoes funn = new funcoes();
+
+        private static string Aspas(string valor)
+        {
+            return "'" + MySqlHelper.EscapeString(valor ?? "") + "'";
+        }
        
         public int InserirDados(dto_intermediario dto, string status_aux)
         {
@@ -20,52 +26,52 @@ namespace efinanceira.dal
             if (status_aux == "G")
             {
                 sql = "SELECT id from intermediario WHERE numni = p_ni AND id <> p_id and id_declarante = p_decla";
-                sql = sql.Replace("p_ni", "'" + dto.Numni + "'");
-                sql = sql.Replace("p_id", dto.Id);
-                sql = sql.Replace("p_decla", dto.Id_declarante);
+                sql = sql.Replace("p_ni", Aspas(dto.Numni));
+                sql = sql.Replace("p_id", Aspas(dto.Id));
+                sql = sql.Replace("p_decla", Aspas(dto.Id_declarante));
                 x1 = conn.executeQueryComStringRetorno(sql);
                 if (x1 != "")
                 { MessageBox.Show("Número do NI já cadastrado no sistema.", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return -1; }
 
                 sql = "INSERT into intermediario (codigo,id_declarante,nome_declarante,giin,tpni,numni,nome,endereco,municipio,uf,pais,paisres) VALUES (p_codigo,p_iddec,p_decnom,p_giin,p_tp,p_ni,p_nom,p_end,p_muni,p_uf,p_pais,p_presiden)";
-                sql = sql.Replace("p_codigo", "'" + dto.Codigo + "'");
-                sql = sql.Replace("p_iddec", "'" + dto.Id_declarante + "'");
-                sql = sql.Replace("p_decnom", "'" + dto.Nome_declrante + "'");
-                sql = sql.Replace("p_giin", "'" + dto.Giin + "'");
-                sql = sql.Replace("p_tp", "'" + dto.Tpni + "'");
-                sql = sql.Replace("p_ni", "'" + dto.Numni + "'");
-                sql = sql.Replace("p_nom", "'" + dto.Nome + "'");
-                sql = sql.Replace("p_end", "'" + dto.Endereco + "'");
-                sql = sql.Replace("p_muni", "'" + dto.Municipio.Replace("'", " ") + "'");
-                sql = sql.Replace("p_uf", "'" + dto.Uf + "'");
-                sql = sql.Replace("p_pais", "'" + dto.Pais + "'");
-                sql = sql.Replace("p_presiden", "'" + dto.Paisres + "'");
+                sql = sql.Replace("p_codigo", Aspas(dto.Codigo));
+                sql = sql.Replace("p_iddec", Aspas(dto.Id_declarante));
+                sql = sql.Replace("p_decnom", Aspas(dto.Nome_declrante));
+                sql = sql.Replace("p_giin", Aspas(dto.Giin));
+                sql = sql.Replace("p_tp", Aspas(dto.Tpni));
+                sql = sql.Replace("p_ni", Aspas(dto.Numni));
+                sql = sql.Replace("p_nom", Aspas(dto.Nome));
+                sql = sql.Replace("p_end", Aspas(dto.Endereco));
+                sql = sql.Replace("p_muni", Aspas(dto.Municipio.Replace("'", " ")));
+                sql = sql.Replace("p_uf", Aspas(dto.Uf));
+                sql = sql.Replace("p_pais", Aspas(dto.Pais));
+                sql = sql.Replace("p_presiden", Aspas(dto.Paisres));
                 s1 = conn.executeCommand(sql);
             }
             if (status_aux == "A")
             {
                 sql = "SELECT id from intermediario WHERE numni = p_ni AND id <> p_id";
-                sql = sql.Replace("p_ni", "'" + dto.Numni + "'");
-                sql = sql.Replace("p_id", dto.Id);
+                sql = sql.Replace("p_ni", Aspas(dto.Numni));
+                sql = sql.Replace("p_id", Aspas(dto.Id));
                 x1 = conn.executeQueryComStringRetorno(sql);
                 if (x1 != "")
                 { MessageBox.Show("Número do NI já cadastrado no sistema.", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return -1; }
 
 
                 sql = "UPDATE Intermediario set codigo = p_codigo, id_declarante = p_decid, nome_declarante = p_decnom, giin = p_giin,tpni = p_tp, numni = p_ni, nome = p_nom, endereco = p_end,municipio = p_muni, uf = p_uf, pais  = p_pais,  paisres = p_presiden WHERE id = p_id";
-                sql = sql.Replace("p_id", dto.Id);
-                sql = sql.Replace("p_codigo", "'" + dto.Codigo + "'");
-                sql = sql.Replace("p_decid", "'" + dto.Id_declarante + "'");
-                sql = sql.Replace("p_decnom", "'" + dto.Nome_declrante + "'");
-                sql = sql.Replace("p_giin", "'" + dto.Giin + "'");
-                sql = sql.Replace("p_tp", "'" + dto.Tpni + "'");
-                sql = sql.Replace("p_ni", "'" + dto.Numni + "'");
-                sql = sql.Replace("p_nom", "'" + dto.Nome + "'");
-                sql = sql.Replace("p_end", "'" + dto.Endereco + "'");
-                sql = sql.Replace("p_muni", "'" + dto.Municipio.Replace("'", " ") + "'");
-                sql = sql.Replace("p_uf", "'" + dto.Uf + "'");
-                sql = sql.Replace("p_pais", "'" + dto.Pais + "'");
-                sql = sql.Replace("p_presiden", "'" + dto.Paisres + "'");
+                sql = sql.Replace("p_id", Aspas(dto.Id));
+                sql = sql.Replace("p_codigo", Aspas(dto.Codigo));
+                sql = sql.Replace("p_decid", Aspas(dto.Id_declarante));
+                sql = sql.Replace("p_decnom", Aspas(dto.Nome_declrante));
+                sql = sql.Replace("p_giin", Aspas(dto.Giin));
+                sql = sql.Replace("p_tp", Aspas(dto.Tpni));
+                sql = sql.Replace("p_ni", Aspas(dto.Numni));
+                sql = sql.Replace("p_nom", Aspas(dto.Nome));
+                sql = sql.Replace("p_end", Aspas(dto.Endereco));
+                sql = sql.Replace("p_muni", Aspas(dto.Municipio.Replace("'", " ")));
+                sql = sql.Replace("p_uf", Aspas(dto.Uf));
+                sql = sql.Replace("p_pais", Aspas(dto.Pais));
+                sql = sql.Replace("p_presiden", Aspas(dto.Paisres));
                 s1 = conn.executeCommand(sql);
             }
             return (s1);
@@ -75,7 +81,7 @@ namespace efinanceira.dal
         {
             int s1 = -1;
             string sql = "DELETE from intermediario WHERE id = p_id";
-            sql = sql.Replace("p_id", dto.Id);
+            sql = sql.Replace("p_id", Aspas(dto.Id));
             s1 = conn.executeCommand(sql);
             return (s1);
         }
