@@ -14,6 +14,11 @@ namespace efinanceira.dal
         Conexao conn = new Conexao();
         funcoes funn = new funcoes();
 
+        private static string Aspas(string valor)
+        {
+            return "'" + MySqlHelper.EscapeString(valor ?? "") + "'";
+        }
+
         public int InserirDados(dto_previdencia dto, string status_aux)
         {
             int retorno = -1;
@@ -28,24 +33,24 @@ namespace efinanceira.dal
 
 
 
-                texto = texto.Replace("@codigo", "'" + dto.Codigo + "'");
-                texto = texto.Replace("@id_declarado", "'" + dto.Id_declarado + "'");
-                texto = texto.Replace("@nome_declarado", "'" + dto.Nome_declarado + "'");
-                texto = texto.Replace("@anomes", "'" + dto.Anomes + "'");
-                texto = texto.Replace("@num_proposta", "'" + dto.Num_proposta + "'");
-                texto = texto.Replace("@num_processo", "'" + dto.Num_processo + "'");
-                texto = texto.Replace("@tp_produto", "'" + dto.Tipo_produto + "'");
-                texto = texto.Replace("@tp_plano", "'" + dto.Tipo_plano + "'");
+                texto = texto.Replace("@codigo", Aspas(dto.Codigo));
+                texto = texto.Replace("@id_declarado", Aspas(dto.Id_declarado));
+                texto = texto.Replace("@nome_declarado", Aspas(dto.Nome_declarado));
+                texto = texto.Replace("@anomes", Aspas(dto.Anomes));
+                texto = texto.Replace("@num_proposta", Aspas(dto.Num_proposta));
+                texto = texto.Replace("@num_processo", Aspas(dto.Num_processo));
+                texto = texto.Replace("@tp_produto", Aspas(dto.Tipo_produto));
+                texto = texto.Replace("@tp_plano", Aspas(dto.Tipo_plano));
                 texto = texto.Replace("@sdini_valpri", dto.Sdiniprin.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@sdini_valren", dto.Sdiniren.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@sdfim_valpri", dto.Sdfimprin.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@sdfim_valren", dto.Sdfimren.ToString().Replace(".", "").Replace(",", "."));
-                texto = texto.Replace("@id_declarante", "'" + dto.Id_declarante + "'");
-                texto = texto.Replace("@opc_tributacao", "'" + dto.OpcTributacao + "'");
-                texto = texto.Replace("@geradoXML", "'" + dto.GeradoXML + "'");
-                texto = texto.Replace("@pl_fechado", "'" + dto.Planofechado + "'");
-                texto = texto.Replace("@cnpj_plan", "'" + dto.Cnpjplano + "'");
-                texto = texto.Replace("@tppl_plano", "'" + dto.Tpplanofechado + "'");
+                texto = texto.Replace("@id_declarante", Aspas(dto.Id_declarante));
+                texto = texto.Replace("@opc_tributacao", Aspas(dto.OpcTributacao));
+                texto = texto.Replace("@geradoXML", Aspas(dto.GeradoXML));
+                texto = texto.Replace("@pl_fechado", Aspas(dto.Planofechado));
+                texto = texto.Replace("@cnpj_plan", Aspas(dto.Cnpjplano));
+                texto = texto.Replace("@tppl_plano", Aspas(dto.Tpplanofechado));
 
 
 
@@ -64,25 +69,25 @@ namespace efinanceira.dal
         "opc_tributacao = @opc_tributacao, geradoXML = @geradoXML, plano_fechado = @pl_fechado," +
         "cnpj_plano = @cnpj_plan, tpplano_fechado = @tppl_plano WHERE id = @p_id";
 
-                texto = texto.Replace("@p_id", dto.Id);
-                texto = texto.Replace("@codigo", "'" + dto.Codigo + "'");
-                texto = texto.Replace("@id_declarado", "'" + dto.Id_declarado + "'");
-                texto = texto.Replace("@nome_declarado", "'" + dto.Nome_declarado + "'");
-                texto = texto.Replace("@anomes", "'" + dto.Anomes + "'");
-                texto = texto.Replace("@num_proposta", "'" + dto.Num_proposta + "'");
-                texto = texto.Replace("@num_processo", "'" + dto.Num_processo + "'");
-                texto = texto.Replace("@tp_produto", "'" + dto.Tipo_produto + "'");
-                texto = texto.Replace("@tp_plano", "'" + dto.Tipo_plano + "'");
+                texto = texto.Replace("@p_id", Aspas(dto.Id));
+                texto = texto.Replace("@codigo", Aspas(dto.Codigo));
+                texto = texto.Replace("@id_declarado", Aspas(dto.Id_declarado));
+                texto = texto.Replace("@nome_declarado", Aspas(dto.Nome_declarado));
+                texto = texto.Replace("@anomes", Aspas(dto.Anomes));
+                texto = texto.Replace("@num_proposta", Aspas(dto.Num_proposta));
+                texto = texto.Replace("@num_processo", Aspas(dto.Num_processo));
+                texto = texto.Replace("@tp_produto", Aspas(dto.Tipo_produto));
+                texto = texto.Replace("@tp_plano", Aspas(dto.Tipo_plano));
                 texto = texto.Replace("@sdini_valpri", dto.Sdiniprin.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@sdini_valren", dto.Sdiniren.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@sdfim_valpri", dto.Sdfimprin.ToString().Replace(".", "").Replace(",", "."));
                 texto = texto.Replace("@sdfim_valren", dto.Sdfimren.ToString().Replace(".", "").Replace(",", "."));
-                texto = texto.Replace("@id_declarante", "'" + dto.Id_declarante + "'");
-                texto = texto.Replace("@opc_tributacao", "'" + dto.OpcTributacao + "'");
-                texto = texto.Replace("@geradoXML", "'" + dto.GeradoXML + "'");
-                texto = texto.Replace("@pl_fechado", "'" + dto.Planofechado + "'");
-                texto = texto.Replace("@cnpj_plan", "'" + dto.Cnpjplano + "'");
-                texto = texto.Replace("@tppl_plano", "'" + dto.Tpplanofechado + "'");
+                texto = texto.Replace("@id_declarante", Aspas(dto.Id_declarante));
+                texto = texto.Replace("@opc_tributacao", Aspas(dto.OpcTributacao));
+                texto = texto.Replace("@geradoXML", Aspas(dto.GeradoXML));
+                texto = texto.Replace("@pl_fechado", Aspas(dto.Planofechado));
+                texto = texto.Replace("@cnpj_plan", Aspas(dto.Cnpjplano));
+                texto = texto.Replace("@tppl_plano", Aspas(dto.Tpplanofechado));
 
                 retorno = conn.executeCommand(texto);
             }
@@ -95,26 +100,26 @@ namespace efinanceira.dal
             int retorno = -1;
 
             string texto = "DELETE from previdencia WHERE id = p_id";
-            texto = texto.Replace("p_id", dto.Id);
+            texto = texto.Replace("p_id", Aspas(dto.Id));
 
             retorno = conn.executeCommand(texto);
 
             if (retorno > 0)
             { 
                 texto = "DELETE from aplicacao WHERE id_previdencia = p_id";
-                texto = texto.Replace("p_id", dto.Id);
+                texto = texto.Replace("p_id", Aspas(dto.Id));
                 retorno = conn.executeCommand(texto);
 
                 texto = "DELETE from resgate WHERE id_previdencia = p_id";
-                texto = texto.Replace("p_id", dto.Id);
+                texto = texto.Replace("p_id", Aspas(dto.Id));
                 retorno = conn.executeCommand(texto);
 
                 texto = "DELETE from beneficio WHERE id_previdencia = p_id";
-                texto = texto.Replace("p_id", dto.Id);
+                texto = texto.Replace("p_id", Aspas(dto.Id));
                 retorno = conn.executeCommand(texto);
 
                 texto = "DELETE from portabilidade WHERE id_previdencia = p_id";
-                texto = texto.Replace("p_id", dto.Id);
+                texto = texto.Replace("p_id", Aspas(dto.Id));
                 retorno = conn.executeCommand(texto);
             }
 
