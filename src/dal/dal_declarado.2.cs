@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using efinanceira.classe;
 using efinanceira.dto;
+using MySql.Data.MySqlClient;
 
 
 namespace efinanceira.dal
@@ -11,6 +12,11 @@ namespace efinanceira.dal
 
         private Conexao conn = new Conexao();
         private funcoes funn = new funcoes();
+
+        private static string Aspas(string valor)
+        {
+            return "'" + MySqlHelper.EscapeString(valor ?? "") + "'";
+        }
        
         public int InserirDados(dto_declarado dto, string status_aux)
         {
@@ -20,9 +26,9 @@ namespace efinanceira.dal
             if (status_aux == "G")
             {
                 sql = "SELECT id from declarado WHERE numni = p_ni AND id <> p_id and id_declarante = p_decla";
-                sql = sql.Replace("p_ni", "'" + dto.Numni + "'");
-                sql = sql.Replace("p_id", dto.Id);
-                sql = sql.Replace("p_decla", dto.Id_declarante);
+                sql = sql.Replace("p_ni", Aspas(dto.Numni));
+                sql = sql.Replace("p_id", Aspas(dto.Id));
+                sql = sql.Replace("p_decla", Aspas(dto.Id_declarante));
                 x1 = conn.executeQueryComStringRetorno(sql);
                 if (x1 != "")
                 { MessageBox.Show("Número do NI já cadastrado no sistema.", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return -1; }
@@ -32,28 +38,28 @@ namespace efinanceira.dal
                 dto.Nome = funn.RemoveCaractresEspeciais(funn.RemoveSpecialCharacters(dto.Nome, true));
                 dto.Endereco = funn.RemoveCaractresEspeciais(funn.RemoveSpecialCharacters(dto.Endereco, true));
 
-                sql = sql.Replace("p_codigo", "'" + dto.Codigo + "'");
-                sql = sql.Replace("p_iddec", "'" + dto.Id_declarante + "'");
-                sql = sql.Replace("p_decnom", "'" + dto.Nome_declrante + "'");
-                sql = sql.Replace("p_tp", "'" + dto.Tpni + "'");
-                sql = sql.Replace("p_ni", "'" + dto.Numni + "'");
-                sql = sql.Replace("p_fatc", "'" + dto.Tpdeclarado + "'");
-                sql = sql.Replace("p_numnif", "'" + dto.Numnif + "'");
-                sql = sql.Replace("p_paisnif", "'" + dto.Paisnif + "'");
-                sql = sql.Replace("p_nom", "'" + dto.Nome + "'");
-                sql = sql.Replace("p_nasc", "'" + dto.Dtnasc + "'");
-                sql = sql.Replace("p_end", "'" + dto.Endereco + "'");
-                sql = sql.Replace("p_paend", "'" + dto.Paisend + "'");
-                sql = sql.Replace("p_pare", "'" + dto.Paisres + "'");
-                sql = sql.Replace("p_panac", "'" + dto.Paisnac + "'");
+                sql = sql.Replace("p_codigo", Aspas(dto.Codigo));
+                sql = sql.Replace("p_iddec", Aspas(dto.Id_declarante));
+                sql = sql.Replace("p_decnom", Aspas(dto.Nome_declrante));
+                sql = sql.Replace("p_tp", Aspas(dto.Tpni));
+                sql = sql.Replace("p_ni", Aspas(dto.Numni));
+                sql = sql.Replace("p_fatc", Aspas(dto.Tpdeclarado));
+                sql = sql.Replace("p_numnif", Aspas(dto.Numnif));
+                sql = sql.Replace("p_paisnif", Aspas(dto.Paisnif));
+                sql = sql.Replace("p_nom", Aspas(dto.Nome));
+                sql = sql.Replace("p_nasc", Aspas(dto.Dtnasc));
+                sql = sql.Replace("p_end", Aspas(dto.Endereco));
+                sql = sql.Replace("p_paend", Aspas(dto.Paisend));
+                sql = sql.Replace("p_pare", Aspas(dto.Paisres));
+                sql = sql.Replace("p_panac", Aspas(dto.Paisnac));
                 s1 = conn.executeCommand(sql);
             }
             if (status_aux == "A")
             {
                 sql = "SELECT id from declarado WHERE numni = p_ni AND id <> p_id and id_declarante = p_decla";
-                sql = sql.Replace("p_ni", "'" + dto.Numni + "'");
-                sql = sql.Replace("p_id", dto.Id);
-                sql = sql.Replace("p_decla", dto.Id_declarante);
+                sql = sql.Replace("p_ni", Aspas(dto.Numni));
+                sql = sql.Replace("p_id", Aspas(dto.Id));
+                sql = sql.Replace("p_decla", Aspas(dto.Id_declarante));
                 x1 = conn.executeQueryComStringRetorno(sql);
                 if (x1 != "")
                 { MessageBox.Show("Número do NI já cadastrado no sistema.", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return -1; }
@@ -62,21 +68,21 @@ namespace efinanceira.dal
                 sql = "UPDATE declarado set codigo = p_codigo, id_declarante = p_decid, nome_declarante = p_decnom,tpni = p_tp, numni = p_ni, tpdecla = p_fatc, numnif = p_numnif, paisnif = p_paisnif, nome = p_nom, dtnasc = p_nasc, endereco = p_end,paisend = p_paend, paisres  = p_pare,  paisnac = p_panac WHERE id = p_id";
                 dto.Nome = funn.RemoveCaractresEspeciais(funn.RemoveSpecialCharacters(dto.Nome, true));
                 dto.Endereco = funn.RemoveCaractresEspeciais(funn.RemoveSpecialCharacters(dto.Endereco, true));   
-                sql = sql.Replace("p_id", dto.Id);
-                sql = sql.Replace("p_codigo", "'" + dto.Codigo + "'");
-                sql = sql.Replace("p_decid", "'" + dto.Id_declarante + "'");
-                sql = sql.Replace("p_decnom", "'" + dto.Nome_declrante + "'");
-                sql = sql.Replace("p_tp", "'" + dto.Tpni + "'");
-                sql = sql.Replace("p_ni", "'" + dto.Numni + "'");
-                sql = sql.Replace("p_fatc", "'" + dto.Tpdeclarado + "'");
-                sql = sql.Replace("p_numnif", "'" + dto.Numnif + "'");
-                sql = sql.Replace("p_paisnif", "'" + dto.Paisnif + "'");
-                sql = sql.Replace("p_nom", "'" + dto.Nome + "'");
-                sql = sql.Replace("p_nasc", "'" + dto.Dtnasc + "'");
-                sql = sql.Replace("p_end", "'" + dto.Endereco + "'");
-                sql = sql.Replace("p_paend", "'" + dto.Paisend + "'");
-                sql = sql.Replace("p_pare", "'" + dto.Paisres + "'");
-                sql = sql.Replace("p_panac", "'" + dto.Paisnac + "'");
+                sql = sql.Replace("p_id", Aspas(dto.Id));
+                sql = sql.Replace("p_codigo", Aspas(dto.Codigo));
+                sql = sql.Replace("p_decid", Aspas(dto.Id_declarante));
+                sql = sql.Replace("p_decnom", Aspas(dto.Nome_declrante));
+                sql = sql.Replace("p_tp", Aspas(dto.Tpni));
+                sql = sql.Replace("p_ni", Aspas(dto.Numni));
+                sql = sql.Replace("p_fatc", Aspas(dto.Tpdeclarado));
+                sql = sql.Replace("p_numnif", Aspas(dto.Numnif));
+                sql = sql.Replace("p_paisnif", Aspas(dto.Paisnif));
+                sql = sql.Replace("p_nom", Aspas(dto.Nome));
+                sql = sql.Replace("p_nasc", Aspas(dto.Dtnasc));
+                sql = sql.Replace("p_end", Aspas(dto.Endereco));
+                sql = sql.Replace("p_paend", Aspas(dto.Paisend));
+                sql = sql.Replace("p_pare", Aspas(dto.Paisres));
+                sql = sql.Replace("p_panac", Aspas(dto.Paisnac));
                 s1 = conn.executeCommand(sql);
             }
             return (s1);
@@ -86,27 +92,27 @@ namespace efinanceira.dal
         {
             int s1 = -1;
             string sql = "DELETE from declarado WHERE id = p_id";
-            sql = sql.Replace("p_id", dto.Id);
+            sql = sql.Replace("p_id", Aspas(dto.Id));
             s1 = conn.executeCommand(sql);
             if (s1 > 0)
             {
                 /*Exlcui os movimentos do registro deletado*/
                 /*E os pagamentos acumulados*/
-                sql = "Select id from movimento where id_declarado = " + dto.Id;
+                sql = "Select id from movimento where id_declarado = " + Aspas(dto.Id);
                 string old = conn.executeQueryComStringRetorno(sql);
                 if (!(old.Equals("")))
                 {
                     sql = "DELETE FROM pagacumulado WHERE id_movimento = " + old;
                     conn.executeCommand(sql);
                 }                
-                sql = "DELETE from movimento WHERE id_declarado = " + dto.Id;
+                sql = "DELETE from movimento WHERE id_declarado = " + Aspas(dto.Id);
                 conn.executeCommand(sql);
-                sql = "DELETE from proprietario WHERE id_declarado = " + dto.Id;
+                sql = "DELETE from proprietario WHERE id_declarado = " + Aspas(dto.Id);
                 conn.executeCommand(sql);
-                sql = "DELETE from cambio WHERE id_declarado = " + dto.Id;
+                sql = "DELETE from cambio WHERE id_declarado = " + Aspas(dto.Id);
                 conn.executeCommand(sql);
 
-                sql = "Select id from previdencia where id_declarado = " + dto.Id;
+                sql = "Select id from previdencia where id_declarado = " + Aspas(dto.Id);
                 string old2 = conn.executeQueryComStringRetorno(sql);
                 if (!(old2.Equals("")))
                 {
@@ -123,7 +129,7 @@ namespace efinanceira.dal
                     sql = sql.Replace("p_id", old2);
                     s1 = conn.executeCommand(sql);
                 }
-                sql = "DELETE from previdencia WHERE id_declarado = " + dto.Id;
+                sql = "DELETE from previdencia WHERE id_declarado = " + Aspas(dto.Id);
                 s1 = conn.executeCommand(sql);
             }
             return (s1);
