@@ -137,6 +137,7 @@ namespace efinanceira.classe
                         }
                     }
                 }
+            }
 
                 if (!ExisteTabela("pais"))
                 {
@@ -202,7 +203,7 @@ namespace efinanceira.classe
                 } else
                 {
                     //verificar se existe campo de CEP - se nao existir cria
-                    command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'cep'";
+                    command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'cep'";
                     string conta = conn.executeQueryComStringRetorno(command);
                     if (conta.Equals("0")) {
                         command = "ALTER TABLE `efinanceira`.`declarante` ADD COLUMN `cep` VARCHAR(10) NULL AFTER `paisres`";
@@ -509,7 +510,6 @@ namespace efinanceira.classe
                         mensagem += " - Erro ao criar a tabela de Controle." + Environment.NewLine;
                     }
                 }
-            }
 
 
         }

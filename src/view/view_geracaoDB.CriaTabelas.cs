@@ -503,7 +503,7 @@ namespace efinanceira.view
                     {
                         // count(*) always returns one row, so r holds a number as text. "0" means
                         // the column is absent and "1" means it exists.
-                        command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'cep'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'cep'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -517,7 +517,7 @@ namespace efinanceira.view
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Declarante (campo CEP)." + System.Environment.NewLine;
                         
                         // idxml is placed after cep, which the previous step guarantees exists.
-                        command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'idxml'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'idxml'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -529,7 +529,7 @@ namespace efinanceira.view
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Declarante (campo IDXML)." + System.Environment.NewLine;
                         
                         // categoria goes after idxml.
-                        command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'categoria'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'categoria'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -541,7 +541,7 @@ namespace efinanceira.view
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Declarante (campo CATEGORIA)." + System.Environment.NewLine;
                         
                         // numnif goes after categoria.
-                        command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'numnif'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'numnif'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -553,7 +553,7 @@ namespace efinanceira.view
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Declarante (campo NUMNIF)." + System.Environment.NewLine;
                        
                         // paisnif goes after numnif.
-                        command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'paisnif'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'paisnif'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -566,7 +566,7 @@ namespace efinanceira.view
                         
                         // tpnif goes after paisnif. From here to the end of the MySQL chain, no
                         // check follows the individual additions.
-                        command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'tpnif'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'tpnif'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -576,7 +576,7 @@ namespace efinanceira.view
                         }
                         
                         // indcrs goes after tpnif.
-                        command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'indcrs'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'indcrs'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -586,7 +586,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
                         
-                        command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'indfatca'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'indfatca'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -595,7 +595,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
                         
-                        command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'tpentidad'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'tpentidad'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -604,7 +604,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
                         
-                        command = "select count(*) from information_schema.columns where table_name = 'declarante' and column_name = 'tpendereco'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarante' and column_name = 'tpendereco'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -720,7 +720,7 @@ namespace efinanceira.view
                     {
                         // r is set to an empty string here and then replaced by each count query.
                         string r = "";
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'cpfinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'cpfinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -730,7 +730,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'nomeinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'nomeinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -739,7 +739,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'setorinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'setorinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -748,7 +748,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'dddinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'dddinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -757,7 +757,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'telefoneinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'telefoneinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -767,7 +767,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'logradouroinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'logradouroinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -776,7 +776,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'numeroinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'numeroinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -785,7 +785,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'bairroinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'bairroinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -794,7 +794,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'cepinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'cepinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -803,7 +803,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'municipioinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'municipioinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -812,7 +812,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'ufinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'ufinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -821,7 +821,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'emailinfo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'emailinfo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -830,7 +830,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'previdencia'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'previdencia'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -839,7 +839,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'tipoprev'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'tipoprev'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -848,7 +848,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'idxml'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'idxml'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -857,7 +857,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'abertura' and column_name = 'cnpj'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'abertura' and column_name = 'cnpj'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -963,7 +963,7 @@ namespace efinanceira.view
                     {
                         // r is set to empty here and replaced by each count query.
                         string r = "";
-                        command = "select count(*) from information_schema.columns where table_name = 'fechamento' and column_name = 'reportarcrs'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'fechamento' and column_name = 'reportarcrs'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -972,7 +972,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'fechamento' and column_name = 'reportarfatca'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'fechamento' and column_name = 'reportarfatca'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1090,7 +1090,7 @@ namespace efinanceira.view
                     // onward, each placed after the one before it.
                     if(banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'patrocinado' and column_name = 'cep'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'patrocinado' and column_name = 'cep'";
                         // "0" means the column is absent.
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
@@ -1103,7 +1103,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Patrocinado." + System.Environment.NewLine;
                         
-                        command = "select count(*) from information_schema.columns where table_name = 'patrocinado' and column_name = 'categoria'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'patrocinado' and column_name = 'categoria'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1114,7 +1114,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Patrocinado (campo CATEGORIA)." + System.Environment.NewLine;
                         
-                        command = "select count(*) from information_schema.columns where table_name = 'patrocinado' and column_name = 'numnif'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'patrocinado' and column_name = 'numnif'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1125,7 +1125,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Patrocinado (campo NUMNIF)." + System.Environment.NewLine;
                        
-                        command = "select count(*) from information_schema.columns where table_name = 'patrocinado' and column_name = 'paisnif'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'patrocinado' and column_name = 'paisnif'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1136,7 +1136,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Patrocinado (campo PAISNIF)." + System.Environment.NewLine;
                       
-                        command = "select count(*) from information_schema.columns where table_name = 'patrocinado' and column_name = 'tiponif'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'patrocinado' and column_name = 'tiponif'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1145,7 +1145,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`patrocinado` ADD COLUMN `tiponif` VARCHAR(30) NULL AFTER `paisnif`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'patrocinado' and column_name = 'reportarcrs'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'patrocinado' and column_name = 'reportarcrs'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1155,7 +1155,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'patrocinado' and column_name = 'reportarfatca'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'patrocinado' and column_name = 'reportarfatca'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1164,7 +1164,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'patrocinado' and column_name = 'tiponome'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'patrocinado' and column_name = 'tiponome'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1173,7 +1173,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'patrocinado' and column_name = 'tipoendereco'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'patrocinado' and column_name = 'tipoendereco'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1360,7 +1360,7 @@ namespace efinanceira.view
                         }
                         // The column chain starts after paisnac, and every later column is placed
                         // after the one before it.
-                        command = "select count(*) from information_schema.columns where table_name = 'declarado' and column_name = 'tppartsoc'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarado' and column_name = 'tppartsoc'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1368,7 +1368,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`declarado` ADD COLUMN `tppartsoc` varchar(8) NULL AFTER `paisnac`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'declarado' and column_name = 'tpnif'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarado' and column_name = 'tpnif'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1376,7 +1376,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`declarado` ADD COLUMN `tpnif` varchar(30) NULL AFTER `tppartsoc`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'declarado' and column_name = 'motivonotin'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarado' and column_name = 'motivonotin'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1384,7 +1384,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`declarado` ADD COLUMN `motivonotin` varchar(200) NULL AFTER `tpnif`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'declarado' and column_name = 'inddecpropcrs'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarado' and column_name = 'inddecpropcrs'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1392,7 +1392,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`declarado` ADD COLUMN `inddecpropcrs` varchar(6) NULL AFTER `motivonotin`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'declarado' and column_name = 'tpnome'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'declarado' and column_name = 'tpnome'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1481,7 +1481,7 @@ namespace efinanceira.view
                     // either engine.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'proprietario' and column_name = 'tpprop'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'proprietario' and column_name = 'tpprop'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1489,7 +1489,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`proprietario` ADD COLUMN `tpprop` varchar(8) NULL AFTER `id_declarante`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'proprietario' and column_name = 'motivo'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'proprietario' and column_name = 'motivo'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1497,7 +1497,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`proprietario` ADD COLUMN `motivo` varchar(200) NULL AFTER `tpprop`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'proprietario' and column_name = 'tpnome'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'proprietario' and column_name = 'tpnome'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1505,7 +1505,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`proprietario` ADD COLUMN `tpnome` varchar(7) NULL AFTER `motivo`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'proprietario' and column_name = 'inddecpropcrs'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'proprietario' and column_name = 'inddecpropcrs'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1610,7 +1610,7 @@ namespace efinanceira.view
                     // is placed after the one before it, ending with ndocumentada.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'geradoXML'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'geradoXML'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1622,7 +1622,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Movimento (Campo geradoXML)." + System.Environment.NewLine;
                         
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'idevento'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'idevento'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1633,7 +1633,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Movimento (Campo idEvento)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'xml'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'xml'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1645,7 +1645,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Movimento (Campo xml)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'tppagacum'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'tppagacum'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1653,7 +1653,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`movimento` ADD COLUMN `tppagacum` varchar(150) NULL AFTER `xml`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'moeda'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'moeda'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1666,7 +1666,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Movimento (Campo tppagacum)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'retificado'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'retificado'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1677,7 +1677,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Movimento (Campo retificado)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'dtabertura'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'dtabertura'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1685,7 +1685,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`movimento` ADD COLUMN `dtabertura` varchar(10) NULL AFTER `retificado`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'forma'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'forma'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1693,7 +1693,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`movimento` ADD COLUMN `forma` varchar(30) NULL AFTER `dtabertura`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'celular'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'celular'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1701,7 +1701,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`movimento` ADD COLUMN `celular` varchar(50) NULL AFTER `forma`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'macadress'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'macadress'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1709,7 +1709,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`movimento` ADD COLUMN `macadress` varchar(50) NULL AFTER `celular`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'inatividade'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'inatividade'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1717,7 +1717,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`movimento` ADD COLUMN `inatividade` varchar(30) NULL AFTER `macadress`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'movimento' and column_name = 'ndocumentada'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'movimento' and column_name = 'ndocumentada'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1815,7 +1815,7 @@ namespace efinanceira.view
                     // widened, while a column already at 15 is left alone.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select coalesce(CHARACTER_MAXIMUM_LENGTH,0) from information_schema.columns where table_name='movimento' and column_name='codigo'";
+                        command = "select coalesce(CHARACTER_MAXIMUM_LENGTH,0) from information_schema.columns where table_schema='efinanceira' and table_name='movimento' and column_name='codigo'";
                         string r = conn.executeQueryComStringRetorno(command);
                         int tam = 0;
                         int.TryParse(r, out tam);
@@ -1957,7 +1957,7 @@ namespace efinanceira.view
                     // after id_declarante.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'cambio' and column_name = 'geradoXML'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'cambio' and column_name = 'geradoXML'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1969,7 +1969,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Câmbio (Campo geradoXML)." + System.Environment.NewLine;
                         
-                        command = "select count(*) from information_schema.columns where table_name = 'cambio' and column_name = 'idevento'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'cambio' and column_name = 'idevento'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -1980,7 +1980,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Câmbio (Campo idEvento)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'cambio' and column_name = 'xml'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'cambio' and column_name = 'xml'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2009,7 +2009,7 @@ namespace efinanceira.view
                     // to MODIFY, and a parse failure leaves tam at 0.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select coalesce(CHARACTER_MAXIMUM_LENGTH,0) from information_schema.columns where table_name='cambio' and column_name='codigo'";
+                        command = "select coalesce(CHARACTER_MAXIMUM_LENGTH,0) from information_schema.columns where table_schema='efinanceira' and table_name='cambio' and column_name='codigo'";
                         string r = conn.executeQueryComStringRetorno(command);
                         int tam = 0;
                         int.TryParse(r, out tam);
@@ -2069,7 +2069,7 @@ namespace efinanceira.view
                     // movimentoanual.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'controle' and column_name = 'movimentoanual'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'controle' and column_name = 'movimentoanual'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2081,7 +2081,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Controle (Campo movimentoanual)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'controle' and column_name = 'previdencia'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'controle' and column_name = 'previdencia'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2189,7 +2189,7 @@ namespace efinanceira.view
                     // ambiente NOT NULL.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'protocolo' and column_name = 'localizacaoErroAviso'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'protocolo' and column_name = 'localizacaoErroAviso'";
                         // "0" means localizacaoErroAviso is absent.
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
@@ -2201,7 +2201,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Protocolo (Campo localizacaoErroAviso)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'protocolo' and column_name = 'ambiente'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'protocolo' and column_name = 'ambiente'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2280,7 +2280,7 @@ namespace efinanceira.view
                     // retificado. The plan columns come after the indexes.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'previdencia' and column_name = 'geradoXML'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'previdencia' and column_name = 'geradoXML'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2292,7 +2292,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Previdência (Campo geradoXML)." + System.Environment.NewLine;
                         
-                        command = "select count(*) from information_schema.columns where table_name = 'previdencia' and column_name = 'idevento'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'previdencia' and column_name = 'idevento'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2303,7 +2303,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Previdência (Campo idEvento)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'previdencia' and column_name = 'xml'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'previdencia' and column_name = 'xml'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2314,7 +2314,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Previdência (Campo idEvento)." + System.Environment.NewLine;
                         
-                        command = "select count(*) from information_schema.columns where table_name = 'previdencia' and column_name = 'retificado'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'previdencia' and column_name = 'retificado'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2366,7 +2366,7 @@ namespace efinanceira.view
                         // plano_fechado is also placed AFTER xml, so it lands ahead of a
                         // retificado added above. The resulting order is xml, plano_fechado,
                         // cnpj_plano, tpplano_fechado, retificado.
-                        command = "select count(*) from information_schema.columns where table_name = 'previdencia' and column_name = 'plano_fechado'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'previdencia' and column_name = 'plano_fechado'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2376,7 +2376,7 @@ namespace efinanceira.view
                         }
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Previdência (Campo plano_fechado)." + System.Environment.NewLine;
-                        command = "select count(*) from information_schema.columns where table_name = 'previdencia' and column_name = 'cnpj_plano'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'previdencia' and column_name = 'cnpj_plano'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2386,7 +2386,7 @@ namespace efinanceira.view
                         }
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Previdência (Campo cnpj_plano)." + System.Environment.NewLine;
-                        command = "select count(*) from information_schema.columns where table_name = 'previdencia' and column_name = 'tpplano_fechado'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'previdencia' and column_name = 'tpplano_fechado'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2419,7 +2419,7 @@ namespace efinanceira.view
                     // Same codigo widening rule as for movimento and cambio.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select coalesce(CHARACTER_MAXIMUM_LENGTH,0) from information_schema.columns where table_name='previdencia' and column_name='codigo'";
+                        command = "select coalesce(CHARACTER_MAXIMUM_LENGTH,0) from information_schema.columns where table_schema='efinanceira' and table_name='previdencia' and column_name='codigo'";
                         string r = conn.executeQueryComStringRetorno(command);
                         int tam = 0;
                         int.TryParse(r, out tam);
@@ -2479,7 +2479,7 @@ namespace efinanceira.view
                     // the empty string.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'aplicacao' and column_name = 'anomes'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'aplicacao' and column_name = 'anomes'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2491,7 +2491,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Aplicação (Campo anomes)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'aplicacao' and column_name = 'id_declarante'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'aplicacao' and column_name = 'id_declarante'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2557,7 +2557,7 @@ namespace efinanceira.view
                     // NULL, so existing rows get the empty string.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'resgate' and column_name = 'anomes'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'resgate' and column_name = 'anomes'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2568,7 +2568,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Resgate (Campo anomes)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'resgate' and column_name = 'id_declarante'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'resgate' and column_name = 'id_declarante'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2639,7 +2639,7 @@ namespace efinanceira.view
                     // NULL.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'beneficio' and column_name = 'anomes'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'beneficio' and column_name = 'anomes'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2650,7 +2650,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Beneficio (Campo anomes)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'beneficio' and column_name = 'id_declarante'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'beneficio' and column_name = 'id_declarante'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2715,7 +2715,7 @@ namespace efinanceira.view
                     // MySQL adds anomes after valor and id_declarante after anomes, both NOT NULL.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'portabilidade' and column_name = 'anomes'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'portabilidade' and column_name = 'anomes'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2726,7 +2726,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Portabilidade (Campo anomes)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'portabilidade' and column_name = 'id_declarante'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'portabilidade' and column_name = 'id_declarante'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2832,7 +2832,7 @@ namespace efinanceira.view
                     // dtvenc. SQL Server gets the same four columns through IF NOT EXISTS tests.
                     if (banco.Equals("MYSQL"))
                     {
-                        command = "select count(*) from information_schema.columns where table_name = 'usuario' and column_name = 'senha'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'usuario' and column_name = 'senha'";
                         string r = conn.executeQueryComStringRetorno(command);
                         // Here "1" rather than "0" is the trigger. The CHANGE runs whenever senha
                         // exists, redefining it as varchar(200) NOT NULL, which widens a shorter
@@ -2842,7 +2842,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`usuario` CHANGE COLUMN `senha` `senha` varchar(200) NOT NULL";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'usuario' and column_name = 'ad'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'usuario' and column_name = 'ad'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2855,7 +2855,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Usuário (Campo AD)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'usuario' and column_name = 'senha_ant1'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'usuario' and column_name = 'senha_ant1'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2866,7 +2866,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Usuário (Campo Senha_Ant1)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'usuario' and column_name = 'senha_ant2'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'usuario' and column_name = 'senha_ant2'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2877,7 +2877,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Usuário (Campo Senha_Ant2)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'usuario' and column_name = 'senha_ant3'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'usuario' and column_name = 'senha_ant3'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2969,7 +2969,7 @@ namespace efinanceira.view
                     {
                         
 
-                        command = "select count(*) from information_schema.columns where table_name = 'permissao' and column_name = 'node9'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'permissao' and column_name = 'node9'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2981,7 +2981,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Permissões (Campo node9)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'permissao' and column_name = 'node10'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'permissao' and column_name = 'node10'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -2992,7 +2992,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Permissões (Campo node10)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'permissao' and column_name = 'node11'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'permissao' and column_name = 'node11'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3003,7 +3003,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Permissões (Campo node11)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'permissao' and column_name = 'node12'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'permissao' and column_name = 'node12'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3014,7 +3014,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Permissões (Campo node12)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'permissao' and column_name = 'node13'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'permissao' and column_name = 'node13'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3025,7 +3025,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Permissões (Campo node13)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'permissao' and column_name = 'node14'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'permissao' and column_name = 'node14'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3036,7 +3036,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Permissões (Campo node14)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'permissao' and column_name = 'node15'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'permissao' and column_name = 'node15'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3047,7 +3047,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Permissões (Campo node15)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'permissao' and column_name = 'node16'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'permissao' and column_name = 'node16'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3056,7 +3056,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'permissao' and column_name = 'lgpd'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'permissao' and column_name = 'lgpd'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3208,7 +3208,7 @@ namespace efinanceira.view
                     {
                         // r is set to empty here and replaced by each count query.
                         string r = "";
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'tpnumconta'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'tpnumconta'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3220,7 +3220,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Layouts (Campo tpnumconta)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'valliquib'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'valliquib'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3231,7 +3231,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Layouts (Campo valliquib)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'mespagb'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'mespagb'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3242,7 +3242,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Layouts (Campo mespagb)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'tppagacum'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'tppagacum'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3250,7 +3250,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `tppagacum` int(3) NULL AFTER `mespagb`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'plfechado'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'plfechado'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3258,7 +3258,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `plfechado` int(3) NULL AFTER `tppagacum`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'cnpjplano'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'cnpjplano'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3266,7 +3266,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `cnpjplano` int(3) NULL AFTER `plfechado`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'tpplanofechado'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'tpplanofechado'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3274,7 +3274,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `tpplanofechado` int(3) NULL AFTER `cnpjplano`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'tppartsoc'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'tppartsoc'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3282,7 +3282,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `tppartsoc` int(3) NULL AFTER `tpplanofechado`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'tpnome'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'tpnome'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3290,7 +3290,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `tpnome` int(3) NULL AFTER `tppartsoc`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'tpnif'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'tpnif'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3298,7 +3298,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `tpnif` int(3) NULL AFTER `tpnome`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'inddecpropcrs'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'inddecpropcrs'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3306,7 +3306,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `inddecpropcrs` int(3) NULL AFTER `tpnif`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'motivonotin'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'motivonotin'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3314,7 +3314,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `motivonotin` int(3) NULL AFTER `inddecpropcrs`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'dtabertura'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'dtabertura'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3322,7 +3322,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `dtabertura` int(3) NULL AFTER `motivonotin`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'forma'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'forma'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3330,7 +3330,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `forma` int(3) NULL AFTER `dtabertura`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'celular'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'celular'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3338,7 +3338,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `celular` int(3) NULL AFTER `forma`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'macadress'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'macadress'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3346,7 +3346,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `macadress` int(3) NULL AFTER `celular`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'inativa'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'inativa'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3354,7 +3354,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`layouts` ADD COLUMN `inativa` int(3) NULL AFTER `macadress`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'layouts' and column_name = 'ndocumentada'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'layouts' and column_name = 'ndocumentada'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3464,7 +3464,7 @@ namespace efinanceira.view
                     {
                         
 
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'pathcert'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'pathcert'";
                         string r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3476,7 +3476,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Configuracoes (Campo pathcert)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'passcert'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'passcert'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3493,7 +3493,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Configuracoes (Campo passcert)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'localretxml'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'localretxml'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3504,7 +3504,7 @@ namespace efinanceira.view
                         if (retorno <= -1)
                             this.mensagem = this.mensagem + " - Erro ao alterar a tabela de Configuracoes (Campo localretxml)." + System.Environment.NewLine;
 
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'localgeraxml'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'localgeraxml'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3513,7 +3513,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`configuracoes` ADD COLUMN `localgeraxml` varchar(200) NULL AFTER `localretxml`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'tipo_db'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'tipo_db'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3522,7 +3522,7 @@ namespace efinanceira.view
                             retorno = conn.executeCommand(command);
                         }
 
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'servidor_db'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'servidor_db'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3534,7 +3534,7 @@ namespace efinanceira.view
 
                         
 
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'usuario'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'usuario'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3542,7 +3542,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`configuracoes` ADD COLUMN `usuario` varchar(150) NULL AFTER `servidor_db`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'senha'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'senha'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3550,7 +3550,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`configuracoes` ADD COLUMN `senha` varchar(200) NULL AFTER `usuario`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'servidor_app'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'servidor_app'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3558,7 +3558,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`configuracoes` ADD COLUMN `servidor_app` varchar(250) NULL AFTER `senha`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'lgpd'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'lgpd'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3566,7 +3566,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`configuracoes` ADD COLUMN `lgpd` varchar(1) NULL AFTER `servidor_app`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'pathimport'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'pathimport'";
                         r = conn.executeQueryComStringRetorno(command);
                         if (r.Equals("0"))
                         {
@@ -3574,7 +3574,7 @@ namespace efinanceira.view
                             command = "ALTER TABLE `efinanceira`.`configuracoes` ADD COLUMN `pathimport` varchar(250) NULL AFTER `lgpd`";
                             retorno = conn.executeCommand(command);
                         }
-                        command = "select count(*) from information_schema.columns where table_name = 'configuracoes' and column_name = 'schema'";
+                        command = "select count(*) from information_schema.columns where table_schema = 'efinanceira' and table_name = 'configuracoes' and column_name = 'schema'";
                         r = conn.executeQueryComStringRetorno(command);
                         // Here "1" is the trigger. A column named schema is dropped when present,
                         // so the drop runs at most once per table.
