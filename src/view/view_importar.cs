@@ -1171,6 +1171,7 @@ namespace efinanceira.view
                             commandSQL = commandSQL.Replace("@totalcompra", totcompra.ToString().Replace(".", "").Replace(",", "."));
                             commandSQL = commandSQL.Replace("@totalvenda", totvenda.ToString().Replace(".", "").Replace(",", "."));
                             commandSQL = commandSQL.Replace("@totaltransf", tottransf.ToString().Replace(".", "").Replace(",", "."));
+                            commandSQL = commandSQL.Replace("@geradoXML", "'NAO'");
                             commandSQL = commandSQL.Replace("@idevento", "''");
                             commandSQL = commandSQL.Replace("@xml", "''");
 
