@@ -294,6 +294,25 @@ namespace efinanceira.Tests
                     Poe(f, "txtPaisEnd", "BR");
                     Poe(f, "txtPaisReporta", "US");
                 }, () => Poe(f, "txtPaisRes", "US"), "paisres='US' and id_declarado='70' and tpni='1'");
+
+                // a new owner's NI is checked against every owner of the holder, whatever order the list is sorted in
+                Action<string, string> novo = (ni, nome) =>
+                {
+                    Clica(f, "btnNovo_Click");
+                    Poe(f, "txtNumNI", ni);
+                    Poe(f, "txtNome", nome);
+                    Poe(f, "txtEndereco", "RUA E");
+                    Poe(f, "txtPaisEnd", "BR");
+                    Poe(f, "txtPaisReporta", "US");
+                };
+                novo("52998224725", "ZULU");
+                Assert.Empty(Clica(f, "btnGravar_Click"));
+                novo("39053344705", "ALFA");
+                Assert.Empty(Clica(f, "btnGravar_Click"));
+                var grid = Ambiente.Campo<DataGridView>(f, "gridView");
+                grid.Sort(grid.Columns[8], System.ComponentModel.ListSortDirection.Ascending);
+                novo("39053344705", "ALFA 2");
+                Assert.Equal("Número do NI já cadastrado no sistema.", Clica(f, "btnGravar_Click").Single());
             }
         }
 

@@ -387,7 +387,7 @@ namespace efinanceira.view
             {
                 if (gridView.Rows.Count > 0) //Possiu registros
                 {
-                    maxValue = Convert.ToInt32(gridView.Rows[last].Cells[0].Value.ToString()) + 1;
+                    maxValue = Convert.ToInt32(tabela.Compute("max(id)", "")) + 1;
                 }
                 else if (gridView.Rows.Count == 0) //Não possui registros
                 {
