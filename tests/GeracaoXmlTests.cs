@@ -24,15 +24,25 @@ namespace efinanceira.Tests
             File.WriteAllText(Path.Combine(pasta, "a.xml"), "<eFinanceira xmlns='" + ns + "'><evtMovOpFin id='ID1'/></eFinanceira>");
             File.WriteAllText(Path.Combine(pasta, "c.xml"), "<outro/>");
             Directory.CreateDirectory(Path.GetDirectoryName(saida));
-            using (var tela = new view_unificaXml())
+            Action unifica = () =>
             {
-                Ambiente.Campo<TextBox>(tela, "txtPastaEntrada").Text = pasta;
-                Ambiente.Campo<TextBox>(tela, "txtArquivoSaida").Text = saida;
-                Assert.Contains("Arquivos com falha: 1", Mensagens.Captura(() => Ambiente.Invoca(tela, "btnUnificar_Click", null, EventArgs.Empty)).Single());
-            }
+                using (var tela = new view_unificaXml())
+                {
+                    Ambiente.Campo<TextBox>(tela, "txtPastaEntrada").Text = pasta;
+                    Ambiente.Campo<TextBox>(tela, "txtArquivoSaida").Text = saida;
+                    Assert.Contains("Arquivos com falha: 1", Mensagens.Captura(() => Ambiente.Invoca(tela, "btnUnificar_Click", null, EventArgs.Empty)).Single());
+                }
+            };
+            unifica();
             var doc = new XmlDocument();
             doc.Load(saida);
             Assert.Equal(ns, doc.DocumentElement.NamespaceURI);
+            Assert.Equal(new[] { "ID1", "ID2", "ID3" }, doc.DocumentElement.ChildNodes.Cast<XmlElement>().Select(e => e.GetAttribute("id")));
+
+            // a merged file left in the folder under the default name is not read again by the next merge
+            File.Copy(saida, Path.Combine(pasta, "eFinanceira_unificado_20240101_000000.xml"));
+            unifica();
+            doc.Load(saida);
             Assert.Equal(new[] { "ID1", "ID2", "ID3" }, doc.DocumentElement.ChildNodes.Cast<XmlElement>().Select(e => e.GetAttribute("id")));
             Directory.Delete(pasta, true);
         }

@@ -157,6 +157,8 @@ namespace efinanceira.view
             // output order: blocks are written file by file in name order ("a.xml" before
             // "B.xml"), and in document order within each file.
             string[] arquivos = System.IO.Directory.GetFiles(txtPastaEntrada.Text, "*.xml", System.IO.SearchOption.TopDirectoryOnly);
+            // Earlier merged files (the default output name, which sits in this folder) are not inputs.
+            arquivos = System.Array.FindAll(arquivos, a => !System.IO.Path.GetFileName(a).StartsWith("eFinanceira_unificado_", System.StringComparison.OrdinalIgnoreCase));
             System.Array.Sort(arquivos, System.StringComparer.OrdinalIgnoreCase);
 
             if (arquivos.Length == 0)
