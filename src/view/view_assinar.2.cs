@@ -43,8 +43,8 @@ namespace efinanceira.view
             folderBrowserDialog1.ShowDialog();
             txtLocal.Text = folderBrowserDialog1.SelectedPath;
 
-            //Monta o grid
-            if (!txtLocal.Text.Equals(""))
+            //Monta o grid (after Cancel the preset folder stays, and it may not exist yet)
+            if (Directory.Exists(txtLocal.Text))
             {
                 MontaGrid();
             }

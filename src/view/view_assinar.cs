@@ -58,7 +58,8 @@ namespace efinanceira.view
             
             txtLocal.Text = FBD.SelectedPath;
 
-            if (!txtLocal.Text.Equals(""))
+            // After Cancel the preset folder stays, and it may not exist yet.
+            if (Directory.Exists(txtLocal.Text))
             {
                 MontaGrid();
             }

@@ -107,7 +107,8 @@ namespace efinanceira.view
             diagOpen.ShowDialog();
             txtLocal.Text = diagOpen.SelectedPath;
 
-            if (!txtLocal.Text.Equals(""))
+            // After Cancel the preset folder stays, and it may not exist yet.
+            if (Directory.Exists(txtLocal.Text))
             {
                 MontaGridValidacao();
             }

@@ -177,11 +177,12 @@ namespace efinanceira.view
             localPathFileSave.SelectedPath = localPath;
             localPathFileSave.ShowDialog();
             // The dialog result is not checked: whatever SelectedPath holds when the dialog
-            // closes, including the preset path after Cancel, becomes the grid folder.
+            // closes, including the preset path after Cancel, becomes the folder shown.
             txtLocal.Text = localPathFileSave.SelectedPath;
 
-            // An empty path skips the rebuild and leaves the current grid in place.
-            if (!txtLocal.Text.Equals(""))
+            // An empty path, or a preset folder that does not exist yet, skips the rebuild and
+            // leaves the current grid in place.
+            if (Directory.Exists(txtLocal.Text))
             {
                 MontaGridValidacao();
             }
@@ -252,6 +253,8 @@ namespace efinanceira.view
 
                 //valida XML
                 //le xml
+                try
+                {
                 XmlDocument doc = new XmlDocument();
                 // The file is parsed here only to detect which event elements it contains;
                 // ValidaXML is given the path and null for the document.
@@ -440,8 +443,15 @@ namespace efinanceira.view
 
                 schemaSet = @"http://www.eFinanceira.gov.br/schemas/envioLoteEventosAssincrono/v1_0_0";
 
-                // The envelope check runs for every file, whatever events were found above.
-                retorno = gerarVal.ValidaXML(pathXML, appPath + @"\schemas\envioLoteEventosAssincrono-v1_0_0.xsd", schemaSet.ToString(), null);
+                // The envelope check runs for every file, whatever events were found above, and
+                // its errors are added to theirs.
+                retorno += gerarVal.ValidaXML(pathXML, appPath + @"\schemas\envioLoteEventosAssincrono-v1_0_0.xsd", schemaSet.ToString(), null);
+                }
+                catch (Exception ex)
+                {
+                    // As in the parallel path, an unreadable file is marked as failed and the run goes on.
+                    retorno += "Erro fatal na leitura do XML: " + ex.Message;
+                }
 
                 
                 // A non-empty return means validation errors: the row gets the red icon and red
