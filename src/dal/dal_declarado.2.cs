@@ -118,19 +118,19 @@ namespace efinanceira.dal
                 {
                     sql = "DELETE from aplicacao WHERE id_previdencia = p_id";
                     sql = sql.Replace("p_id", old2);
-                    s1 = conn.executeCommand(sql);
+                    conn.executeCommand(sql);
                     sql = "DELETE from resgate WHERE id_previdencia = p_id";
                     sql = sql.Replace("p_id", old2);
-                    s1 = conn.executeCommand(sql);
+                    conn.executeCommand(sql);
                     sql = "DELETE from beneficio WHERE id_previdencia = p_id";
                     sql = sql.Replace("p_id", old2);
-                    s1 = conn.executeCommand(sql);
+                    conn.executeCommand(sql);
                     sql = "DELETE from portabilidade WHERE id_previdencia = p_id";
                     sql = sql.Replace("p_id", old2);
-                    s1 = conn.executeCommand(sql);
+                    conn.executeCommand(sql);
                 }
                 sql = "DELETE from previdencia WHERE id_declarado = " + Aspas(dto.Id);
-                s1 = conn.executeCommand(sql);
+                conn.executeCommand(sql);
             }
             return (s1);
         }
