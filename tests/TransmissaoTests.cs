@@ -338,6 +338,15 @@ namespace efinanceira.Tests
                 }, "view_visualizador_relatorio").Single();
                 Assert.Equal(2, relatorio.dados.Rows.Count);
                 Assert.Contains(jan, relatorio.dados.Rows[1]["situacao"].ToString());
+
+                // an error reply (no CNPJ sent) gives its month no row, and the report still opens
+                tela.cnpj_declarante = "";
+                relatorio = (view_visualizador_relatorio)Ambiente.Fecha(f =>
+                {
+                    Ambiente.Invoca(tela, "button1_Click", null, EventArgs.Empty);
+                    Ambiente.Espera(() => f.Count > 0);
+                }, "view_visualizador_relatorio").Single();
+                Assert.Equal(0, relatorio.dados.Rows.Count);
             }
         }
 

@@ -119,12 +119,14 @@ namespace efinanceira.view
 
                     XmlNode node = ObterXmlDeDentroDoCData(retorno);
 
+                    // A reply without the result element (an error reply) leaves the document empty,
+                    // and the month gets no row.
                     XmlDocument xmlRet = new XmlDocument();
-                    xmlRet.LoadXml(node.OuterXml);
+                    if (node != null) xmlRet.LoadXml(node.OuterXml);
                     XmlNodeList noEventoRetornoStatus = xmlRet.GetElementsByTagName("status");
                     XmlNodeList noEventoRetornoDataHora = xmlRet.GetElementsByTagName("dataHoraProcessamento");
 
-                    if (noEventoRetornoStatus[0]["cdRetorno"].InnerText.Trim().Equals("0"))
+                    if (node != null && noEventoRetornoStatus[0]["cdRetorno"].InnerText.Trim().Equals("0"))
                     {
                         XmlNodeList noEventoRetornoIdent = xmlRet.GetElementsByTagName("identificacaoEmpresaDeclarante");
                         XmlNodeList noEventoRetornoInfo = xmlRet.GetElementsByTagName("informacoesMovimento");
