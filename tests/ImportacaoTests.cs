@@ -286,8 +286,8 @@ namespace efinanceira.Tests
             ("sdfimprip", 39), ("sdfimrenp", 40), ("plfechado", 41), ("cnpjplano", 42), ("tpplanofechado", 43), ("valtotcontrpa", 44), ("valtotmanupa", 45), ("valpartpfpa", 46), ("valpartpjpa", 47), ("cnpjpartpa", 48),
         };
 
-        static string Linha(string ni, string crs = "CRS902", string anomes = "202401", string tipoConta = "1", string produto = "01", string pf = "60,00") =>
-            "x;1;" + ni + ";;;;FULANO " + ni + ";01/01/1980;RUA A 100;BR;BR;BR;" + crs + ";" + anomes + ";US;" + tipoConta + ";199;OECD605;12345;1;1;1000,00;500,00;0;0;500,00;0;15/01/2020;1;" +
+        static string Linha(string ni, string crs = "CRS902", string anomes = "202401", string tipoConta = "1", string produto = "01", string pf = "60,00", string pais = "US") =>
+            "x;1;" + ni + ";;;;FULANO " + ni + ";01/01/1980;RUA A 100;BR;BR;BR;" + crs + ";" + anomes + ";" + pais + ";" + tipoConta + ";199;OECD605;12345;1;1;1000,00;500,00;0;0;500,00;0;15/01/2020;1;" +
             "100,00;50,00;0;P1;PR1;" + produto + ";1;01;0;0;0;0;0;;;100,00;0;" + pf + ";40,00;";
 
         [Fact]
@@ -336,6 +336,10 @@ namespace efinanceira.Tests
             Assert.Equal(3L, Conta("select count(*) from movimento where id_declarante=" + id));
             Assert.Equal(3L, Conta("select count(*) from previdencia where id_declarante=" + id));
             Assert.Equal(2L, Conta("select count(*) from aplicacao where id_declarante=" + id));
+
+            // the same account reported for two countries: both rows are kept
+            DataLoad(id, "61.358.572/0007-27", layout, Arquivo("dataload_paises.csv", Linha("52800000783"), Linha("52800000783", pais: "DE")), "Declarado", "Movimento");
+            Assert.Equal(2L, Conta("select count(*) from movimento where nome_declarado='FULANO 52800000783'"));
         }
 
         [Fact]

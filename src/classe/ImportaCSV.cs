@@ -1538,9 +1538,8 @@ namespace efinanceira.classe
                         // empty answer means accepted.
                         String messageLog = validaDados.validaMovimento(linhaMovimento, posicaoLinha.ToString(), dicionarioPais, dicionarioMovimento, dicionarioMovArquivo, retificacao);
 
-                        // This account key includes the reportable country, unlike the dictionary
-                        // key built later, so two lines differing only in country pass this record
-                        // but collide there.
+                        // This account key includes the reportable country, as the dictionary key
+                        // built later does.
                         String newConta = idDeclaradoMovimento + movimento.Anomes + movimento.Reportavel + movimento.Tipoconta + movimento.Subtipoconta + movimento.Tiponumconta + movimento.Numeroconta;
 
                         if (messageLog.Equals(""))
@@ -1633,10 +1632,10 @@ namespace efinanceira.classe
 
                             }
 
-                            // The dictionary key is the holder Id, period, account type, subtype,
-                            // number type and number, without the reportable country. Add further
-                            // down throws if the same account arrives twice.
-                            String key = idDeclaradoMovimento + movimento.Anomes + movimento.Tipoconta + movimento.Subtipoconta + movimento.Tiponumconta + movimento.Numeroconta;
+                            // The dictionary key is the holder Id, period, reportable country, account
+                            // type, subtype, number type and number, as the in-file check above, so
+                            // the same account reported for two countries gets two rows.
+                            String key = idDeclaradoMovimento + movimento.Anomes + movimento.Reportavel + movimento.Tipoconta + movimento.Subtipoconta + movimento.Tiponumconta + movimento.Numeroconta;
 
                             string xmlCompleto = "";
 
@@ -3706,9 +3705,9 @@ namespace efinanceira.classe
                     {
                         paisAux = linhaMovAUX.Reportavel;
                     }
-                    if (rotinaRetifica)
+                    // As in the MYSQL branch, merged accounts have an empty XML and are not parsed.
+                    if (rotinaRetifica && !linhaMovAUX.Xml.Equals(""))
                     {
-                        // Unlike the MYSQL branch, this one has no empty-XML check before parsing.
                         XmlDocument doc = new XmlDocument();
 
                         doc.LoadXml(linhaMovAUX.Xml.Replace("<AUXCONTA>", ""));
