@@ -2808,12 +2808,12 @@ namespace efinanceira.view
                             "12 - TIPO DE NI DO INTERMEDIÁRIO : 1"                                                  + Environment.NewLine +
                             "13 - NÚMERO DO NI DO INTERMEDIÁRIO : 999.999.999-99"   + Environment.NewLine +
                             "14 - CNPJ DO PATROCINADO : 99.999.999/9999-99"                        + Environment.NewLine +
-                            "15 - TOTAL DE CRÉDITO : 0.00"     + Environment.NewLine +
-                            "16 - TOTAL DE DÉBITO : 0.00"      + Environment.NewLine +
-                            "17 - TOTAL DE CRÉDITO MESMA TITULARIEDADE : 0.00" + Environment.NewLine +
-                            "18 - TOTAL DE DÉBITO MESMA TITULARIEDADE : 0.00"  + Environment.NewLine +
-                            "19 - VALOR ÚLTIMO DIA : 0.00"   + Environment.NewLine +
-                            "20 - TOTAL PAGAMENTO ACUMULADOS : 0.00"   + Environment.NewLine +
+                            "15 - TOTAL DE CRÉDITO : 0,00"     + Environment.NewLine +
+                            "16 - TOTAL DE DÉBITO : 0,00"      + Environment.NewLine +
+                            "17 - TOTAL DE CRÉDITO MESMA TITULARIEDADE : 0,00" + Environment.NewLine +
+                            "18 - TOTAL DE DÉBITO MESMA TITULARIEDADE : 0,00"  + Environment.NewLine +
+                            "19 - VALOR ÚLTIMO DIA : 0,00"   + Environment.NewLine +
+                            "20 - TOTAL PAGAMENTO ACUMULADOS : 0,00"   + Environment.NewLine +
                             "21 - TIPO DE PAGAMENTO ACUMULADO"  + Environment.NewLine +
                 Environment.NewLine +
                             "TIPO DE ARQUIVO : CSV, separado por ';'" + Environment.NewLine +
@@ -2829,12 +2829,12 @@ namespace efinanceira.view
                             "1  - TIPO NI DECLARADO : 1" + Environment.NewLine +
                             "2  - NÚMERO NI DECLARADO : 999.999.999-99" + Environment.NewLine +
                             "3  - ANO/MÊS : 2015/12" + Environment.NewLine +
-                            "4  - TOTAL DE COMPRA : 0.00" + Environment.NewLine +
-                            "5  - TOTAL DE VENDA : 0.00" + Environment.NewLine +
-                            "6  - TOTAL DE TRANSFERÊNCIA : 0.00" + Environment.NewLine +
+                            "4  - TOTAL DE COMPRA : 0,00" + Environment.NewLine +
+                            "5  - TOTAL DE VENDA : 0,00" + Environment.NewLine +
+                            "6  - TOTAL DE TRANSFERÊNCIA : 0,00" + Environment.NewLine +
                 Environment.NewLine +
                             "TIPO DE ARQUIVO : CSV, separado por ';'" + Environment.NewLine +
-                            "EX : 1;999.999.999-99;2015/12;0.00;0.00;0.00",
+                            "EX : 1;999.999.999-99;2015/12;0,00;0,00;0,00",
                             "Layout Câmbio", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
         }
@@ -2851,21 +2851,21 @@ namespace efinanceira.view
                             "6  - *TIPO PRODUTO : 01" + Environment.NewLine +
                             "7  - OPÇÃO TRIBUTAÇÃO : 1" + Environment.NewLine +
                             "8  - *TIPO PLANO : 01" + Environment.NewLine +
-                            "9  - SALDO INI. VAL. PRINCIPAL : 0.00" + Environment.NewLine +
-                            "10 - SALDO INI. VAL. RENDIMENTOS : 0.00" + Environment.NewLine +
-                            "11 - SALDO FIM VAL. PRINCIPAL : 0.00" + Environment.NewLine +
-                            "12 - SALDO FIM VAL. RENDIMENTOS : 0.00" + Environment.NewLine +
+                            "9  - SALDO INI. VAL. PRINCIPAL : 0,00" + Environment.NewLine +
+                            "10 - SALDO INI. VAL. RENDIMENTOS : 0,00" + Environment.NewLine +
+                            "11 - SALDO FIM VAL. PRINCIPAL : 0,00" + Environment.NewLine +
+                            "12 - SALDO FIM VAL. RENDIMENTOS : 0,00" + Environment.NewLine +
                             Environment.NewLine +
-                            "** - APLICAÇÃO : A;0.00;0.00;0.00;0.00;99.999.999/9999-99" + Environment.NewLine +
+                            "** - APLICAÇÃO : A;0,00;0,00;0,00;0,00;99.999.999/9999-99" + Environment.NewLine +
                             "1º CAMPO : VAL. TOT. CONTRIBUIÇÃO | 2º CAMPO : VAL. TOT. MANUTENÇÃO | 3º CAMPO : VAL. PARTICIPAÇÃO PF | 4º CAMPO : VAL. PARTICIPAÇÃO PJ | 5º CAMPO : CNPJ PARTICIPANTE" + Environment.NewLine +
                             Environment.NewLine +
-                            "** - RESGATE : R;7.00;2.00;0.00;0.00;0.00" + Environment.NewLine +
+                            "** - RESGATE : R;7,00;2,00;0,00;0,00;0,00" + Environment.NewLine +
                             "1º CAMPO : ALIQ. IRRF | 2º CAMPO : ANOS CARÊNCIA | 3º CAMPO : VAL. RESGATE PRINCIPAL | 4º CAMPO : VAL. RESGATE RENDIMENTOS | 5º CAMPO : VAL. DO IRRF" + Environment.NewLine +
                             Environment.NewLine +
-                            "** - BENEFICIO : B;999.999.999-99;3579;1;0.00;0.00;0.00;0.00;5.00;10" + Environment.NewLine +
+                            "** - BENEFICIO : B;999.999.999-99;3579;1;0,00;0,00;0,00;0,00;5,00;10" + Environment.NewLine +
                             "1º CAMPO : CPF PARTICIPANTE | 2º CAMPO : COD. RECEITA | 3º CAMPO : PRAZO VIGÊNCIA | 4º CAMPO : VAL. MENSAL INICIAL | 5º CAMPO : VAL. BRUTO | 6º VAL. LIQUIDO | 7º VAL. IRRF | 8º ALIQ. IRRF | 9º MÊS COMPETÊNCIA" + Environment.NewLine +
                             Environment.NewLine +
-                            "** - PORTABILIDADE : P;1;99.999.999/9999-99;12345678901234567890;0.00" + Environment.NewLine +
+                            "** - PORTABILIDADE : P;1;99.999.999/9999-99;12345678901234567890;0,00" + Environment.NewLine +
                             "1º CAMPO : INDICATIVO ENTRADA/SAIDA | 2º CAMPO : CNPJ | 3º CAMPO : CNPB/NUM. PROCESSO | 5º CAMPO : VALOR" + Environment.NewLine +
                             Environment.NewLine +
                             "DO ITEM 1 AO ITEM 13 - CABEÇALHO DO LANÇAMENTO, OS LANÇAMENTOS DE APLICAÇÃO{A},RESGATE{R},BENEFICIO{B} E PORTABILIDADE {P}" + Environment.NewLine + 
@@ -2876,11 +2876,11 @@ namespace efinanceira.view
                             "TIPO DE ARQUIVO : CSV, separado por ';'" + Environment.NewLine +
                             Environment.NewLine +
                             "EXEMPLO : " + Environment.NewLine +
-                            "1;999.999.999-99;2019/01;12345;54321;01;1;01;0.00;0.00;0.00;0.00" + Environment.NewLine +
-                            "A;0.00;0.00;0.00;0.00;99.999.999/9999-99" + Environment.NewLine + 
-                            "R;7.00;2.00;0.00;0.00;0.00" + Environment.NewLine + 
-                            "B;999.999.999-99;3579;1;0.00;0.00;0.00;0.00;5.00;10" + Environment.NewLine +
-                            "P;1;99.999.999/9999-99;123456789;0.00",
+                            "1;999.999.999-99;2019/01;12345;54321;01;1;01;0,00;0,00;0,00;0,00" + Environment.NewLine +
+                            "A;0,00;0,00;0,00;0,00;99.999.999/9999-99" + Environment.NewLine + 
+                            "R;7,00;2,00;0,00;0,00;0,00" + Environment.NewLine + 
+                            "B;999.999.999-99;3579;1;0,00;0,00;0,00;0,00;5,00;10" + Environment.NewLine +
+                            "P;1;99.999.999/9999-99;123456789;0,00",
                             "Layout Previdência", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
