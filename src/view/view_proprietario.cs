@@ -363,7 +363,6 @@ namespace efinanceira.view
             int maxValue = -1;
             int resultado = -1;
 
-            int last = gridView.Rows.Count - 1;
 
 
 
