@@ -270,6 +270,7 @@ namespace efinanceira.Tests
                 Ambiente.Campo<MaskedTextBox>(f, "txtAnoMes").Text = "2024/01";
                 foreach (var b in blocos)
                     Ambiente.Campo<CheckBox>(f, "chk" + b).Checked = true;
+                Ambiente.Campo<TextBox>(f, "txtRetornos").Text = Pasta("retornos");   // read only by a correction (chkRetificacao)
                 Mensagens.Captura(() => Ambiente.Invoca(f, "btnExecutar_Click", null, EventArgs.Empty));
                 return Ambiente.Campo<TextBox>(f, "txtSaida").Text;
             }
@@ -340,6 +341,11 @@ namespace efinanceira.Tests
             // the same account reported for two countries: both rows are kept
             DataLoad(id, "61.358.572/0007-27", layout, Arquivo("dataload_paises.csv", Linha("52800000783"), Linha("52800000783", pais: "DE")), "Declarado", "Movimento");
             Assert.Equal(2L, Conta("select count(*) from movimento where nome_declarado='FULANO 52800000783'"));
+
+            // a correction whose stored event has no receipt among the returns stays an original, and the log says so
+            saida = DataLoad(id, "61.358.572/0007-27", layout, Arquivo("dataload_retifica.csv", Linha("52800000198")), "Declarado", "Movimento", "Retificacao");
+            Assert.Contains("ERRO RETIFICAÇÃO | DECLARADO NAO CONTEM NUMERO RECIBO: 52800000198", saida);
+            Assert.Equal(2L, Conta("select count(*) from movimento where nome_declarado='FULANO 52800000198' and xml like '%<indRetificacao>1</indRetificacao>%' and id_declarante=" + id));
         }
 
         [Fact]

@@ -4198,7 +4198,7 @@ namespace efinanceira.classe
                 DadosEvento dadosEvento = new DadosEvento();
 
                 isProt = dicionarioMovimentoIDEvento.TryGetValue(cnpjRetificacao, out reciboMov);
-                if (isProt)
+                if (isProt && dicRecibos.ContainsKey("ID" + reciboMov))
                 {
                     isReciboEvento = dicRecibos.TryGetValue("ID" + reciboMov, out dadosEvento);
                     ideEvento = "<indRetificacao>2</indRetificacao>" + "<nrRecibo>" + dadosEvento.NumeroRecibo + "</nrRecibo>";
@@ -4213,7 +4213,8 @@ namespace efinanceira.classe
                 }
                 else
                 {
-                    // A holder with no stored event is logged, and the event stays an original.
+                    // A holder with no stored event, or whose event has no receipt among the
+                    // returns, is logged, and the event stays an original.
                     string mess = "ERRO RETIFICAÇÃO | DECLARADO NAO CONTEM NUMERO RECIBO: " + dtoDeclaradoAUX.Numni.Trim().Replace(",", "").Replace(".", "").Replace("-", "").Replace("/", "").Replace(" ", "") + " - " + dtoDeclaradoAUX.Nome.ToString();
                     twLogs.Write(mess + Environment.NewLine);
                 }
@@ -4636,7 +4637,7 @@ namespace efinanceira.classe
                 DadosEvento dadosEvento = new DadosEvento();
 
                 isProt = dicionarioPrevidenciaIDEvento.TryGetValue(cnpjRetificacao, out reciboPrev);
-                if (isProt)
+                if (isProt && dicRecibos.ContainsKey("ID" + reciboPrev))
                 {
                     isReciboEvento = dicRecibos.TryGetValue("ID" + reciboPrev, out dadosEvento);
                     ideEvento = "<indRetificacao>2</indRetificacao>" + "<nrRecibo>" + dadosEvento.NumeroRecibo + "</nrRecibo>";
