@@ -51,6 +51,7 @@ namespace efinanceira.Tests
         public void Cadastros_ArquivosComOsDadosEIdsDoControle()
         {
             var d = new Decl();
+            Ambiente.Valor($"update declarante set endereco='Rua A & B' where id={d.Id}");
             Insere("abertura", ("id_declarante", d.Id), ("semestre", "1"), ("ano", "2023"), ("cpf", "123.456.789-09"), ("nome", "Resp RMF"), ("previdencia", "S"), ("tipoprev", "2 - Seguradora"), ("cnpj", d.Cnpj));
             string f1 = Insere("fechamento", ("id_declarante", d.Id), ("semestre", "1"), ("ano", "2023"), ("situacao", "0"));
             string f2 = Insere("fechamento", ("id_declarante", d.Id), ("semestre", "1"), ("ano", "2023"), ("situacao", "0"));
@@ -68,6 +69,7 @@ namespace efinanceira.Tests
             Assert.Equal("ID000000000000000001", ((XmlElement)dec.GetElementsByTagName("evento")[0]).GetAttribute("id"));
             Assert.Equal(new[] { "1", "112223330001" + d.N, "Banco Teste", "ABC123.00000.LE.076", "OECD301", "01001000" }, V(dec, "indRetificacao", "cnpjDeclarante", "nome", "GIIN", "tpEndereco", "CEP"));
             Assert.Empty(dec.GetElementsByTagName("nrRecibo"));
+            Assert.Equal("Rua A & B", V(dec, "enderecoLivre")[0]);
             Assert.Equal("000000000000000001", Ambiente.Valor($"select idxml from declarante where id={d.Id}"));
             var abe = d.Xmls("abertura").Single();
             Assert.Equal(new[] { "2023-01-01", "2023-06-30", "2", "12345678909" }, V(abe, "dtInicio", "dtFim", "tpPrevPriv", "CPF"));
@@ -127,6 +129,7 @@ namespace efinanceira.Tests
             string a = Declarado(d, "1", "123.456.789-09", "Joao");
             Movimento(d, a, "2023/07");
             Movimento(d, a, "2023/12", ("valorultdia", 777m));
+            Movimento(d, a, "2023/12", ("valorultdia", 0m), ("numeroconta", "999-2"));   // the last account with a zero balance
             var f = d.Abre();
             Ambiente.Campo<TextBox>(f, "txtIDDecla").Text = a;
             Ambiente.Campo<TextBox>(f, "txtDeclarado").Text = "Joao";
@@ -141,6 +144,7 @@ namespace efinanceira.Tests
             var anual = d.Xmls(@"movimento_anual/202312/xml_gerado").Single();
             Assert.Equal("http://www.eFinanceira.gov.br/schemas/evtMovOpFinAnual/v1_3_0", anual.GetElementsByTagName("evtMovOpFinAnual")[0].NamespaceURI);
             Assert.Equal(new[] { "2023", "2", "777,00" }, V(anual, "anoCaixa", "semestre", "vlrUltDia"));
+            Assert.Equal(2, anual.GetElementsByTagName("Conta").Count);
         }
 
         [Fact]
