@@ -153,6 +153,23 @@ namespace efinanceira.Tests
             }
             var idDeclarado = Convert.ToString(Ambiente.Valor("select id from declarado where numni='41739266005' and id_declarante=" + id));
             Assert.Equal(1000m, Ambiente.Valor("select totalcredito from movimento where id_declarado=" + idDeclarado));
+
+            // previdência: an application whose parts don't add up is refused, and the line's valid benefit is still stored
+            var p = Enumerable.Repeat("", 34).ToArray();
+            p[1] = "1"; p[2] = "41739266005"; p[3] = "FULANO ELVOLIX"; p[4] = "202401"; p[5] = "P1"; p[6] = "S1"; p[7] = p[9] = "01"; p[8] = "1";
+            p[12] = "100,00"; p[14] = "50,00"; p[15] = "40,00";
+            p[23] = "41739266005"; p[24] = "3223"; p[25] = "12"; p[26] = p[27] = "100,00"; p[28] = "90,00"; p[29] = p[30] = "10,00"; p[31] = "01";
+            using (var form = new view_importar_elvolix())
+            {
+                form.id_declaranteAUX = id;
+                Ambiente.Invoca(form, "view_importar_elvolix_Load", null, EventArgs.Empty);
+                Ambiente.Campo<RadioButton>(form, "radioButton2").Checked = true;
+                Ambiente.Campo<TextBox>(form, "txtArquivo").Text = Arquivo("elvolix_prev.csv", string.Join(";", p));
+                Mensagens.Captura(() => Ambiente.Invoca(form, "btnImportar_Click", null, EventArgs.Empty));
+                Assert.Equal("LINHA : 1 |APLICAÇÃO| O VLR. CONTRIBUICAO DEVE SER A SOMA DA VLR. PARTPF MAIS VLR. PARTPJ : 34", Ambiente.Campo<TextBox>(form, "txtSaida").Text.Trim());
+            }
+            Assert.Equal("0|1", Ambiente.Valor("select concat((select count(*) from aplicacao a join previdencia p on p.id=a.id_previdencia where p.id_declarado=" + idDeclarado +
+                "),'|',(select count(*) from beneficio b join previdencia p on p.id=b.id_previdencia where p.id_declarado=" + idDeclarado + "))"));
         }
 
         static string Pasta(string nome) => Ambiente.PastaVazia(Path.Combine("importacao_testes", nome));

@@ -980,7 +980,7 @@ public class view_importar_elvolix : Form
                       }
                       if (!hasError)
                       {
-                        string query = this.BindSql("INSERT into aplicacao (codigo,id_previdencia,valtotcontri,valtotmanu,valpartpf,valpartpj,cnpjpart) VALUES (@codigo,@id_previdencia,@valtotcontri,@valtotmanu,@valpartpf,@valpartpj,@cnpjpart)", new Dictionary<string, string>
+                        string query = this.BindSql("INSERT into aplicacao (codigo,id_previdencia,valtotcontri,valtotmanu,valpartpf,valpartpj,cnpjpart,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@valtotcontri,@valtotmanu,@valpartpf,@valpartpj,@cnpjpart,@anomes,@id_declarante)", new Dictionary<string, string>
                         {
                           { "@codigo", "'" + this.funn.NewCod("aplicacao") + "'" },
                           { "@id_previdencia", "'" + lastIdPrevi + "'" },
@@ -988,7 +988,9 @@ public class view_importar_elvolix : Form
                           { "@valtotmanu", this.SqlNumber(valorManutencao.ToString().Replace(".", "").Replace(",", ".")) },
                           { "@valpartpf", this.SqlNumber(valorParteFisica.ToString().Replace(".", "").Replace(",", ".")) },
                           { "@valpartpj", this.SqlNumber(valorParteJuridica.ToString().Replace(".", "").Replace(",", ".")) },
-                          { "@cnpjpart", "'" + cnpjParticipante + "'" }
+                          { "@cnpjpart", "'" + cnpjParticipante + "'" },
+                          { "@anomes", "'" + anoMes + "'" },
+                          { "@id_declarante", "'" + this.id_declaranteAUX + "'" }
                         });
                         if (this.conn.executeCommand(query) > 0)
                         {
@@ -1031,7 +1033,7 @@ public class view_importar_elvolix : Form
                     string valorIrrf = fields[21];
                     if (!aliquotaIrrf.Equals("") || !anosCarencia.Equals("") || !valorPrincipal.Equals("") || !valorRendimento.Equals("") || !valorIrrf.Equals(""))
                     {
-                      string query = this.BindSql("INSERT into resgate (codigo,id_previdencia,valaliqirrf,anoscaren,valprincipal,valrendimento,valirrf) VALUES (@codigo,@id_previdencia,@valaliqirrf,@anoscaren,@valprincipal,@valrendimento,@valirrf)", new Dictionary<string, string>
+                      string query = this.BindSql("INSERT into resgate (codigo,id_previdencia,valaliqirrf,anoscaren,valprincipal,valrendimento,valirrf,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@valaliqirrf,@anoscaren,@valprincipal,@valrendimento,@valirrf,@anomes,@id_declarante)", new Dictionary<string, string>
                       {
                         { "@codigo", "'" + this.funn.NewCod("resgate") + "'" },
                         { "@id_previdencia", "'" + lastIdPrevi + "'" },
@@ -1039,7 +1041,9 @@ public class view_importar_elvolix : Form
                         { "@anoscaren", this.SqlNumber(anosCarencia.Replace(".", "").Replace(",", ".")) },
                         { "@valprincipal", this.SqlNumber(valorPrincipal.Replace(".", "").Replace(",", ".")) },
                         { "@valrendimento", this.SqlNumber(valorRendimento.ToString().Replace(".", "").Replace(",", ".")) },
-                        { "@valirrf", this.SqlNumber(valorIrrf.Replace(".", "").Replace(",", ".")) }
+                        { "@valirrf", this.SqlNumber(valorIrrf.Replace(".", "").Replace(",", ".")) },
+                        { "@anomes", "'" + anoMes + "'" },
+                        { "@id_declarante", "'" + this.id_declaranteAUX + "'" }
                       });
                       if (this.conn.executeCommand(query) > 0)
                       {
@@ -1072,6 +1076,7 @@ public class view_importar_elvolix : Form
                     this.progressBar.Value = lineNumber;
                     this.progressBar.Refresh();
                   }
+                  hasError = false;
                   try
                   {
                     string cpfBeneficiario = fields[23];
@@ -1098,7 +1103,7 @@ public class view_importar_elvolix : Form
                       }
                       if (!hasError)
                       {
-                        string query = this.BindSql("INSERT into beneficio (codigo,id_previdencia,cpf,codrec,prazo,valmensalini,valbruto,valliqui,valiirf,aliqirrf,mesparc) VALUES (@codigo,@id_previdencia,@cpf,@codrec,@prazo,@valmensalini,@valbruto,@valliqui,@valiirf,@aliqirrf,@mesparc)", new Dictionary<string, string>
+                        string query = this.BindSql("INSERT into beneficio (codigo,id_previdencia,cpf,codrec,prazo,valmensalini,valbruto,valliqui,valiirf,aliqirrf,mesparc,anomes,id_declarante) VALUES (@codigo,@id_previdencia,@cpf,@codrec,@prazo,@valmensalini,@valbruto,@valliqui,@valiirf,@aliqirrf,@mesparc,@anomes,@id_declarante)", new Dictionary<string, string>
                         {
                           { "@codigo", "'" + this.funn.NewCod("beneficio") + "'" },
                           { "@id_previdencia", "'" + lastIdPrevi + "'" },
@@ -1110,7 +1115,9 @@ public class view_importar_elvolix : Form
                           { "@valliqui", this.SqlNumber(valorLiquido.Replace(".", "").Replace(",", ".")) },
                           { "@valiirf", this.SqlNumber(valorImposto.Replace(".", "").Replace(",", ".")) },
                           { "@aliqirrf", this.SqlNumber(aliquotaImposto.Replace(".", "").Replace(",", ".")) },
-                          { "@mesparc", "'" + mesParcela + "'" }
+                          { "@mesparc", "'" + mesParcela + "'" },
+                          { "@anomes", "'" + anoMes + "'" },
+                          { "@id_declarante", "'" + this.id_declaranteAUX + "'" }
                         });
                         if (this.conn.executeCommand(query) > 0)
                         {
