@@ -286,7 +286,7 @@ namespace efinanceira.classe
                     dtnasc = _d10 > 0 ? linha.Substring(_d10 - 1, _d84).Replace(" ", "").Trim() : "";          
                     if (dtnasc.Length == 6)
                     {
-                        dtnasc = dtnasc.Substring(0, 2) + "/" + dtnasc.Substring(2, 2) + "/19" + dtnasc.Substring(4, 2);
+                        dtnasc = dtnasc.Substring(0, 2) + "/" + dtnasc.Substring(2, 2) + "/" + (string.CompareOrdinal(dtnasc.Substring(4, 2), DateTime.Now.ToString("yy")) > 0 ? "19" : "20") + dtnasc.Substring(4, 2);
                     }
                     else
                     {

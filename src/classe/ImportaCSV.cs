@@ -911,12 +911,12 @@ namespace efinanceira.classe
 
                     posicaoInicial = idxLayout[10];
                     quantidade = idxLayout[84];
-                    // Spaces are removed first. Six digits ddMMyy become dd/MM/19yy; any other
-                    // length clears the date.
+                    // Spaces are removed first. Six digits ddMMyy become dd/MM/19yy, or dd/MM/20yy
+                    // when yy is not after the current year; any other length clears the date.
                     dtnasc = posicaoInicial > 0 ? linha.Substring(posicaoInicial - 1, quantidade).Replace(" ", "").Trim() : "";
                     if (dtnasc.Length == 6)
                     {
-                        dtnasc = dtnasc.Substring(0, 2) + '/' + dtnasc.Substring(2, 2) + '/' + "19" + dtnasc.Substring(4, 2);
+                        dtnasc = dtnasc.Substring(0, 2) + '/' + dtnasc.Substring(2, 2) + '/' + (string.CompareOrdinal(dtnasc.Substring(4, 2), DateTime.Now.ToString("yy")) > 0 ? "19" : "20") + dtnasc.Substring(4, 2);
                     }
                     else
                     {
