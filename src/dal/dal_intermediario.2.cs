@@ -50,9 +50,10 @@ namespace efinanceira.dal
             }
             if (status_aux == "A")
             {
-                sql = "SELECT id from intermediario WHERE numni = p_ni AND id <> p_id";
+                sql = "SELECT id from intermediario WHERE numni = p_ni AND id <> p_id and id_declarante = p_decla";
                 sql = sql.Replace("p_ni", Aspas(dto.Numni));
                 sql = sql.Replace("p_id", Aspas(dto.Id));
+                sql = sql.Replace("p_decla", Aspas(dto.Id_declarante));
                 x1 = conn.executeQueryComStringRetorno(sql);
                 if (x1 != "")
                 { MessageBox.Show("Número do NI já cadastrado no sistema.", "Atenção!", MessageBoxButtons.OK, MessageBoxIcon.Stop); return -1; }

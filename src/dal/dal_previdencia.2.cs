@@ -108,19 +108,19 @@ namespace efinanceira.dal
             { 
                 texto = "DELETE from aplicacao WHERE id_previdencia = p_id";
                 texto = texto.Replace("p_id", Aspas(dto.Id));
-                retorno = conn.executeCommand(texto);
+                conn.executeCommand(texto);
 
                 texto = "DELETE from resgate WHERE id_previdencia = p_id";
                 texto = texto.Replace("p_id", Aspas(dto.Id));
-                retorno = conn.executeCommand(texto);
+                conn.executeCommand(texto);
 
                 texto = "DELETE from beneficio WHERE id_previdencia = p_id";
                 texto = texto.Replace("p_id", Aspas(dto.Id));
-                retorno = conn.executeCommand(texto);
+                conn.executeCommand(texto);
 
                 texto = "DELETE from portabilidade WHERE id_previdencia = p_id";
                 texto = texto.Replace("p_id", Aspas(dto.Id));
-                retorno = conn.executeCommand(texto);
+                conn.executeCommand(texto);
             }
 
             return retorno;
