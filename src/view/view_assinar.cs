@@ -54,11 +54,10 @@ namespace efinanceira.view
             string path = appPath.Replace("/", "\\") + "\\" + cnpj_declarante.Replace(",", "").Replace("-", "").Replace("/", "");
             FolderBrowserDialog FBD = new FolderBrowserDialog();
             FBD.SelectedPath = path;
-            FBD.ShowDialog();
+            if (FBD.ShowDialog() != DialogResult.OK) return;
             
             txtLocal.Text = FBD.SelectedPath;
 
-            // After Cancel the preset folder stays, and it may not exist yet.
             if (Directory.Exists(txtLocal.Text))
             {
                 MontaGrid();
@@ -274,10 +273,10 @@ namespace efinanceira.view
                             if (caminhoXML.Contains("_crypt"))
                             { continue; }
 
-                            listaAssina[i].caminhoXML = caminhoXML;
-                            listaAssina[i].cert = cert;
+                            listaAssina[listaAssina.Count - 1].caminhoXML = caminhoXML;
+                            listaAssina[listaAssina.Count - 1].cert = cert;
 
-                            Thread thread = new Thread(listaAssina[i].Assina);
+                            Thread thread = new Thread(listaAssina[listaAssina.Count - 1].Assina);
                             thread.Name = "ID_SIGN_" + i;
                             thread.IsBackground = true;
                             thread.Priority = (prioridade.Equals("1") ? ThreadPriority.Normal :
