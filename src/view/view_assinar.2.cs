@@ -40,10 +40,10 @@ namespace efinanceira.view
             String path = appPath.Replace("/", @"\") + @"\" + cnpj_declarante.Replace(",", "").Replace("-", "").Replace("/", "");
             FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog();
             folderBrowserDialog1.SelectedPath = path;
-            folderBrowserDialog1.ShowDialog();
+            if (folderBrowserDialog1.ShowDialog() != DialogResult.OK) return;
             txtLocal.Text = folderBrowserDialog1.SelectedPath;
 
-            //Monta o grid (after Cancel the preset folder stays, and it may not exist yet)
+            //Monta o grid
             if (Directory.Exists(txtLocal.Text))
             {
                 MontaGrid();

@@ -104,10 +104,9 @@ namespace efinanceira.view
 
             FolderBrowserDialog diagOpen = new FolderBrowserDialog();
             diagOpen.SelectedPath = vCaminho;
-            diagOpen.ShowDialog();
+            if (diagOpen.ShowDialog() != DialogResult.OK) return;
             txtLocal.Text = diagOpen.SelectedPath;
 
-            // After Cancel the preset folder stays, and it may not exist yet.
             if (Directory.Exists(txtLocal.Text))
             {
                 MontaGridValidacao();

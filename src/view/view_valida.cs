@@ -175,13 +175,11 @@ namespace efinanceira.view
 
             FolderBrowserDialog localPathFileSave = new FolderBrowserDialog();
             localPathFileSave.SelectedPath = localPath;
-            localPathFileSave.ShowDialog();
-            // The dialog result is not checked: whatever SelectedPath holds when the dialog
-            // closes, including the preset path after Cancel, becomes the folder shown.
+            // Cancel leaves the folder and the grid as they were.
+            if (localPathFileSave.ShowDialog() != DialogResult.OK) return;
             txtLocal.Text = localPathFileSave.SelectedPath;
 
-            // An empty path, or a preset folder that does not exist yet, skips the rebuild and
-            // leaves the current grid in place.
+            // A folder that does not exist skips the rebuild and leaves the current grid in place.
             if (Directory.Exists(txtLocal.Text))
             {
                 MontaGridValidacao();
