@@ -4198,9 +4198,9 @@ namespace efinanceira.classe
                 DadosEvento dadosEvento = new DadosEvento();
 
                 isProt = dicionarioMovimentoIDEvento.TryGetValue(cnpjRetificacao, out reciboMov);
-                if (isProt && dicRecibos.ContainsKey("ID" + reciboMov))
+                isReciboEvento = isProt && dicRecibos.TryGetValue("ID" + reciboMov, out dadosEvento);
+                if (isReciboEvento)
                 {
-                    isReciboEvento = dicRecibos.TryGetValue("ID" + reciboMov, out dadosEvento);
                     ideEvento = "<indRetificacao>2</indRetificacao>" + "<nrRecibo>" + dadosEvento.NumeroRecibo + "</nrRecibo>";
 
                     // An empty receipt number is logged but still written, giving an empty
@@ -4637,9 +4637,9 @@ namespace efinanceira.classe
                 DadosEvento dadosEvento = new DadosEvento();
 
                 isProt = dicionarioPrevidenciaIDEvento.TryGetValue(cnpjRetificacao, out reciboPrev);
-                if (isProt && dicRecibos.ContainsKey("ID" + reciboPrev))
+                isReciboEvento = isProt && dicRecibos.TryGetValue("ID" + reciboPrev, out dadosEvento);
+                if (isReciboEvento)
                 {
-                    isReciboEvento = dicRecibos.TryGetValue("ID" + reciboPrev, out dadosEvento);
                     ideEvento = "<indRetificacao>2</indRetificacao>" + "<nrRecibo>" + dadosEvento.NumeroRecibo + "</nrRecibo>";
                 }
             }
